@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace Lorsatro.SELDATRA.API.Processing
+{
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    [Guid("10bcce4c-30d8-42d5-ae4d-969b0ebdd906")]
+    public interface INoticeCollection : ICollection
+    {
+        /// <summary>
+        /// Count is inherited from ICollection and has no DispId of its own here.
+        /// </summary>
+        [DispId(1)]
+        INotice this[int index] { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Lorsatro.SELDATRA
+{
+    public interface IChanged
+    {
+        event EventHandler Changed;
+    }
+}

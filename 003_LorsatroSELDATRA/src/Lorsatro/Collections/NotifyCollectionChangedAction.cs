@@ -1,0 +1,8 @@
+namespace Lorsatro.Collections
+{
+    public enum NotifyCollectionChangedAction
+    {
+        Add = 0,
+        Remove = 1
+    }
+}

@@ -1,0 +1,16 @@
+namespace Lorsatro.SELDATRA.Detection.Web {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.3038")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lorsatro.eu/zalvatro/detection/2012")]
+    public enum ActionType {
+        
+        /// <remarks/>
+        DealImport,
+        
+        /// <remarks/>
+        DIEImport,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Lorsatro.Collections
+{
+    /// <summary>
+    /// Handler signature for CollectionChanged events.
+    /// </summary>
+    public delegate void NotifyCollectionChangedEventHandler(object sender, NotifyCollectionChangedEventArgs e);
+}

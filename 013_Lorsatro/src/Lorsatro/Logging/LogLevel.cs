@@ -1,0 +1,14 @@
+namespace Lorsatro.Logging
+{
+    /// <summary>
+    /// Levels are ordered from most verbose to most severe.
+    /// </summary>
+    public enum LogLevel
+    {
+        Debug,
+        Info,
+        Warning,
+        Error,
+        Critical
+    }
+}

@@ -1,0 +1,13 @@
+namespace Lorsatro
+{
+    /// <summary>
+    /// Values are ordered from least to most severe.
+    /// </summary>
+    public enum Severity
+    {
+        Information,
+        Warning,
+        Error,
+        Critical
+    }
+}
