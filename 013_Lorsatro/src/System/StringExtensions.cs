@@ -32,5 +32,13 @@ namespace System
             // With "abcdef" and length 2, the start index is 6 - 2 = 4, giving "ef".
             return length < str.Length ? str.Substring(str.Length - length) : str;
         }
+
+        /// <summary>
+        /// Vrai si la chaîne est nulle, vide ou faite seulement d'espaces.
+        /// </summary>
+        public static bool IsNullOrWhiteSpace(string str)
+        {
+            return str == null || str.Trim().Length == 0;
+        }
     }
 }
