@@ -71,8 +71,9 @@ namespace Lorsatro.Zalvatro.Xml
             where TEntity : class
             where TEntityReader : XmlReaderBase<TEntity>
         {
-            // Registering the same entity type twice throws.
-            EntityReaders.Add(typeof(TEntity), typeof(TEntityReader));
+            // A later registration of the same entity type replaces the earlier one, as a newer
+            // version's factory does for the readers it changes.
+            EntityReaders[typeof(TEntity)] = typeof(TEntityReader);
         }
 
         IXmlNamespaceResolver GetNamespaceResolver()

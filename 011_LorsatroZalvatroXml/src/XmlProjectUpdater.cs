@@ -5,7 +5,6 @@ using Lorsatro.Zalvatro.Properties;
 using Lorsatro.Zalvatro.Serialization;
 using Lorsatro.Zalvatro.Xml.V1;
 using Lorsatro.Zalvatro.Xml.V11;
-using Lorsatro.Toolkit.Core;
 
 namespace Lorsatro.Zalvatro.Xml
 {

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Xml;
 using System.Xml.XPath;
-using ValvaNix.Xml;
 using Lorsatro.Zalvatro.Serialization;
 
 namespace Lorsatro.Zalvatro.Xml

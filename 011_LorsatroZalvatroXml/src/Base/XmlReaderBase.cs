@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Xml.XPath;
-using Lorsatro.Toolkit.Core;
 
 namespace Lorsatro.Zalvatro.Xml.Base
 {

@@ -10,7 +10,7 @@ namespace Lorsatro.Zalvatro.Xml.V1
     internal class XmlFactoryV1 : XmlObjectFactoryBase
     {
         /// <summary>
-        /// Each entity type must be registered at most once.
+        /// Each entity type is registered once here; a newer version's factory may replace one.
         /// </summary>
         protected override void RegisterReaders()
         {

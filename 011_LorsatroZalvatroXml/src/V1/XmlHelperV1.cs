@@ -20,7 +20,7 @@ namespace Lorsatro.Zalvatro.Xml.V1
         /// <summary>
         /// Retire le préfix de l'identifiant (première versison seulement).
         /// </summary>
-        static public void DecodeId(string id, ref string type, ref string name)
+        static public void DecodeId(string id, out string type, out string name)
         {
             // Empty parts are dropped, so "P@@12" still decodes. "P@12@3" or "P" throw.
             string[] parts = id.Split(new[] { IdSeparator }, System.StringSplitOptions.RemoveEmptyEntries);

@@ -41,6 +41,11 @@ namespace Lorsatro.Zalvatro.Xml.V1
             workItem.ReferenceItem = GetReferenceItem();
             workItem.SubType = ReadSubType();
 
+            OverrideSubType(workItem);
+        }
+
+        protected virtual void OverrideSubType(PriceItem workItem)
+        {
             double value;
 
             // A normal line whose unit-price formula holds a literal such as "=12,5" is

@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml.XPath;
-using ValvaNix.Xml;
 
 namespace Lorsatro.Zalvatro.Xml.V1
 {

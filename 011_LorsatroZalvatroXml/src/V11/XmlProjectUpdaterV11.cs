@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Xml.XPath;
-using ValvaNix.Xml;
 using Lorsatro.Zalvatro.Xml.V1;
 
 namespace Lorsatro.Zalvatro.Xml.V11
