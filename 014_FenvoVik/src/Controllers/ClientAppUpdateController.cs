@@ -1,3 +1,4 @@
+using Lorsatro;
 using System;
 using System.Security.AccessControl;
 using System.Threading;

@@ -1,3 +1,4 @@
+using Lorsatro;
 using System;
 using System.Diagnostics;
 using System.IO;
