@@ -7,7 +7,7 @@ export MONO_IOMAP=all
 export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$PWD/.tmp/registry}"
 mkdir -p "$MONO_REGISTRY_PATH"
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-cmd=(mono "$runner" tests/bin/Release/Tests.dll -parallel none)
+cmd=(mono "$runner" tests/bin/Release/Tests.dll -parallel none -noshadow)
 if [ -z "${DISPLAY:-}" ] && command -v xvfb-run >/dev/null; then
   xvfb-run -a "${cmd[@]}"
 else

@@ -2,7 +2,8 @@
 // had. It answers the three operations of FenvoVik's SoapClient from a folder:
 //   GetUpdateFeed(appId, properties) -> the feed <folder>/<appId>.xml and a new token (unknown app: Success=false);
 //   DownloadFile(token, fileId)      -> the bytes of <folder>/<fileId>;
-//   SetUpdateStatus(token, status)   -> printed as "<appId> <status>" and kept in Statuses.
+//   SetUpdateStatus(token, status)   -> recorded as "<appId> <status>".
+// Each request is printed as a line and kept in Requests.
 // Start: UpdateServer.exe <folder> <prefix>, e.g. UpdateServer.exe /tmp/updates http://127.0.0.1:8731/UpdateService/
 using System;
 using System.Collections.Generic;
@@ -30,10 +31,10 @@ namespace UpdateServer
         {
             _folder = folder;
             _listener.Prefixes.Add(prefix);
-            Statuses = new List<string>();
+            Requests = new List<string>();
         }
 
-        public List<string> Statuses { get; private set; }
+        public List<string> Requests { get; private set; }
 
         public static void Main(string[] args)
         {
@@ -73,10 +74,13 @@ namespace UpdateServer
             {
                 var request = XDocument.Load(context.Request.InputStream).Root.Element(Soap + "Body").Elements().First();
                 Func<string, string> arg = name => request.Elements().Where(e => e.Name.LocalName == name).Select(e => e.Value).FirstOrDefault();
-                Console.WriteLine("{0} {1}", request.Name.LocalName, string.Join(" ", request.Elements().Select(e => e.Name.LocalName + "=" + e.Value)));
                 switch (request.Name.LocalName)
                 {
-                    case "GetUpdateFeed": result = GetUpdateFeed(arg("appId")); break;
+                    case "GetUpdateFeed":
+                        var properties = request.Descendants().Where(e => e.Name.LocalName == "item").Select(e => e.Elements().First().Value + "=" + e.Elements().Last().Value);
+                        Record("GetUpdateFeed " + arg("appId") + " " + string.Join(" ", properties));
+                        result = GetUpdateFeed(arg("appId"));
+                        break;
                     case "DownloadFile": result = DownloadFile(AppOf(arg("token")), arg("fileId")); break;
                     case "SetUpdateStatus": result = SetUpdateStatus(AppOf(arg("token")), arg("status")); break;
                     default: throw new InvalidOperationException("Unknown operation " + request.Name.LocalName);
@@ -95,6 +99,12 @@ namespace UpdateServer
             context.Response.ContentLength64 = bytes.Length;
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.Close();
+        }
+
+        private void Record(string line)
+        {
+            lock (Requests) Requests.Add(line);
+            Console.WriteLine(line);
         }
 
         private string AppOf(string token)
@@ -129,14 +139,14 @@ namespace UpdateServer
 
         private XElement DownloadFile(string appId, string fileId)
         {
+            Record("DownloadFile " + appId + " " + fileId);
             var bytes = File.ReadAllBytes(Path.Combine(_folder, fileId));
             return new XElement(Tempuri + "DownloadFileResponse", new XElement(Tempuri + "DownloadFileResult", Convert.ToBase64String(bytes)));
         }
 
         private XElement SetUpdateStatus(string appId, string status)
         {
-            lock (Statuses) Statuses.Add(appId + " " + status);
-            Console.WriteLine("{0} {1}", appId, status);
+            Record(appId + " " + status);
             return new XElement(Tempuri + "SetUpdateStatusResponse");
         }
     }

@@ -1,0 +1,159 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text.RegularExpressions;
+using System.Threading;
+using FenvoVik;
+using Xunit;
+
+namespace Tests.Updater
+{
+    /// <summary>
+    /// J23 (FenvoVik.exe run as a process under Mono) and J15's launch (UpdaterLauncher), against the update server
+    /// stand-in on a free loopback port written into FenvoVik.exe.config. The application folder holds app.dll
+    /// ("old") and the pre/post scripts, which copy app.dll to pre.txt / post.txt.
+    /// </summary>
+    public class UpdaterTests : IDisposable
+    {
+        private static readonly string BinDir = Path.GetDirectoryName(typeof(UpdaterTests).Assembly.Location);
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "updater" + Guid.NewGuid().ToString("N"));
+        private readonly string _serverDir;
+        private readonly string _appDir;
+        private readonly global::UpdateServer.UpdateServer _server;
+
+        public UpdaterTests()
+        {
+            _serverDir = Directory.CreateDirectory(Path.Combine(_root, "server")).FullName;
+            _appDir = Directory.CreateDirectory(Path.Combine(_root, "app")).FullName;
+            File.WriteAllText(Path.Combine(_appDir, "app.dll"), "old");
+            WriteScript("unregister.cmd", "cat app.dll > pre.txt");
+            WriteScript("register.cmd", "cat app.dll > post.txt");
+            File.WriteAllText(Path.Combine(_serverDir, "UPDATER.xml"), "<Feed><Tasks /></Feed>");
+            File.WriteAllText(Path.Combine(_serverDir, "app.dll.2"), "new");
+            var backup = Path.Combine(BinDir, "seldatra");
+            if (Directory.Exists(backup)) Directory.Delete(backup, true);
+
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/UpdateService/";
+            listener.Stop();
+            var config = Path.Combine(BinDir, "FenvoVik.exe.config");
+            File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), "updateServerUrl=\"[^\"]*\"", "updateServerUrl=\"" + url + "\""));
+            _server = new global::UpdateServer.UpdateServer(_serverDir, url);
+            _server.Start();
+        }
+
+        public void Dispose()
+        {
+            _server.Stop();
+            Directory.Delete(_root, true);
+        }
+
+        private void WriteScript(string name, string command)
+        {
+            var path = Path.Combine(_appDir, name);
+            File.WriteAllText(path, "#!/bin/sh\n" + command + "\n");
+            Process.Start("chmod", "+x " + path).WaitForExit();
+        }
+
+        private void OfferApp(string checksumOf, string localPath = "app.dll")
+        {
+            string checksum;
+            using (var sha = SHA256.Create())
+                checksum = BitConverter.ToString(sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(checksumOf))).Replace("-", "");
+            File.WriteAllText(Path.Combine(_serverDir, "seldatra.xml"),
+                "<Feed><Tasks><FileUpdateTaskEx localPath=\"" + localPath + "\" updateTo=\"app.dll.2\"><Conditions>" +
+                "<FileChecksumCondition checksum=\"" + checksum + "\" /></Conditions></FileUpdateTaskEx></Tasks></Feed>");
+        }
+
+        private int RunUpdater()
+        {
+            var args = string.Format("/AppId:seldatra \"/AppDirectory:{0}\" /AppEvent:none /AppMainLib:app.dll /PreExec:unregister.cmd /PostExec:register.cmd", _appDir);
+            using (var process = Process.Start(new ProcessStartInfo(Path.Combine(BinDir, "FenvoVik.exe"), args) { UseShellExecute = false }))
+            {
+                Assert.True(process.WaitForExit(60000));
+                return process.ExitCode;
+            }
+        }
+
+        private string App(string file)
+        {
+            var path = Path.Combine(_appDir, file);
+            return File.Exists(path) ? File.ReadAllText(path).Trim() : null;
+        }
+
+        [Fact]
+        public void Updater_ReplacesNewerFileBetweenScripts_KeepsBackup_ReportsCompleted()
+        {
+            OfferApp("new");
+
+            Assert.Equal(0, RunUpdater());
+
+            Assert.Equal("new", App("app.dll"));
+            Assert.Equal("old", App("pre.txt"));
+            Assert.Equal("new", App("post.txt"));
+            Assert.Equal("old", File.ReadAllText(Path.Combine(BinDir, "seldatra", "backup", "app.dll")));
+            Assert.Equal(new[] { "UPDATER NoUpdateNeeded", "DownloadFile seldatra app.dll.2", "seldatra UpdateCompleted" },
+                _server.Requests.Where(r => !r.StartsWith("GetUpdateFeed")));
+        }
+
+        [Fact]
+        public void Updater_WithNothingNewer_ReportsNoUpdateNeeded_AndRunsNoScript()
+        {
+            OfferApp("old");
+
+            Assert.Equal(0, RunUpdater());
+
+            Assert.Equal("old", App("app.dll"));
+            Assert.Null(App("pre.txt"));
+            Assert.Null(App("post.txt"));
+            Assert.Equal("seldatra NoUpdateNeeded", _server.Requests.Last());
+        }
+
+        [Fact]
+        public void Updater_WhenReplacingFails_ReportsFailed_AndStillRunsPostScript()
+        {
+            OfferApp("new", "app.dll/sub.dll");
+
+            Assert.Equal(0, RunUpdater());
+
+            Assert.Equal("seldatra UpdateFailed", _server.Requests.Last());
+            Assert.NotNull(App("pre.txt"));
+            Assert.NotNull(App("post.txt"));
+        }
+
+        [Fact]
+        public void Updater_ForAnAppUnknownToTheServer_FailsWithoutTouchingIt()
+        {
+            Assert.Equal(1, RunUpdater());
+
+            Assert.Equal("old", App("app.dll"));
+            Assert.DoesNotContain(_server.Requests, r => r.StartsWith("seldatra"));
+        }
+
+        [Fact]
+        public void UpdaterLauncher_StartsTheUpdaterWithAppIdFolderAndProperties()
+        {
+            OfferApp("new");
+            var launcher = new UpdaterLauncher("seldatra", _appDir, "Global\\FenvoVik.running_seldatra");
+            launcher.CustomProperties.Add("license", "KEY 1");
+            launcher.CustomProperties.Add("accountKey", "acc");
+            launcher.CustomProperties.Add("version", "1.2.3");
+            launcher.MainAssembly = "app.dll";
+            launcher.PreUpdateCommand = "unregister.cmd";
+            launcher.PostUpdateCommand = "register.cmd";
+
+            Assert.True(launcher.Execute());
+
+            // the updater is done once it has run the post-update script and removed its download folder
+            for (var i = 0; i < 600 && (App("post.txt") == null || Directory.Exists(Path.Combine(BinDir, "seldatra", "download"))); i++) Thread.Sleep(100);
+            Assert.Contains("GetUpdateFeed seldatra license=KEY 1 accountKey=acc version=1.2.3", _server.Requests);
+            Assert.Contains("seldatra UpdateCompleted", _server.Requests);
+            Assert.Equal("new", App("post.txt"));
+        }
+    }
+}
