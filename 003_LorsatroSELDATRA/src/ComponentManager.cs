@@ -36,6 +36,11 @@ namespace Lorsatro.SELDATRA
         /// In lazy mode only the name is recorded, and the assembly loads when a resolve finds no
         /// match among loaded ones. Eager load errors are logged, not thrown.
         /// </summary>
+        public void LoadLibrary(string libraryName)
+        {
+            LoadLibrary(libraryName, false);
+        }
+
         public void LoadLibrary(string libraryName, bool lazyLoading)
         {
             if (lazyLoading)

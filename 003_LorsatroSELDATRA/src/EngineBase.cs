@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using Lorsatro.SELDATRA.Infrastructure;
+using Lorsatro.SELDATRA.Detection.Services;
 
 namespace Lorsatro.SELDATRA
 {

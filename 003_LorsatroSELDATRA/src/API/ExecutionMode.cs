@@ -19,5 +19,11 @@ namespace Lorsatro.SELDATRA.API
         /// </summary>
         [DispId(2)]
         Full = 1,
+
+        /// <summary>
+        /// Le logiciel est éxécuté en mode test (données de test du service).
+        /// </summary>
+        [DispId(3)]
+        Test = 2,
     }
 }

@@ -16,6 +16,8 @@ namespace Lorsatro.SELDATRA.Reporting
 		Warning = 1,
 		/// <summary>Level 3: Major error.</summary>
 		[DispId(3)]
-		Error = 2
+		Error = 2,
+		[DispId(4)]
+		Debug = 3
 	}
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
-using Lorsatro.SELDATRA.Api;
+using Lorsatro.SELDATRA.API;
 
 namespace Lorsatro.SELDATRA.Reporting
 {

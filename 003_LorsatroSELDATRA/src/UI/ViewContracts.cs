@@ -6,6 +6,7 @@ namespace Lorsatro.SELDATRA.UI {
     using Lorsatro.SELDATRA.Api.Detection;
     using System.Runtime.InteropServices;
 
+#if OTHER_LINE // IDocumentViewer, IWizardView, IProxyConfigurationDialog: the main-line copies in Lorsatro.SELDATRA.UI.cs are built
 	/// <summary>
 	/// IDocumentViewer extends IView, and its own members start at DispId 128.
 	/// </summary>
@@ -18,6 +19,7 @@ namespace Lorsatro.SELDATRA.UI {
 		[DispId(129)]
 		bool NavigateTo(IProject project, string workItemID, ComDocumentType documentType);
 	}
+#endif
 
 	/// <summary>
 	/// Pop-ups are stacked on screen by their order value; ReLocate moves a pop-up to a new
@@ -56,6 +58,7 @@ namespace Lorsatro.SELDATRA.UI {
 		void SetAlertHandledException(Exception ex);
 	}
 
+#if OTHER_LINE
 	public interface IWizardView :IView
 	{
 		void Close();
@@ -64,17 +67,20 @@ namespace Lorsatro.SELDATRA.UI {
 		void ShowTitle(string title);
 	}
 	
+#endif
 	public interface IDetectionUserPreferencesDialog 
 	{		
 		void Initialize(IDetectionUserConfig userConfig);		
 		bool Display();
 	}
 	
+#if OTHER_LINE
 	public interface IProxyConfigurationDialog 
 	{
 		void Initialize(IProxySettings settings);		
 		void Display();
 	}
+#endif
 	
 	public interface IDealToProcessDialog
 	{

@@ -1,7 +1,7 @@
 #region Using
 
 using System.Runtime.InteropServices;
-using Lorsatro.SELDATRA.Api;
+using Lorsatro.SELDATRA.API;
 using Lorsatro.SELDATRA.Infrastructure;
 
 #endregion
@@ -40,6 +40,29 @@ namespace Lorsatro.SELDATRA.Detection.Services
         public void SetError(System.Exception ex)
         {
             _lastErr = new Error(ex);
+        }
+
+        public void Reset()
+        {
+            Clear();
+        }
+
+        public void Notify(System.Exception ex)
+        {
+            SetError(ex);
+        }
+
+        public void Notify(ErrorCodes code, string message)
+        {
+            _lastErr = new Error((long)code, message);
+        }
+
+        /// <summary>
+        ///   Last error of the engine, or the empty error (code 0) when there is none.
+        /// </summary>
+        public IError GetLastError()
+        {
+            return _lastErr ?? Error.Empty;
         }
 
         /// <summary>
