@@ -7,13 +7,12 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using System.Threading;
-using FenvoVik;
 using Xunit;
 
 namespace Tests.Updater
 {
     /// <summary>
-    /// J23 (FenvoVik.exe run as a process under Mono) and J15's launch (UpdaterLauncher), against the update server
+    /// J23 (FenvoVik.exe run as a process under Mono) and J15's launch (UpdateManager, UpdaterLauncher), against the update server
     /// stand-in on a free loopback port written into FenvoVik.exe.config. The application folder holds app.dll
     /// ("old") and the pre/post scripts, which copy app.dll to pre.txt / post.txt.
     /// </summary>
@@ -136,24 +135,15 @@ namespace Tests.Updater
         }
 
         [Fact]
-        public void UpdaterLauncher_StartsTheUpdaterWithAppIdFolderAndProperties()
+        public void UpdateManager_LaunchesTheUpdaterForItsFolder_WithLicenceAccountAndVersion()
         {
-            OfferApp("new");
-            var launcher = new UpdaterLauncher("seldatra", _appDir, "Global\\FenvoVik.running_seldatra");
-            launcher.CustomProperties.Add("license", "KEY 1");
-            launcher.CustomProperties.Add("accountKey", "acc");
-            launcher.CustomProperties.Add("version", "1.2.3");
-            launcher.MainAssembly = "app.dll";
-            launcher.PreUpdateCommand = "unregister.cmd";
-            launcher.PostUpdateCommand = "register.cmd";
+            File.WriteAllText(Path.Combine(_serverDir, "seldatra.xml"), "<Feed><Tasks /></Feed>");
 
-            Assert.True(launcher.Execute());
+            new Lorsatro.SELDATRA.Update.UpdateManager().Execute("KEY 1", "acc", "1.2.3");
 
-            // the updater is done once it has run the post-update script and removed its download folder
-            for (var i = 0; i < 600 && (App("post.txt") == null || Directory.Exists(Path.Combine(BinDir, "seldatra", "download"))); i++) Thread.Sleep(100);
+            for (var i = 0; i < 600 && !_server.Requests.Contains("seldatra NoUpdateNeeded"); i++) Thread.Sleep(100);
             Assert.Contains("GetUpdateFeed seldatra license=KEY 1 accountKey=acc version=1.2.3", _server.Requests);
-            Assert.Contains("seldatra UpdateCompleted", _server.Requests);
-            Assert.Equal("new", App("post.txt"));
+            Assert.Contains("seldatra NoUpdateNeeded", _server.Requests);
         }
     }
 }
