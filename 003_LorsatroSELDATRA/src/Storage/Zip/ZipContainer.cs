@@ -52,7 +52,9 @@ namespace Lorsatro.SELDATRA.Storage.Zip
                 _archive.CommitUpdate();
             }
 
-            var container = new ZipContainer(_archive, containerPath);
+            // A folder entry is named with a final "/", as EnumElements gives it, so that the new
+            // container lists its own children.
+            var container = new ZipContainer(_archive, containerPath + PathDelimiter);
             return container;
         }
 
@@ -109,7 +111,7 @@ namespace Lorsatro.SELDATRA.Storage.Zip
 
         protected override IContainer DoOpenContainer(String name)
         {
-            return new ZipContainer(_archive, BuildPath(name));
+            return new ZipContainer(_archive, BuildPath(name) + PathDelimiter);
         }
 
         protected override IDocument DoOpenDocument(String name)
@@ -127,7 +129,7 @@ namespace Lorsatro.SELDATRA.Storage.Zip
             if (String.IsNullOrEmpty(Id))
                 return name;
 
-            return Id + PathDelimiter + name;
+            return Id.EndsWith(PathDelimiter) ? Id + name : Id + PathDelimiter + name;
         }
 
         /// <summary>
