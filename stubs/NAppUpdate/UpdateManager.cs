@@ -84,7 +84,7 @@ namespace NAppUpdate.Framework
             State = UpdateProcessState.AppliedSuccessfully;
             if (!relaunchApplication) return;
 
-            Process.Start(Assembly.GetEntryAssembly().Location, AfterRestartArgument);
+            Process.Start(new ProcessStartInfo(Assembly.GetEntryAssembly().Location, AfterRestartArgument) { UseShellExecute = false });
             Environment.Exit(0);
         }
 

@@ -33,8 +33,8 @@ namespace Tests.Updater
             WriteScript("register.cmd", "cat app.dll > post.txt");
             File.WriteAllText(Path.Combine(_serverDir, "UPDATER.xml"), "<Feed><Tasks /></Feed>");
             File.WriteAllText(Path.Combine(_serverDir, "app.dll.2"), "new");
-            var backup = Path.Combine(BinDir, "seldatra");
-            if (Directory.Exists(backup)) Directory.Delete(backup, true);
+            foreach (var appId in new[] { "seldatra", "UPDATER" })
+                if (Directory.Exists(Path.Combine(BinDir, appId))) Directory.Delete(Path.Combine(BinDir, appId), true);
 
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -79,6 +79,11 @@ namespace Tests.Updater
             }
         }
 
+        private static void WaitFor(Func<bool> condition)
+        {
+            for (var i = 0; i < 600 && !condition(); i++) Thread.Sleep(100);
+        }
+
         private string App(string file)
         {
             var path = Path.Combine(_appDir, file);
@@ -98,6 +103,29 @@ namespace Tests.Updater
             Assert.Equal("old", File.ReadAllText(Path.Combine(BinDir, "seldatra", "backup", "app.dll")));
             Assert.Equal(new[] { "UPDATER NoUpdateNeeded", "DownloadFile seldatra app.dll.2", "seldatra UpdateCompleted" },
                 _server.Requests.Where(r => !r.StartsWith("GetUpdateFeed")));
+        }
+
+        [Fact]
+        public void Updater_UpdatesItselfFirst_RestartsWithItsSavedContext_ThenUpdatesTheApp()
+        {
+            OfferApp("new");
+            File.WriteAllText(Path.Combine(_serverDir, "UPDATER.xml"),
+                "<Feed><Tasks><FileUpdateTask localPath=\"selfupdate.txt\" updateTo=\"app.dll.2\" /></Tasks></Feed>");
+            var updaterFile = Path.Combine(BinDir, "selfupdate.txt");
+            try
+            {
+                Assert.Equal(0, RunUpdater());
+
+                // the restarted updater goes on alone: done once it has run the post-update script and cleaned up
+                WaitFor(() => App("post.txt") != null && !Directory.Exists(Path.Combine(BinDir, "seldatra", "download")));
+                Assert.Equal("new", File.ReadAllText(updaterFile));
+                Assert.Equal(new[] { "UPDATER UpdateCompleted", "seldatra UpdateCompleted" }, _server.Requests.Where(r => r.EndsWith("Completed")));
+                Assert.Equal("new", App("post.txt"));
+            }
+            finally
+            {
+                File.Delete(updaterFile);
+            }
         }
 
         [Fact]
@@ -141,7 +169,7 @@ namespace Tests.Updater
 
             new Lorsatro.SELDATRA.Update.UpdateManager().Execute("KEY 1", "acc", "1.2.3");
 
-            for (var i = 0; i < 600 && !_server.Requests.Contains("seldatra NoUpdateNeeded"); i++) Thread.Sleep(100);
+            WaitFor(() => _server.Requests.Contains("seldatra NoUpdateNeeded"));
             Assert.Contains("GetUpdateFeed seldatra license=KEY 1 accountKey=acc version=1.2.3", _server.Requests);
             Assert.Contains("seldatra NoUpdateNeeded", _server.Requests);
         }
