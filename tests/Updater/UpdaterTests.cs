@@ -12,9 +12,9 @@ using Xunit;
 namespace Tests.Updater
 {
     /// <summary>
-    /// J23 (FenvoVik.exe run as a process under Mono) and J15's launch (UpdateManager, UpdaterLauncher), against the update server
-    /// stand-in on a free loopback port written into FenvoVik.exe.config. The application folder holds app.dll
-    /// ("old") and the pre/post scripts, which copy app.dll to pre.txt / post.txt.
+    /// J23 (FenvoVik.exe run as a process under Mono) and J15's launch (UpdateManager, UpdaterLauncher), against
+    /// the update server stand-in on a free loopback port written into FenvoVik.exe.config. The application folder
+    /// holds app.dll ("old") and the pre/post scripts, which copy app.dll to pre.txt / post.txt.
     /// </summary>
     public class UpdaterTests : IDisposable
     {
