@@ -23,6 +23,7 @@ namespace Lorsatro.SELDATRA
         public ExecContext(IZalvatro loader)
             : this()
         {
+            _loader = loader;
             Current = this;
         }
 
@@ -57,16 +58,11 @@ namespace Lorsatro.SELDATRA
         public static ExecContext Current { get; private set; }
 
         /// <summary>
-        /// The detection engine, resolved on first use when no loader call has created it yet.
+        /// The detection engine: the one being created (see SetEngine), else the loader's.
         /// </summary>
         public IDetectionEngine DetectionEngine
         {
-            get
-            {
-                if (_detectionEngine == null)
-                    Resolver.Resolve<IDetectionEngine>(this);
-                return _detectionEngine as IDetectionEngine;
-            }
+            get { return (_detectionEngine as IDetectionEngine) ?? (_loader == null ? null : _loader.Detection); }
         }
 
         internal IInternalDetectionEngine InternalDetectionEngine
@@ -76,7 +72,7 @@ namespace Lorsatro.SELDATRA
 
         internal ErrorManager DetectionErrorManager
         {
-            get { return DetectionEngine == null ? null : _detectionEngine.ErrorManager; }
+            get { return DetectionEngine == null ? null : ((EngineBase)DetectionEngine).ErrorManager; }
         }
 
         internal UIConfig UIConfig
@@ -84,6 +80,7 @@ namespace Lorsatro.SELDATRA
             get { return _uiConfig ?? (_uiConfig = new UIConfig()); }
         }
 
+        private readonly IZalvatro _loader;
         private EngineBase _detectionEngine;
         private UIConfig _uiConfig;
 
