@@ -1,4 +1,8 @@
-using Lorsatro.SELDATRA.Api;
+using Lorsatro.SELDATRA.API;
+using Lorsatro.SELDATRA.API.Detection;
+using Lorsatro.SELDATRA.Configuration;
+using Lorsatro.SELDATRA.Detection.Services;
+using Lorsatro.SELDATRA.Internal;
 
 namespace Lorsatro.SELDATRA
 {
@@ -11,6 +15,16 @@ namespace Lorsatro.SELDATRA
         public ExecContext()
         {
             LicenceManager = new LicensingManager();
+        }
+
+        /// <summary>
+        /// The context of a loader; it becomes the current one.
+        /// </summary>
+        public ExecContext(IZalvatro loader)
+            : this()
+        {
+            _loader = loader;
+            Current = this;
         }
 
         #endregion //Ctor
@@ -32,6 +46,52 @@ namespace Lorsatro.SELDATRA
         }
 
         public LicensingManager LicenceManager { get; private set; }
+
+        public ExecutionMode Mode
+        {
+            get { return ExecutionMode; }
+        }
+
+        /// <summary>
+        /// The context of the last loader created.
+        /// </summary>
+        public static ExecContext Current { get; private set; }
+
+        /// <summary>
+        /// The detection engine: the one being created (see SetEngine), else the loader's.
+        /// </summary>
+        public IDetectionEngine DetectionEngine
+        {
+            get { return (_detectionEngine as IDetectionEngine) ?? (_loader == null ? null : _loader.Detection); }
+        }
+
+        internal IInternalDetectionEngine InternalDetectionEngine
+        {
+            get { return DetectionEngine as IInternalDetectionEngine; }
+        }
+
+        internal ErrorManager DetectionErrorManager
+        {
+            get { return DetectionEngine == null ? null : ((EngineBase)DetectionEngine).ErrorManager; }
+        }
+
+        internal UIConfig UIConfig
+        {
+            get { return _uiConfig ?? (_uiConfig = new UIConfig()); }
+        }
+
+        private readonly IZalvatro _loader;
+        private EngineBase _detectionEngine;
+        private UIConfig _uiConfig;
+
+        /// <summary>
+        /// Called by each engine as it is created; the detection engine is kept.
+        /// </summary>
+        internal void SetEngine(EngineBase engine)
+        {
+            if (engine is IDetectionEngine)
+                _detectionEngine = engine;
+        }
 
         #endregion //Properties
     }
