@@ -36,7 +36,7 @@ namespace Tests.Core
             Assert.Equal("2 lignes dans 2 groupes", (string)summary.Attribute("text"));
             Assert.Equal(new[] { "Ligne 12 ignorée", "Ligne 14 ignorée" }, summary.Elements("Message").Select(m => (string)m.Attribute("text")));
 
-            XElement html = XElement.Parse(ImportReport().ToHtmlString().TrimStart('\uFEFF'));
+            XElement html = XElement.Parse(ImportReport().ToHtmlString());
             XNamespace x = "http://www.w3.org/1999/xhtml";
             Assert.Equal(x + "html", html.Name);
             string[] items = html.Descendants(x + "li").Select(li => li.Nodes().OfType<XText>().First().Value.Trim()).ToArray();

@@ -105,7 +105,8 @@ namespace Lorsatro.SELDATRA.Reporting
             using (var output = new MemoryStream())
             {
                 ToHtmlStream(output);
-                return Encoding.UTF8.GetString(output.ToArray());
+                output.Position = 0;
+                return new StreamReader(output, Encoding.UTF8).ReadToEnd();
             }
         }
     }

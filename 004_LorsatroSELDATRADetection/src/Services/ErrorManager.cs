@@ -42,6 +42,23 @@ namespace Lorsatro.SELDATRA.Detection.Services
             _lastErr = new Error(ex);
         }
 
+        /// <summary>
+        ///   retourne la dernière erreur produite
+        /// </summary>
+        public IError GetLastErr()
+        {
+            // An error is reported only when it has both a message and a stack trace. An exception
+            // that was never thrown has no stack trace and is treated as no error.
+            if (!string.IsNullOrEmpty(_lastErr.Message) && !string.IsNullOrEmpty(_lastErr.StackTrace))
+            {
+                return _lastErr;
+            }
+            return null;
+        }
+
+        /// <summary>
+        ///   Réinitialise la dernière erreur
+        /// </summary>
         public void Reset()
         {
             Clear();
@@ -58,25 +75,11 @@ namespace Lorsatro.SELDATRA.Detection.Services
         }
 
         /// <summary>
-        ///   Last error of the engine, or the empty error (code 0) when there is none.
+        ///   retourne la dernière erreur produite, ou null s'il n'y en a pas
         /// </summary>
         public IError GetLastError()
         {
-            return _lastErr ?? Error.Empty;
-        }
-
-        /// <summary>
-        ///   retourne la dernière erreur produite
-        /// </summary>
-        public IError GetLastErr()
-        {
-            // An error is reported only when it has both a message and a stack trace. An exception
-            // that was never thrown has no stack trace and is treated as no error.
-            if (!string.IsNullOrEmpty(_lastErr.Message) && !string.IsNullOrEmpty(_lastErr.StackTrace))
-            {
-                return _lastErr;
-            }
-            return null;
+            return _lastErr == null || string.IsNullOrEmpty(_lastErr.Message) ? null : _lastErr;
         }
     }
 }
