@@ -53,11 +53,11 @@ namespace DevExpress.XtraEditors
 
 		public new AppearanceObject Appearance { get; private set; }
 
-		/// <summary>False keeps the button out of the focus chain; it still clicks.</summary>
+		/// <summary>False keeps the button out of the tab order; it still clicks.</summary>
 		public bool AllowFocus
 		{
-			get { return GetStyle(ControlStyles.Selectable); }
-			set { SetStyle(ControlStyles.Selectable, value); }
+			get { return TabStop; }
+			set { TabStop = value; }
 		}
 
 		/// <summary>The image stands left of the text.</summary>

@@ -34,7 +34,7 @@ namespace DevExpress.Utils.Text
 {
 	/// <summary>
 	/// A laid-out text: Blocks and BlocksBounds are parallel lists (a block split over two lines appears
-	/// twice), Parts holds the part of the block's text drawn in each bound.
+	/// twice), Parts holds the words of the block drawn in each bound.
 	/// </summary>
 	public class StringInfo
 	{
@@ -49,12 +49,12 @@ namespace DevExpress.Utils.Text
 			_font = font;
 			Blocks = new List<StringBlock>();
 			BlocksBounds = new List<Rectangle>();
-			Parts = new List<string>();
+			Parts = new List<Part>();
 		}
 
 		internal List<StringBlock> Blocks { get; private set; }
 		internal List<Rectangle> BlocksBounds { get; private set; }
-		internal List<string> Parts { get; private set; }
+		internal List<Part> Parts { get; private set; }
 		internal Size Size { get; private set; }
 
 		/// <summary>Splits the text into blocks; without markup the whole text is one block.</summary>
@@ -127,14 +127,13 @@ namespace DevExpress.Utils.Text
 
 		/// <summary>
 		/// Places the blocks from the top-left of bounds, word by word; with wrap, a word that passes the
-		/// right edge starts a new line. Links are underlined.
+		/// right edge starts a new line. Each word is drawn where it was measured. Links are underlined.
 		/// </summary>
 		internal static StringInfo Layout(List<StringBlock> blocks, Font font, Point origin, int width, bool wrap)
 		{
 			var info = new StringInfo(font);
 			int lineHeight = font.Height;
 			int x = origin.X, y = origin.Y, right = origin.X;
-			int space = Measure(" a", font) - Measure("a", font);
 			foreach (var block in blocks)
 			{
 				if (block.LineBreak)
@@ -145,42 +144,44 @@ namespace DevExpress.Utils.Text
 				}
 				using (var f = new Font(font, StyleOf(block)))
 				{
-					int start = -1;
-					string part = string.Empty;
+					int space = Measure("a a", f) - Measure("aa", f);
+					Part part = null;
 					foreach (Match t in Token.Matches(block.Text))
 					{
 						bool blank = char.IsWhiteSpace(t.Value[0]);
 						int w = blank ? t.Length * space : Measure(t.Value, f);
 						if (wrap && !blank && x > origin.X && x + w > origin.X + width)
 						{
-							info.AddPart(block, part, start, y, x, lineHeight);
-							part = string.Empty;
+							info.Add(block, part, y, lineHeight);
+							part = null;
 							x = origin.X;
 							y += lineHeight;
 						}
-						if (part.Length == 0)
+						if (part == null)
 						{
 							if (blank && wrap && x == origin.X && y > origin.Y)
 								continue;
-							start = x;
+							part = new Part { Start = x };
 						}
-						part += t.Value;
+						if (!blank)
+							part.Words.Add(new KeyValuePair<string, int>(t.Value, x));
 						x += w;
+						part.End = x;
 						right = Math.Max(right, x);
 					}
-					info.AddPart(block, part, start, y, x, lineHeight);
+					info.Add(block, part, y, lineHeight);
 				}
 			}
 			info.Size = new Size(right - origin.X, y + lineHeight - origin.Y);
 			return info;
 		}
 
-		private void AddPart(StringBlock block, string part, int start, int y, int end, int height)
+		private void Add(StringBlock block, Part part, int y, int height)
 		{
-			if (part.Length == 0)
+			if (part == null)
 				return;
 			Blocks.Add(block);
-			BlocksBounds.Add(new Rectangle(start, y, end - start, height));
+			BlocksBounds.Add(new Rectangle(part.Start, y, part.End - part.Start, height));
 			Parts.Add(part);
 		}
 
@@ -190,9 +191,18 @@ namespace DevExpress.Utils.Text
 			{
 				using (var f = new Font(_font, StyleOf(Blocks[i])))
 				{
-					TextRenderer.DrawText(g, Parts[i], f, BlocksBounds[i].Location, Blocks[i].Color, Flags);
+					foreach (var word in Parts[i].Words)
+						TextRenderer.DrawText(g, word.Key, f, new Point(word.Value, BlocksBounds[i].Y), Blocks[i].Color, Flags);
 				}
 			}
+		}
+
+		/// <summary>The words of a block on one line, each with its left edge.</summary>
+		internal class Part
+		{
+			public readonly List<KeyValuePair<string, int>> Words = new List<KeyValuePair<string, int>>();
+			public int Start;
+			public int End;
 		}
 
 		private static FontStyle StyleOf(StringBlock block)

@@ -306,13 +306,17 @@ namespace GdPicture
 			Repaint();
 		}
 
-		/// <summary>The zoomed page in viewer units: centred when smaller than the view, else scrolled.</summary>
+		/// <summary>
+		/// The zoomed page in viewer units: centred when it fits beside a scroll bar (whether or not the
+		/// client size leaves the bar out), else scrolled.
+		/// </summary>
 		private Rectangle PageBounds()
 		{
 			var size = PageSize;
 			int width = (int)(size.Width * _zoom), height = (int)(size.Height * _zoom);
-			int x = width < ClientSize.Width ? (ClientSize.Width - width) / 2 : AutoScrollPosition.X;
-			int y = height < ClientSize.Height ? (ClientSize.Height - height) / 2 : AutoScrollPosition.Y;
+			int roomX = ClientSize.Width - SystemInformation.VerticalScrollBarWidth, roomY = ClientSize.Height - SystemInformation.HorizontalScrollBarHeight;
+			int x = width <= roomX ? (roomX - width) / 2 : AutoScrollPosition.X;
+			int y = height <= roomY ? (roomY - height) / 2 : AutoScrollPosition.Y;
 			return new Rectangle(x, y, width, height);
 		}
 
