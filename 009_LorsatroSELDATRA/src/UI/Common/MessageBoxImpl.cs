@@ -1,5 +1,5 @@
 using DevExpress.XtraEditors;
-using IMessageBox = Lorsatro.Toolkit.Core.IMessageBox;
+using IMessageBox = Lorsatro.SELDATRA.UI.IMessageBox;
 
 namespace Lorsatro.SELDATRA.UI.Common
 {

@@ -1,0 +1,7 @@
+namespace Lorsatro.SELDATRA.UI.DX
+{
+    /// <summary>
+    /// Handles <see cref="LinkLabelControl.LinkClicked"/>.
+    /// </summary>
+    public delegate void LinkClickedEventHandler(object sender, LinkClickedEventArgs e);
+}

@@ -1,0 +1,119 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.Utils.Text.Internal;
+using Lorsatro.SELDATRA;
+using Lorsatro.SELDATRA.UI;
+using Lorsatro.SELDATRA.UI.Common;
+using Lorsatro.SELDATRA.UI.DX;
+using Xunit;
+
+namespace Tests.UI
+{
+    /// <summary>
+    /// The common UI assembly (009) under Xvfb: the message box the detection UI resolves, the base form
+    /// and the link label of its trial bar.
+    /// </summary>
+    public class UiTests
+    {
+        /// <summary>The message box that Resolver hands to the detection UI shows its text and waits for OK.</summary>
+        [Fact]
+        public void MessageBox_ResolvedByTheDetectionUi_ShowsAndReturnsWhenAnswered()
+        {
+            typeof(MessageBoxImpl).ToString();
+            if (!Resolver.IsInitialized)
+                Resolver.Initialize(new ComponentManager());
+            var messageBox = Resolver.Resolve<IMessageBox>();
+            string caption = null;
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog == null)
+                    return;
+                timer.Stop();
+                caption = dialog.Text;
+                var ok = dialog.Controls.OfType<Button>().FirstOrDefault();
+                if (ok != null)
+                    ok.PerformClick();
+                else
+                    dialog.Close();
+            };
+            timer.Start();
+            messageBox.ShowWarning("Le dossier n'a pas pu être importé.");
+            timer.Dispose();
+            Assert.Equal("ZALVATRO Connect", caption);
+        }
+
+        /// <summary>A form with no title of its own is captioned with the prefix and its FormTitle; it closes.</summary>
+        [Fact]
+        public void BaseForm_OpensWithItsHeader_AndCloses()
+        {
+            if (ExecContext.Current == null)
+                new ExecContext(null);
+            using (var form = new TitledForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal("ZALVATRO Connect - Import", form.Text);
+                form.Close();
+                Assert.False(form.Visible);
+            }
+        }
+
+        /// <summary>A press and release on a link's text raises LinkClicked with that link's target; plain text raises nothing.</summary>
+        [Fact]
+        public void LinkLabel_ClickOnALink_RaisesLinkClickedWithThatLink()
+        {
+            using (var form = new Form())
+            {
+                var label = new PressableLink { AllowHtmlString = true, Width = 400, Location = new Point(5, 5) };
+                label.Text = "Essai : <link=https://a/offres>voir les offres</link> ou <link=https://a/aide>l'aide</link>";
+                var clicked = new List<string>();
+                label.LinkClicked += (s, e) => clicked.Add(e.Link);
+                form.Controls.Add(label);
+                form.Show();
+                Application.DoEvents();
+
+                label.Press(label.BoundsOf("l'aide"));
+                label.Press(label.BoundsOf("Essai : "));
+
+                Assert.Equal(new[] { "https://a/aide" }, clicked);
+            }
+        }
+
+        private class TitledForm : frmBase
+        {
+            protected override string FormTitle
+            {
+                get { return "Import"; }
+            }
+        }
+
+        private class PressableLink : LinkLabelControl
+        {
+            /// <summary>Where the label laid out the given text.</summary>
+            public Rectangle BoundsOf(string text)
+            {
+                var info = ViewInfo.StringInfo;
+                var blocks = (List<StringBlock>)Property(info, "Blocks");
+                var bounds = (List<Rectangle>)Property(info, "BlocksBounds");
+                return bounds[blocks.FindIndex(b => b.Text == text)];
+            }
+
+            public void Press(Rectangle where)
+            {
+                var args = new MouseEventArgs(MouseButtons.Left, 1, where.X + where.Width / 2, where.Y + where.Height / 2, 0);
+                OnMouseDown(args);
+                OnMouseUp(args);
+            }
+
+            private static object Property(object o, string name)
+            {
+                return o.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o, null);
+            }
+        }
+    }
+}
