@@ -47,6 +47,7 @@ namespace DevExpress.XtraEditors
 	{
 		public SimpleButton()
 		{
+			BackColor = SystemColors.Control;
 			Appearance = new AppearanceObject();
 			Appearance.Changed += (s, e) => { if (Appearance.Font != null) Font = Appearance.Font; };
 		}

@@ -21,6 +21,7 @@ namespace DevExpress.XtraEditors
 		private LabelAutoSizeMode _autoSizeMode;
 		private bool _lineVisible;
 		private bool _adjusting;
+		private bool _widthGiven;
 
 		public LabelControl()
 		{
@@ -109,7 +110,17 @@ namespace DevExpress.XtraEditors
 			AdjustSize();
 		}
 
-		/// <summary>Horizontal takes the text's size; Vertical keeps the width and takes the text's height.</summary>
+		protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+		{
+			if (!_adjusting && (specified & BoundsSpecified.Width) != 0)
+				_widthGiven = true;
+			base.SetBoundsCore(x, y, width, height, specified);
+		}
+
+		/// <summary>
+		/// Horizontal takes the text's size; Vertical keeps the width and takes the text's height, or takes
+		/// the text's size on one line while no width was given.
+		/// </summary>
 		private void AdjustSize()
 		{
 			Invalidate();
@@ -120,6 +131,13 @@ namespace DevExpress.XtraEditors
 			{
 				if (RealAutoSizeMode == LabelAutoSizeMode.Horizontal)
 					Size = GetPreferredSize(Size.Empty);
+				else if (RealAutoSizeMode == LabelAutoSizeMode.Vertical && !_widthGiven)
+				{
+					var viewInfo = (LabelControlViewInfo)ViewInfo;
+					viewInfo.UpdatePaintAppearance();
+					var size = viewInfo.CalcContentSizeByTextSize(viewInfo.CalcTextSize(viewInfo.DisplayText, true, LabelAutoSizeMode.Horizontal, 0));
+					Size = new Size(size.Width + Padding.Horizontal, size.Height + Padding.Vertical);
+				}
 				else if (RealAutoSizeMode == LabelAutoSizeMode.Vertical)
 					Height = GetPreferredSize(new Size(Width, 0)).Height;
 			}

@@ -1,10 +1,16 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using DevExpress.Utils.Text.Internal;
+using DevExpress.XtraEditors;
 using Lorsatro.SELDATRA;
+using Lorsatro.SELDATRA.API;
+using Lorsatro.SELDATRA.API.Detection;
 using Lorsatro.SELDATRA.UI;
 using Lorsatro.SELDATRA.UI.Common;
 using Lorsatro.SELDATRA.UI.DX;
@@ -47,17 +53,24 @@ namespace Tests.UI
             Assert.Equal("ZALVATRO Connect", caption);
         }
 
-        /// <summary>A form with no title of its own is captioned with the prefix and its FormTitle; it closes.</summary>
+        /// <summary>
+        /// A form with no title of its own is captioned with the prefix and its FormTitle; for a trial account
+        /// it opens with the bar that shows the days left and the subscribe button; it closes.
+        /// </summary>
         [Fact]
-        public void BaseForm_OpensWithItsHeader_AndCloses()
+        public void BaseForm_OpensWithItsHeaderAndTrialBar_AndCloses()
         {
-            if (ExecContext.Current == null)
-                new ExecContext(null);
+            new ExecContext((IZalvatro)new TrialAccountLoader(typeof(IZalvatro)).GetTransparentProxy());
             using (var form = new TitledForm())
             {
                 form.Show();
                 Application.DoEvents();
                 Assert.Equal("ZALVATRO Connect - Import", form.Text);
+                var bar = form.Controls.OfType<PanelControl>().Single();
+                Assert.Equal(DockStyle.Bottom, bar.Dock);
+                var days = bar.Controls.OfType<LinkLabelControl>().Single();
+                Assert.Contains("<b>12</b> jour", days.Text);
+                Assert.True(days.Bottom <= bar.Height && days.Right < bar.Controls.OfType<SimpleButton>().Single().Left);
                 form.Close();
                 Assert.False(form.Visible);
             }
@@ -81,6 +94,30 @@ namespace Tests.UI
                 label.Press(label.BoundsOf("Essai : "));
 
                 Assert.Equal(new[] { "https://a/aide" }, clicked);
+            }
+        }
+
+        /// <summary>A loader whose detection engine has a trial account with 12 days left.</summary>
+        private class TrialAccountLoader : RealProxy
+        {
+            public TrialAccountLoader(Type type) : base(type)
+            {
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                object value;
+                switch (call.MethodName)
+                {
+                    case "get_Detection": value = new TrialAccountLoader(typeof(IDetectionEngine)).GetTransparentProxy(); break;
+                    case "get_Account": value = new TrialAccountLoader(typeof(IAccount)).GetTransparentProxy(); break;
+                    case "get_Trial": value = new TrialAccountLoader(typeof(ITrialAccountState)).GetTransparentProxy(); break;
+                    case "get_Type": value = AccountType.Trial; break;
+                    case "get_RemainingDays": value = 12; break;
+                    default: throw new NotSupportedException(call.MethodName);
+                }
+                return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
             }
         }
 
