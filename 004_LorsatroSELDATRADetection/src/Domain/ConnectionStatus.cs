@@ -24,7 +24,10 @@ namespace Lorsatro.SELDATRA.Detection.Domain
 				throw new ArgumentNullException("state");
 
 			AccountState = state;
+			Credentials = new Credentials();
 		}
+
+		public ConnectionStatus() : this(new AccountState()) { }
 
 		#region Public properties
 
@@ -47,6 +50,10 @@ namespace Lorsatro.SELDATRA.Detection.Domain
 		{
 			get; private set;
 		}
+
+		public bool AllowTrialActivation { get; set; }
+
+		public Credentials Credentials { get; private set; }
 		#endregion
 	}
 }
