@@ -127,7 +127,7 @@ namespace Lorsatro.SELDATRA.Detection
 					Log.Default.Error(ex);
 				}
 			}
-			return _initCompleted ? CheckResult.Success() : CheckResult.Failure(ErrorCodes.Database, "Detection engine not ready");
+			return _initCompleted ? CheckResult.Success() : CheckResult.Failure(ErrorCodes.EngineNotReady, "Detection engine not ready");
 		}
 
 		#endregion

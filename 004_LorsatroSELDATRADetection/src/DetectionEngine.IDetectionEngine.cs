@@ -218,8 +218,8 @@ namespace Lorsatro.SELDATRA.Detection
             // here.
             return new Domain.SearchResult
             {
-                Count = Deals.CountNewDeals(),
-                Url = WebSite.HomePageUrl
+                Url = WebSite.HomePageUrl,
+                Count = Deals.CountNewDeals()
             };
         }
 
@@ -227,8 +227,8 @@ namespace Lorsatro.SELDATRA.Detection
         {
             return new Domain.SearchResult
             {
-                Count = Deals.CountUpdatedDeals(),
-                Url = WebSite.HomePageUrl
+                Url = WebSite.HomePageUrl,
+                Count = Deals.CountUpdatedDeals()
             };
         }
 

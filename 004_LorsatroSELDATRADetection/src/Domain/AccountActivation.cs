@@ -8,7 +8,7 @@ namespace Lorsatro.SELDATRA.Detection.Domain
     /// </summary>
     public class AccountActivation
     {
-        internal static AccountActivation Uninitialized = new AccountActivation { AccountStatus = AccountStatus.None, AccountType = AccountType.None, ZalvatroDomain = string.Empty, ZalvatroUserId = string.Empty, ZalvatroPassword = string.Empty };
+        internal static AccountActivation Uninitialized = new AccountActivation { AccountStatus = AccountStatus.NotCreated, AccountType = AccountType.Undefined, ZalvatroDomain = string.Empty, ZalvatroUserId = string.Empty, ZalvatroPassword = string.Empty };
 
         /// <summary>
         /// New account status.

@@ -36,7 +36,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
 
         internal static Account CreateUnitializedAccount(DetectionEngine engine)
         {
-            return new Account(engine) { _type = AccountType.None, _status = AccountStatus.None };
+            return new Account(engine) { _type = AccountType.Undefined, _status = AccountStatus.NotCreated };
         }
 
         private ErrorManager ErrorManager
@@ -85,8 +85,8 @@ namespace Lorsatro.SELDATRA.Detection.Services
             catch (Exception e)
             {
                 Log.Default.Error(e);
-                this._status = AccountStatus.ClosedError;
-                this._type = AccountType.None;
+                this._status = AccountStatus.Disabled;
+                this._type = AccountType.Undefined;
             }
         }
 
@@ -99,21 +99,21 @@ namespace Lorsatro.SELDATRA.Detection.Services
         {
             if (this.Type == AccountType.Trial)
             {
-                this.ErrorManager.Notify(ErrorCodes.AccountActivationFailed, "Compte \"découverte\" déjà activé ou en cours d'activation");
+                this.ErrorManager.Notify(ErrorCodes.AccountAlreadyActivated, "Compte \"découverte\" déjà activé ou en cours d'activation");
 
                 isAlreadyActivated = false;
                 return false;
             }
 
-            if (this.Type == AccountType.Client)
+            if (this.Type == AccountType.Full)
             {
-                this.ErrorManager.Notify(ErrorCodes.AccountActivationFailed, "Compte \"client\" déjà activé ou en cours d'activation");
+                this.ErrorManager.Notify(ErrorCodes.AccountAlreadyActivated, "Compte \"client\" déjà activé ou en cours d'activation");
 
                 isAlreadyActivated = false;
                 return false;
             }
 
-            if (this.Type == AccountType.Starter && this.Status == AccountStatus.Watching)
+            if (this.Type == AccountType.Starter && this.Status == AccountStatus.Active)
             {
                 isAlreadyActivated = true;
                 return false;
@@ -279,7 +279,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
             if (this.Wrapper.AccountActivationInProgress)
             {
                 Log.Default.Warning("Account activation already in progress, disabling current call: ActivateStarterAccount");
-                this.ErrorManager.Notify(ErrorCodes.OperationAlreadyInProgress, "Operation already in progress");
+                this.ErrorManager.Notify(ErrorCodes.OperationInProgress, "Operation already in progress");
                 return false;
             }
 
@@ -313,7 +313,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
                 if (!this.CheckDataForStarterAccount(out invalidData))
                 {
                     Log.Default.Warning("Unable to activate STARTER account, missing or invalid data: [{0}]", invalidData);
-                    this.ErrorManager.Notify(ErrorCodes.MissingInformation, string.Format("Donnée manquante ou invalide: [{0}]", invalidData));
+                    this.ErrorManager.Notify(ErrorCodes.InvalidOrMissingData, string.Format("Donnée manquante ou invalide: [{0}]", invalidData));
                     return false;
                 }
             }
@@ -321,7 +321,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
             // Async call to service
             Wrapper.ActivateStarterAccountAsync(Key, _data, activation =>
             {
-                if (activation.AccountStatus == AccountStatus.Watching)
+                if (activation.AccountStatus == AccountStatus.Active)
                 {
                     var status = this._engine.Wrapper.Connect(
                         activation.ZalvatroDomain, activation.ZalvatroUserId, activation.ZalvatroPassword, this.Key);
@@ -340,7 +340,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
             bool result = this.Wrapper.DisableAccount();
             if (result)
             {
-                this._status = AccountStatus.ClosedError;
+                this._status = AccountStatus.Disabled;
             }
 
             RaiseAccountStateChanged();
@@ -353,7 +353,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
             if (this.Wrapper.AccountActivationInProgress)
             {
                 Log.Default.Warning("Account activation already in progress, disabling current call: ActivateStarterAccount");
-                this.ErrorManager.Notify(ErrorCodes.OperationAlreadyInProgress, "Operation already in progress");
+                this.ErrorManager.Notify(ErrorCodes.OperationInProgress, "Operation already in progress");
                 return false;
             }
 
@@ -379,7 +379,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
                 // Check data
                 if (!this.CheckDataForTrialAccount(out invalidData))
                 {
-                    this.ErrorManager.Notify(ErrorCodes.MissingInformation, string.Format("Donnée manquante ou invalide : [{0}]", invalidData));
+                    this.ErrorManager.Notify(ErrorCodes.InvalidOrMissingData, string.Format("Donnée manquante ou invalide : [{0}]", invalidData));
                     return false;
                 }
             }
@@ -403,7 +403,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
                 if (!this.Wrapper.CheckFullAccountCredentials(domain, userId, password))
                 {
                     this.ErrorManager.Notify(
-                        ErrorCodes.RelayedInformation,
+                        ErrorCodes.AccountBadCredentials,
                         "Votre identification a échoué. veuillez vérifier vos paramètres de compte client.");
                     return false;
                 }
@@ -422,7 +422,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
                 settings.Save();
 
                 // Update my state
-                this.UpdateInternalState(AccountType.Client, AccountStatus.Watching);
+                this.UpdateInternalState(AccountType.Full, AccountStatus.Active);
 
                 // Get new parameters
                 var status = this._engine.Wrapper.Connect(domain, userId, password, this.Key);
@@ -433,7 +433,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
             catch
             {
                 this.ErrorManager.Notify(
-                    ErrorCodes.RelayedInformation,
+                    ErrorCodes.AccountBadCredentials,
                     "Echec de la connexion au serveur");
                 return false;
             }
@@ -441,14 +441,14 @@ namespace Lorsatro.SELDATRA.Detection.Services
 
         public bool CanActivateTrialAccount(ref bool isAlreadyActivated)
         {
-            if (this.Type == AccountType.None)
+            if (this.Type == AccountType.Undefined)
             {
-                this.ErrorManager.Notify(ErrorCodes.DisabledFeature, "Compte suggestif non activé");
+                this.ErrorManager.Notify(ErrorCodes.AccountStarterNotCreated, "Compte suggestif non activé");
                 isAlreadyActivated = false;
                 return false;
             }
 
-            if (this.Type == AccountType.Trial && this.Status == AccountStatus.ClosedError)
+            if (this.Type == AccountType.Trial && this.Status == AccountStatus.Disabled)
             {
                 this.ErrorManager.Notify(ErrorCodes.AccountDisabled, "Compte désactivé");
                 isAlreadyActivated = false;
@@ -458,14 +458,14 @@ namespace Lorsatro.SELDATRA.Detection.Services
             var hiddenConfig = (Lorsatro.SELDATRA.Configuration.IDetectionHiddenConfig)this._engine.UserSettings;
             if (hiddenConfig.TrialAccountAlreadyActivated)
             {
-                this.ErrorManager.Notify(ErrorCodes.TrialAccountExpired, "Compte suggestif expiré");
+                this.ErrorManager.Notify(ErrorCodes.AccountExpired, "Compte suggestif expiré");
                 isAlreadyActivated = false;
                 return false;
             }
 
-            if (this.Type == AccountType.Client)
+            if (this.Type == AccountType.Full)
             {
-                this.ErrorManager.Notify(ErrorCodes.AccountActivationFailed, "Compte \"client\" déjà activé ou en cours d'activation");
+                this.ErrorManager.Notify(ErrorCodes.AccountAlreadyActivated, "Compte \"client\" déjà activé ou en cours d'activation");
 
                 isAlreadyActivated = false;
                 return false;
@@ -473,13 +473,13 @@ namespace Lorsatro.SELDATRA.Detection.Services
 
             if (!_allowTrialActivation)
             {
-                this.ErrorManager.Notify(ErrorCodes.NotAvailable, "Activation non disponible");
+                this.ErrorManager.Notify(ErrorCodes.FeatureNotAvailable, "Activation non disponible");
 
                 isAlreadyActivated = false;
                 return false;
             }
 
-            if (this.Type == AccountType.Trial && this.Status == AccountStatus.Watching)
+            if (this.Type == AccountType.Trial && this.Status == AccountStatus.Active)
             {
                 isAlreadyActivated = true;
                 return false;

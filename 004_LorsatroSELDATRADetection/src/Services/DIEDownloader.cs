@@ -91,7 +91,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
             // Existence
             if (!_context.InternalDetectionEngine.IsDIEAvailable(_dealId))
             {
-                _context.DetectionErrorManager.Notify(ErrorCodes.DIENotFound, string.Format("Le DIE du deal {0} n'est pas disponible", _dealId));
+                _context.DetectionErrorManager.Notify(ErrorCodes.DIENotAvailable, string.Format("Le DIE du deal {0} n'est pas disponible", _dealId));
                 return false;
             }
 
@@ -217,7 +217,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
                 {
                     // On failure the error is reported, a Failed completion with an empty path is
                     // raised, and nothing is unpacked.
-                    _context.DetectionErrorManager.Notify(ErrorCodes.DIEError, ex.Message);
+                    _context.DetectionErrorManager.Notify(ErrorCodes.DIEDownloadError, ex.Message);
                     NotifyCompleted(ExecResult.Failed, string.Empty);
                     return;
                 }

@@ -26,7 +26,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
 
             if (!process.IsProcessAllowed)
             {
-                _context.DetectionErrorManager.Notify(ErrorCodes.OperationDenied, process.FormattedText);
+                _context.DetectionErrorManager.Notify(ErrorCodes.FeatureNotAvailable, process.FormattedText);
                 return false;
             }
 

@@ -44,19 +44,19 @@ namespace Lorsatro.SELDATRA.Detection.Services {
 		/// </summary>
 		int IDealService.CountDealsWithAvailableDIE() {
 			return _invoker.SafeInvoke(
-				() => ((Account.Type == AccountType.User || Account.Type == AccountType.SuperUser) && Account.Status != AccountStatus.Locked) ?
+				() => ((Account.Type == AccountType.Trial || Account.Type == AccountType.Full) && Account.Status != AccountStatus.Disabled) ?
 					   _counterProvider.GetCounters().NbDealsWithAvailableDIE : 0, -1);
 		}
 
 		int IDealService.CountNewDeals() {
 			return _invoker.SafeInvoke(
-				() => Account.Status != AccountStatus.Locked ?
+				() => Account.Status != AccountStatus.Disabled ?
 					   _counterProvider.GetCounters().NbNewDeals : 0, -1);
 		}
 
 		public int CountSelectedDeals() {
 			return _invoker.SafeInvoke(
-				() => ((Account.Type == AccountType.User || Account.Type == AccountType.SuperUser) && Account.Status != AccountStatus.Locked) ?
+				() => ((Account.Type == AccountType.Trial || Account.Type == AccountType.Full) && Account.Status != AccountStatus.Disabled) ?
 					_counterProvider.GetCounters().NbSelectedDeals : 0, -1);
 		}
 
@@ -65,7 +65,7 @@ namespace Lorsatro.SELDATRA.Detection.Services {
 		/// </summary>
 		int IDealService.CountUpdatedDeals() {
 			return _invoker.SafeInvoke(
-				() => (Account.Type == AccountType.SuperUser && Account.Status != AccountStatus.Locked) ?
+				() => (Account.Type == AccountType.Full && Account.Status != AccountStatus.Disabled) ?
 					   _counterProvider.GetCounters().NbUpdatedDeals : 0, -1);
 		}
 

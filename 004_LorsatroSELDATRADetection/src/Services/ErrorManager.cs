@@ -1,7 +1,7 @@
 #region Using
 
 using System.Runtime.InteropServices;
-using Lorsatro.SELDATRA.Api;
+using Lorsatro.SELDATRA.API;
 using Lorsatro.SELDATRA.Infrastructure;
 
 #endregion
@@ -54,6 +54,32 @@ namespace Lorsatro.SELDATRA.Detection.Services
                 return _lastErr;
             }
             return null;
+        }
+
+        /// <summary>
+        ///   Réinitialise la dernière erreur
+        /// </summary>
+        public void Reset()
+        {
+            Clear();
+        }
+
+        public void Notify(System.Exception ex)
+        {
+            SetError(ex);
+        }
+
+        public void Notify(ErrorCodes code, string message)
+        {
+            _lastErr = new Error((long)code, message);
+        }
+
+        /// <summary>
+        ///   retourne la dernière erreur produite, ou null s'il n'y en a pas
+        /// </summary>
+        public IError GetLastError()
+        {
+            return _lastErr == null || string.IsNullOrEmpty(_lastErr.Message) ? null : _lastErr;
         }
     }
 }

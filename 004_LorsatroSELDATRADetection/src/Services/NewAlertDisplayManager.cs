@@ -30,7 +30,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
         public void NotifyAlert(IAccount account, IZalvatroAlert alert)
         {
             // Alerts for an account whose type or status is Undefined are dropped with a warning.
-            if (account.Type == AccountType.Undefined || account.Status == AccountStatus.Undefined)
+            if (account.Type == AccountType.Undefined || account.Status == AccountStatus.NotCreated)
             {
                 Log.Default.Warning("Cannot show alert because account is undefined");
                 return;

@@ -31,7 +31,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
             return _invoker.SafeInvoke(
                 fun:
                     () =>
-                    this.Account.Status != AccountStatus.ClosedError
+                    this.Account.Status != AccountStatus.Disabled
                         ? ExecContext.Current.InternalDetectionEngine.RetrieveAlert(true)
                         : ZalvatroAlert.Empty,
                 defaultValue: ZalvatroAlert.Error); 
@@ -42,7 +42,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
             return _invoker.SafeInvoke(
                 fun:
                     () =>
-                    this.Account.Type != AccountType.Client || this.Account.Status == AccountStatus.ClosedError
+                    this.Account.Type != AccountType.Full || this.Account.Status == AccountStatus.Disabled
                         ? new ZalvatroMessageCollection()
                         : ExecContext.Current.InternalDetectionEngine.ListZalvatroMessages(),
                 defaultValue: ZalvatroMessageCollection.Empty);

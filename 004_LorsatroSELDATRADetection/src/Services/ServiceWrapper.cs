@@ -506,7 +506,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
 			{
 				Log.Default.Error(e);
 
-				_execContext.DetectionErrorManager.Notify(ErrorCodes.EngineIsNotAvailable, "Serveur ZALVATRO inaccessible");
+				_execContext.DetectionErrorManager.Notify(ErrorCodes.ServerUnavailable, "Serveur ZALVATRO inaccessible");
 				return defaultValue;
 			}
 		}

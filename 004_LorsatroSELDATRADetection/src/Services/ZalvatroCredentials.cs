@@ -38,7 +38,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
         {
             // The account type is read on every call, so a later change to the account changes
             // what is exposed.
-            return _account.Type == AccountType.Zalvatro ? value : string.Empty;
+            return _account.Type == AccountType.Full ? value : string.Empty;
         }
 
         string IInternalZalvatroCredentials.Domain

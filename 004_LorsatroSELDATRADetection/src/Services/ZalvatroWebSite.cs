@@ -41,8 +41,8 @@ namespace Lorsatro.SELDATRA.Detection.Services
             string linkUrl = string.Empty;
             try
             {
-                linkUrl = linkProvider();
                 _errorManager.Reset();
+                linkUrl = linkProvider();
             }
             catch (Exception ex)
             {

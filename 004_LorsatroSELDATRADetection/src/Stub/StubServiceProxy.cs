@@ -44,7 +44,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 		{
 			AccountState accountState = this.InternalGetAccountState();
 
-			accountState.Status = AccountStatus.Suspended;
+			accountState.Status = AccountStatus.Disabled;
 			Serializer.Serialize(accountState);
 
 			return true;
@@ -152,7 +152,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 			}
 			catch
 			{
-				return new AccountState { Status = AccountStatus.Unavailable, Type = AccountType.Unknown };
+				return new AccountState { Status = AccountStatus.NotCreated, Type = AccountType.Undefined };
 			}
 		}
 
@@ -371,7 +371,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 
 			AccountState state = this.InternalGetAccountState();
 
-			if ((state.Status == AccountStatus.Valid) && (state.Type == AccountType.Premium))
+			if ((state.Status == AccountStatus.Active) && (state.Type == AccountType.Full))
 			{
 				return Serializer.Deserialize<ZalvatroMessageCollection>();
 			}
@@ -430,7 +430,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 		{
 			var activation = new AccountActivation
 			{
-				AccountStatus = AccountStatus.Valid,
+				AccountStatus = AccountStatus.Active,
 				AccountType = AccountType.Starter,
 				ZalvatroDomain = "STUB.starter.domain",
 				ZalvatroUserId = string.Format("STUB.starter.userid_{0}", DateTime.Now),
@@ -446,7 +446,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 		{
 			var activation = new AccountActivation
 			{
-				AccountStatus = AccountStatus.Valid,
+				AccountStatus = AccountStatus.Active,
 				AccountType = AccountType.Trial,
 				ZalvatroDomain = "STUB.trial.domain",
 				ZalvatroUserId = string.Format("STUB.trial.userid_{0}", DateTime.Now),
@@ -465,8 +465,8 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 		{
 			AccountState state = this.InternalGetAccountState();
 
-			state.Type = AccountType.Premium;
-			state.Status = AccountStatus.Valid;
+			state.Type = AccountType.Full;
+			state.Status = AccountStatus.Active;
 			Serializer.Serialize(state);
 
 			return true;
@@ -481,7 +481,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 		{
 			AccountState state = this.InternalGetAccountState();
 
-			state.Status = AccountStatus.Suspended;
+			state.Status = AccountStatus.Disabled;
 			Serializer.Serialize(state);
 
 			return true;
@@ -533,7 +533,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 				IsValidationRequired = true,
 				IsPasswordRequired = false,
 				IsProcessAllowed = true,
-				FormattedText = ((state.Type == AccountType.Premium) ?
+				FormattedText = ((state.Type == AccountType.Full) ?
 									String.Format("Il vous reste <b>{0}</b> import(s) d'affaires.<br><br><b><size=+2><color=0,132,105>Confirmez-vous l'import de cette affaire ?</color></size></b>", 15) :
 									String.Format("Il vous reste <b>{0}</b> import(s) d'affaires gratuites.<br><br><b><size=+2><color=0,132,105>Abonnez-vous pour gérer 100% de vos affaires avec Sage e-appel d'offre.</color></size></b>", 2))
 			};

@@ -44,7 +44,7 @@ namespace Lorsatro.SELDATRA.Detection.UI {
 				if (account.Status != AccountStatus.Active) {
 					IMessageBox messageBox = Resolver.Resolve<IMessageBox>();
 					messageBox.ShowWarning("Vous n'avez pas accès à cette fonctionnalité.");
-					_context.DetectionErrorManager.Notify(ErrorCodes.OperationDenied, "Vous n'avez pas accès à cette fonctionnalité.");
+					_context.DetectionErrorManager.Notify(ErrorCodes.FeatureNotAvailable, "Vous n'avez pas accès à cette fonctionnalité.");
 					return false;
 				}
 				return true;

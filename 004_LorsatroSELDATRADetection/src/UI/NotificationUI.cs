@@ -48,7 +48,7 @@ namespace Lorsatro.SELDATRA.Detection.UI
                 {
                     Log.Default.Error(ex.ToString());
                     _context.DetectionErrorManager.Notify(
-                        ErrorCodes.CallFailed,
+                        ErrorCodes.InternalError,
                         ex.Message);
                     return false;
                 }
@@ -71,7 +71,7 @@ namespace Lorsatro.SELDATRA.Detection.UI
                     {
                         Log.Default.Error(ex.ToString());
                         _context.DetectionErrorManager.Notify(
-                            ErrorCodes.CallFailed,
+                            ErrorCodes.InternalError,
                             ex.Message);
                         return false;
                     }

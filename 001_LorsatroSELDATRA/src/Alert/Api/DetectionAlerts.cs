@@ -7,9 +7,10 @@ using Lorsatro.SELDATRA.Alert.Api.Detection.Services;
 using Lorsatro.SELDATRA.Alert.Api.Detection.Services.Args;
 using Lorsatro.SELDATRA.Alert.Detection.Services;
 using Lorsatro.SELDATRA.Api;
-using Lorsatro.SELDATRA.Api.Detection.Domain;
-using Lorsatro.SELDATRA.Service.Dal;
-using Lorsatro.SELDATRA.Updater;
+using IDetectionEngine = Lorsatro.SELDATRA.API.Detection.IDetectionEngine;
+using ISearchResult = Lorsatro.SELDATRA.API.Detection.ISearchResult;
+using IZalvatroMessage = Lorsatro.SELDATRA.API.Detection.IZalvatroMessage;
+using IZalvatroMessageCollection = Lorsatro.SELDATRA.API.Detection.IZalvatroMessageCollection;
 using Application = System.Windows.Forms.Application;
 
 namespace Lorsatro.SELDATRA.Alert.Api
@@ -76,15 +77,15 @@ namespace Lorsatro.SELDATRA.Alert.Api
     [Guid("755155dc-ab81-4dac-ad64-eaa36ee27501")]
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces(typeof(IDetectionEvents))]
-    public class DetectionAlerts : IDetectionAlerts
+    public class DetectionAlerts : IDetectionAlerts, Lorsatro.SELDATRA.API.Detection.IDetectionAlerts
     {
-        private readonly IDetectionConfig _config;
+        private readonly ExecContext _context;
         private DisplayApplicationContext _alertApp;
         private AlertEngine _alertEngine;
 
-        public DetectionAlerts(IDetectionConfig config)
+        public DetectionAlerts(ExecContext context)
         {
-            _config = config;
+            _context = context;
         }
 
         /// <summary>
@@ -117,12 +118,11 @@ namespace Lorsatro.SELDATRA.Alert.Api
         /// </summary>
         public void Configure(TimeSpan alertFrequency)
         {
-            _alertEngine = new AlertEngine(alertFrequency,
-                new ServiceWrapper(_config));
+            IDetectionEngine engine = _context.DetectionEngine;
+            _alertEngine = new AlertEngine(alertFrequency, engine);
             _alertEngine.Completed += _alertEngine_Completed;
-            // The engine and the display get separate ServiceWrapper instances over the same
-            // config.
-            _alertApp = new DisplayApplicationContext(new ServiceWrapper(_config));
+            // The engine and the display both go through the detection engine.
+            _alertApp = new DisplayApplicationContext(engine);
 
             // The pop-ups need their own message loop on an STA thread; as a background thread it
             // never keeps the host process alive.

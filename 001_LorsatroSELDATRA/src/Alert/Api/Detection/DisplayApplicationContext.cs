@@ -1,4 +1,4 @@
-using Lorsatro.SELDATRA.Service.Dal;
+using ServiceWrapper = Lorsatro.SELDATRA.API.Detection.IDetectionEngine;
 using System.Windows.Forms;
 
 namespace Lorsatro.SELDATRA.Alert.Api.Detection

@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Lorsatro.SELDATRA.Api;
 using Lorsatro.SELDATRA.Api.Detection;
-using Lorsatro.SELDATRA.Service.Dal;
+using ServiceWrapper = Lorsatro.SELDATRA.API.Detection.IDetectionEngine;
 using Lorsatro.SELDATRA.UI;
 
 namespace Lorsatro.SELDATRA.Alert.Api.Detection
@@ -103,7 +103,7 @@ namespace Lorsatro.SELDATRA.Alert.Api.Detection
             if (false == _isComCall)
                 alertContainer.ZalvatroMessageUrl = _de.WebSite.HomePageUrl;
             else
-                alertContainer.ZalvatroMessageUrl = _wrapper.GetLinkHomePage();
+                alertContainer.ZalvatroMessageUrl = _wrapper.WebSite.HomePageUrl;
 
             alertContainer.ShowAlert("Message Zalvatro", Message, _isComCall);
             alertContainer.Disposed += ctrl_Disposed;

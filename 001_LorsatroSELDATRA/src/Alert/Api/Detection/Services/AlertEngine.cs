@@ -1,8 +1,8 @@
 using Lorsatro.SELDATRA.Alert.Api.Detection.Services.Args;
 using Lorsatro.SELDATRA.Alert.Detection.Services;
-using Lorsatro.SELDATRA.Api.Detection.Domain;
-using Lorsatro.SELDATRA.Service.Dal;
-using Lorsatro.SELDATRA.Updater;
+using Lorsatro.SELDATRA.API.Detection;
+using AlertType = Lorsatro.SELDATRA.Alert.Detection.Services.AlertType;
+using ServiceWrapper = Lorsatro.SELDATRA.API.Detection.IDetectionEngine;
 using System;
 using System.Runtime.InteropServices;
 using System.Timers;
