@@ -173,6 +173,7 @@ namespace Lorsatro.SELDATRA.Detection
 		private void InitEngine()
 		{
 			_config = new DetectionConfig(Context);
+			_config.UserConfig.Saved += (sender, args) => RefreshAlerts?.Invoke(this, EventArgs.Empty);
 			_unitializedAccount = Services.Account.CreateUnitializedAccount(this);
 			_account = _unitializedAccount;
 		}

@@ -95,6 +95,17 @@ namespace Lorsatro.SELDATRA.Detection.Configuration
         #region IDetectionUserConfig members
 
         /// <summary>
+        ///   Survient lorsque la configuration utilisateur est sauvegardée.
+        /// </summary>
+        internal event EventHandler Saved;
+
+        void IDetectionUserConfig.Save()
+        {
+            Save();
+            Saved?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
         /// Gets or sets a value indicating whether the authorization for user to change the default storage at preferences level allowd.
         /// </summary>
         public bool AllowUserToChangeDefaultStorage 

@@ -2,7 +2,7 @@ namespace Lorsatro.SELDATRA.Detection.Configuration
 {
    using System.Configuration;
 
-   using Lorsatro.SELDATRA.Api.Detection;
+   using Lorsatro.SELDATRA.API.Detection;
 
    /// <summary>
    /// Proxy settings element; legacy attribute names are mapped onto the current properties while
@@ -101,9 +101,9 @@ namespace Lorsatro.SELDATRA.Detection.Configuration
                // switches to auto-configuration only if a PAC address is already set, so the
                // result depends on attribute order in the file.
                if (value == "true")
-                  ConfigType = ProxyMethod.Default;
+                  ConfigType = ProxyMethod.AutoDetect;
                else if (!string.IsNullOrEmpty(PACFileAddress))
-                  ConfigType = ProxyMethod.AutoConfiguration;
+                  ConfigType = ProxyMethod.PACFile;
                break;
             default:
                // Unknown names go to the base class, which returns false and lets configuration

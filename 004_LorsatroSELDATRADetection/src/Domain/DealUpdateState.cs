@@ -52,17 +52,17 @@ namespace Lorsatro.SELDATRA.Detection.Domain
 
                 // The parts always appear in this order: new, published, updated, whatever order
                 // the flags were set in.
-                if ( this.IsDataUpdated( DealUpdatedData.IsNewKey ) )
+                if ( this.IsDataUpdated( DealUpdatedData.NewCorrectionNotice ) )
                 {
                     str.Append( "Nouveau rectificatif" );
                     str.Append( ", " );
                 }
-                if ( this.IsDataUpdated( DealUpdatedData.IsPublishedKey ) )
+                if ( this.IsDataUpdated( DealUpdatedData.DIEPublished ) )
                 {
                     str.Append( "DIE publié" );
                     str.Append( ", " );
                 }
-                if ( this.IsDataUpdated( DealUpdatedData.IsUpdatedKey ) )
+                if ( this.IsDataUpdated( DealUpdatedData.DIEUpdated ) )
                 {
                     str.Append( "DIE mis à jour" );
                     str.Append( ", " );

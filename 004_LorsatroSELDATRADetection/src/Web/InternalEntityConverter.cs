@@ -233,7 +233,7 @@ namespace Lorsatro.SELDATRA.Detection.Web
         /// </summary>
         private static API.Detection.IDealUpdateState ToDealUpdateState(DealUpdatedData value)
         {
-            var data = API.Detection.DealUpdatedData.None;
+            var data = default(API.Detection.DealUpdatedData);
 
             if ((value & DealUpdatedData.NewCorrectionNotice)
                 == DealUpdatedData.NewCorrectionNotice)
@@ -313,8 +313,8 @@ namespace Lorsatro.SELDATRA.Detection.Web
         {
             switch (value)
             {
-                case RestrictionType.Restricted: return APIs.RestrictionType.Restricted;
-                case RestrictionType.Open: return APIs.RestrictionType.Open;
+                case RestrictionType.Restricted: return APIs.RestrictionType.Yes;
+                case RestrictionType.Open: return APIs.RestrictionType.No;
                 case RestrictionType.Unknown:
                 default: return APIs.RestrictionType.Unknown;
             }
@@ -348,7 +348,7 @@ namespace Lorsatro.SELDATRA.Detection.Web
         /// </summary>
         private static APIs.DCEFileType ToDCEFileType(DCEFileType value)
         {
-            APIs.DCEFileType result = APIs.DCEFileType.None;
+            APIs.DCEFileType result = default(APIs.DCEFileType);
 
             if ((value & DCEFileType.Avis) == DCEFileType.Avis)
             {

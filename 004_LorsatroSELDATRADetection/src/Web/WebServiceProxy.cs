@@ -102,13 +102,13 @@ namespace Lorsatro.SELDATRA.Detection.Web
                                         IWebProxy wp = null;
                                         switch (proxyCfg.ConfigType)
                                         {
-                                            case ProxyMethod.Automatic:
+                                            case ProxyMethod.PACFile:
                                                 wp = provider.GetAutoConfigProxy(proxyCfg.PACFileAddress);
                                                 break;
                                             case ProxyMethod.Manual:
                                                 wp = provider.GetManualProxy(proxyCfg.ProxyAddress, proxyCfg.ProxyPort);
                                                 break;
-                                            case ProxyMethod.None:
+                                            case ProxyMethod.AutoDetect:
                                                 wp = provider.GetSystemProxy();
                                                 break;
                                         }
@@ -300,7 +300,7 @@ namespace Lorsatro.SELDATRA.Detection.Web
                 r => r.Data);
         }
 
-        public void DownloadDCEDocument(string token, int dealId, DCEFileType docType, Stream output)
+        public void DownloadDCEDocument(string token, int dealId, API.Detection.DCEFileType docType, Stream output)
         {
             var data = _wsClient.DownloadDCEDocument(token, dealId, true, ExternalEntityConverter.ToDCEFileType(docType), true);
             output.Write(data, 0, data.Length);
