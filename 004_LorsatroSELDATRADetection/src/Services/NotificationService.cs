@@ -29,23 +29,23 @@ namespace Lorsatro.SELDATRA.Detection.Services
         IZalvatroAlert INotificationService.RetrieveAlert()
         {
             return _invoker.SafeInvoke(
-                fun:
+                
                     () =>
                     this.Account.Status != AccountStatus.Disabled
                         ? ExecContext.Current.InternalDetectionEngine.RetrieveAlert(true)
                         : ZalvatroAlert.Empty,
-                defaultValue: ZalvatroAlert.Error); 
+                ZalvatroAlert.Error); 
         }
 
         IZalvatroMessageCollection INotificationService.RetrieveMessages()
         {
             return _invoker.SafeInvoke(
-                fun:
+                
                     () =>
                     this.Account.Type != AccountType.Full || this.Account.Status == AccountStatus.Disabled
                         ? new ZalvatroMessageCollection()
                         : ExecContext.Current.InternalDetectionEngine.ListZalvatroMessages(),
-                defaultValue: ZalvatroMessageCollection.Empty);
+                ZalvatroMessageCollection.Empty);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace Lorsatro.SELDATRA.Detection.UI
         ExecResult IAccountUI.ActivateTrialAccount()
         {
             return _invoker.SafeInvoke(
-                fun:
+                
                     () =>
                     {
                         var account = this._context.DetectionEngine.Account;
@@ -48,7 +48,7 @@ namespace Lorsatro.SELDATRA.Detection.UI
 
                         return account.ActivateTrialAccount() ? ExecResult.Success : ExecResult.Failure;
                     },
-                defaultValue: ExecResult.Failure);
+                ExecResult.Failure);
         }
     }
 }

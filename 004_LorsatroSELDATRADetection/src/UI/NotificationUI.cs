@@ -31,7 +31,7 @@ namespace Lorsatro.SELDATRA.Detection.UI
 
         bool INotificationUI.ShowAlert()
         {
-            return _invoker.SafeInvoke(fun: () =>
+            return _invoker.SafeInvoke(() =>
             {
                 if (!_context.DetectionEngine.UserSettings.DisplayAlerts)
                 {
@@ -52,7 +52,7 @@ namespace Lorsatro.SELDATRA.Detection.UI
                         ex.Message);
                     return false;
                 }
-            }, defaultValue: false);
+            }, false);
         }
 
         bool INotificationUI.ShowMessages()
@@ -76,7 +76,7 @@ namespace Lorsatro.SELDATRA.Detection.UI
                         return false;
                     }
                 },
-                defaultValue: false);
+                false);
         }
     }
 }
