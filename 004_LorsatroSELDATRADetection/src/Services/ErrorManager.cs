@@ -42,29 +42,6 @@ namespace Lorsatro.SELDATRA.Detection.Services
             _lastErr = new Error(ex);
         }
 
-        public void Reset()
-        {
-            Clear();
-        }
-
-        public void Notify(System.Exception ex)
-        {
-            SetError(ex);
-        }
-
-        public void Notify(ErrorCodes code, string message)
-        {
-            _lastErr = new Error((long)code, message);
-        }
-
-        /// <summary>
-        ///   Last error of the engine, or the empty error (code 0) when there is none.
-        /// </summary>
-        public IError GetLastError()
-        {
-            return _lastErr ?? Error.Empty;
-        }
-
         /// <summary>
         ///   retourne la dernière erreur produite
         /// </summary>
