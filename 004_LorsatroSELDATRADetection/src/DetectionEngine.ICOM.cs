@@ -12,7 +12,6 @@ using Lorsatro.SELDATRA.Infrastructure;
 using Lorsatro.SELDATRA.Internal;
 using Lorsatro.SELDATRA.Detection.Services;
 using Lorsatro.SELDATRA.Detection.UI;
-using Lorsatro.SELDATRA.Infrastructure.Properties;
 using Lorsatro.SELDATRA.Detection.Configuration;
 using System.Timers;
 using Lorsatro.SELDATRA.Detection.Domain;

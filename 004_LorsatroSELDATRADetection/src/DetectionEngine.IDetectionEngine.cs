@@ -4,7 +4,6 @@ using Lorsatro.SELDATRA.API.Detection.UI;
 using Lorsatro.SELDATRA.Detection.Domain;
 using Lorsatro.SELDATRA.Detection.UI;
 using Lorsatro.SELDATRA.Infrastructure;
-using Lorsatro.SELDATRA.Infrastructure.Properties;
 using Lorsatro.SELDATRA.Internal;
 using System;
 using System.Data.SqlTypes;

@@ -2,7 +2,6 @@
 
 using System.Configuration;
 using System.Security.Cryptography;
-using Lorsatro.Configuration;
 using Lorsatro.SELDATRA.Configuration;
 
 #endregion

@@ -99,12 +99,6 @@ namespace Lorsatro.SELDATRA.Detection.Configuration
         /// </summary>
         internal event EventHandler Saved;
 
-        void IDetectionUserConfig.Save()
-        {
-            Save();
-            Saved?.Invoke(this, EventArgs.Empty);
-        }
-
         /// <summary>
         /// Gets or sets a value indicating whether the authorization for user to change the default storage at preferences level allowd.
         /// </summary>
@@ -182,15 +176,15 @@ namespace Lorsatro.SELDATRA.Detection.Configuration
                 switch (_section.Alert.Frequency)
                 {
                     case 30:
-                        return AlertFrequency.Quarter;
+                        return AlertFrequency.Min30;
                     case 60:
-                        return AlertFrequency.Hour;
+                        return AlertFrequency.Min60;
                     case 120:
-                        return AlertFrequency.TwoHours;
+                        return AlertFrequency.Min120;
                     case 240:
-                        return AlertFrequency.FourHours;
+                        return AlertFrequency.Min240;
                     default:
-                        return AlertFrequency.Hour;
+                        return AlertFrequency.Min60;
                 }
             }
             set
@@ -286,6 +280,7 @@ namespace Lorsatro.SELDATRA.Detection.Configuration
         {
             // Both explicit Save members persist the entire user configuration.
             base.Save();
+            Saved?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>

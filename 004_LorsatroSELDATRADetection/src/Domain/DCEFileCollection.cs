@@ -20,7 +20,7 @@ namespace Lorsatro.SELDATRA.Detection.Domain {
 		/// </summary>
 		public bool IsDocumentAvailable(DCEFileType docType) {
 			// True when any listed file has that type. Nothing is checked locally.
-			return this.Any(f => f.Type == docType);
+			return this.Any<DCEFile>(f => f.Type == docType);
 		}
 
 		/// <summary>

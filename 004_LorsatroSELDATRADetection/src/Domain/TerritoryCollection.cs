@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Lorsatro.SELDATRA.API.Detection;
-using Lorsatro.SELDATRA.Detection.Internal;
 
 #endregion
 

@@ -92,7 +92,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
 
         internal static bool CheckAccountKey(string key)
         {
-            return !key.IsNullOrWhiteSpace();
+            return !string.IsNullOrWhiteSpace(key);
         }
 
         private bool CanActivateStarterAccount(ref bool isAlreadyActivated)

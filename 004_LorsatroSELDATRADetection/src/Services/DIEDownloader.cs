@@ -5,6 +5,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
     using System.Runtime.InteropServices;
     using System.Threading;
     using System.Xml;
+    using API;
     using API.Detection;
     using Infrastructure;
     using Internal;
@@ -74,7 +75,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
             return Start(() =>
             {
                 var mgr = new DealProcessManager(_context);
-                return mgr.Process(_dealId, ActionType.Download);
+                return mgr.Process(_dealId, ActionType.DIEImport);
             });
         }
 
@@ -234,7 +235,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
             if (!_doCancel)
             {
                 string project = UnzipProject(filepath, dealId);
-                NotifyCompleted(ExecResult.Succeeded, project);
+                NotifyCompleted(ExecResult.Completed, project);
             }
 
         }

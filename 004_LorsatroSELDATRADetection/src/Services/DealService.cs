@@ -84,7 +84,7 @@ namespace Lorsatro.SELDATRA.Detection.Services {
 		public IDeal GetDeal(int dealId) {
 			var processManager = new DealProcessManager(_context);
 
-			if (!processManager.Process(dealId, ActionType.View))
+			if (!processManager.Process(dealId, ActionType.DealImport))
 				return null;
 
 			return _invoker.SafeInvoke(() => _context.InternalDetectionEngine.LoadDeal(dealId), (IDeal)null);

@@ -1,5 +1,4 @@
 using Lorsatro.SELDATRA.Internal;
-using Lorsatro.Configuration;
 
 namespace Lorsatro.SELDATRA.Detection.Services
 {

@@ -1,4 +1,4 @@
-namespace Lorsatro.SELDATRA.Domain.Detection
+namespace Lorsatro.SELDATRA.Detection.Stub
 {
     /// <summary>
     /// Per-deal flags that the offline service (StubServiceProxy) stores in DealStateCollection.osl.

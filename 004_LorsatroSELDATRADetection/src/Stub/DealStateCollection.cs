@@ -3,7 +3,6 @@
 using System.Collections.ObjectModel;
 using Lorsatro.SELDATRA.API.Detection;
 using Lorsatro.SELDATRA.Detection.Domain;
-using Lorsatro.SELDATRA.Domain.Detection;
 
 #endregion
 

@@ -391,7 +391,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 
 			DealSummaryCollection results = new DealSummaryCollection();
 			DealSummaryCollection deals = Serializer.Deserialize<DealSummaryCollection>();
-			IEnumerable<DealSummary> dealSummaries = deals.Where(d => d.Id == id);
+			IEnumerable<DealSummary> dealSummaries = deals.Where<DealSummary>(d => d.Id == id);
 
 			foreach (DealSummary dealSummary in dealSummaries)
 			{
@@ -721,7 +721,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 			this.SimulateWSCall(200);
 			DealSummaryCollection deals = Serializer.Deserialize<DealSummaryCollection>();
 
-			return deals.FirstOrDefault(d => d.Id == dealId);
+			return deals.FirstOrDefault<DealSummary>(d => d.Id == dealId);
 		}
 
 		public bool MarkDealAsDeleted(string token, int dealId, bool deleted)

@@ -4,7 +4,7 @@ using Lorsatro.SELDATRA.API;
 using Lorsatro.SELDATRA.API.Detection;
 using Lorsatro.SELDATRA.API.Detection.UI;
 using Lorsatro.SELDATRA.Infrastructure;
-using Resolver = Lorsatro.SELDATRA.UI.Resolver;
+using Resolver = Lorsatro.SELDATRA.Resolver;
 
 #pragma warning disable 1591
 #pragma warning disable 0618
@@ -35,7 +35,7 @@ namespace Lorsatro.SELDATRA.Detection.UI
                         bool isAlreadyActivated = false;
                         if (!account.CanActivateTrialAccount(ref isAlreadyActivated))
                         {
-                            return isAlreadyActivated ? ExecResult.Success : ExecResult.Failure;
+                            return isAlreadyActivated ? ExecResult.Completed : ExecResult.Failed;
                         }
 
                         bool allowAccountActivationUI =
@@ -46,9 +46,9 @@ namespace Lorsatro.SELDATRA.Detection.UI
                             return view.Display();
                         }
 
-                        return account.ActivateTrialAccount() ? ExecResult.Success : ExecResult.Failure;
+                        return account.ActivateTrialAccount() ? ExecResult.Completed : ExecResult.Failed;
                     },
-                ExecResult.Failure);
+                ExecResult.Failed);
         }
     }
 }

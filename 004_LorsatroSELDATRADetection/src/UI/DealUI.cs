@@ -54,64 +54,64 @@ namespace Lorsatro.SELDATRA.Detection.UI {
 		IDealUIOptions IDealUI.Options => _options;
 
 		IDIEResult IDealUI.DownloadDIE(int dealId) {
-			return new DIEResult(ExecResult.Ok, null);
+			return new DIEResult(ExecResult.Completed, null);
 		}
 
 		IDealResult IDealUI.ListDealsWithAvailableDIE() {
 			// A denied account gives InternalError, the same result as a failure.
 			if (!CheckAccountState())
-				return new DealResult(ExecResult.InternalError, null);
+				return new DealResult(ExecResult.Failed, null);
 
 			try {
 				IDealsWithAvailableDIEDialog dialog = Resolver.Resolve<IDealsWithAvailableDIEDialog>();
 				dialog.Display(_context);
 				// Only the first deal chosen in the dialog is returned.
 				if (dialog.DealsToIntegrate.Count > 0)
-					return new DealResult(ExecResult.Ok, dialog.DealsToIntegrate[0]);
+					return new DealResult(ExecResult.Completed, dialog.DealsToIntegrate[0]);
 				// no error, but no deal to integrate
-				return new DealResult(ExecResult.NoDealSelected, null);
+				return new DealResult(ExecResult.Cancelled, null);
 			} catch (Exception ex) {
 				// Failures are logged in full but reported with the message only, and never reach
 				// the caller.
 				Log.Default.Error(ex.ToString());
 				_context.DetectionErrorManager.Notify(ErrorCodes.InternalError, ex.Message);
-				return new DealResult(ExecResult.InternalError, null);
+				return new DealResult(ExecResult.Failed, null);
 			}
 		}
 
 		IDealResult IDealUI.ListNewDeals() {
 			if (!CheckAccountState())
-				return new DealResult(ExecResult.InternalError, null);
+				return new DealResult(ExecResult.Failed, null);
 
 			try {
 				INewDealsDialog dialog = Resolver.Resolve<INewDealsDialog>();
 				dialog.Display(_context);
 				if (dialog.DealsToIntegrate.Count > 0)
-					return new DealResult(ExecResult.Ok, dialog.DealsToIntegrate[0]);
+					return new DealResult(ExecResult.Completed, dialog.DealsToIntegrate[0]);
 				// no error, but user deliberately cancels integration
-				return new DealResult(ExecResult.NoDealSelected, null);
+				return new DealResult(ExecResult.Cancelled, null);
 			} catch (Exception ex) {
 				Log.Default.Error(ex.ToString());
 				_context.DetectionErrorManager.Notify(ErrorCodes.InternalError, ex.Message);
-				return new DealResult(ExecResult.InternalError, null);
+				return new DealResult(ExecResult.Failed, null);
 			}
 		}
 
 		IDealResult IDealUI.ListSelectedDeals() {
 			if (!CheckAccountState())
-				return new DealResult(ExecResult.InternalError, null);
+				return new DealResult(ExecResult.Failed, null);
 
 			try {
 				ISelectedDealsDialog dialog = Resolver.Resolve<ISelectedDealsDialog>();
 				dialog.Display(_context);
 				if (dialog.DealsToIntegrate.Count > 0)
-					return new DealResult(ExecResult.Ok, dialog.DealsToIntegrate[0]);
+					return new DealResult(ExecResult.Completed, dialog.DealsToIntegrate[0]);
 				// no error, but no deal to integrate
-				return new DealResult(ExecResult.NoDealSelected, null);
+				return new DealResult(ExecResult.Cancelled, null);
 			} catch (Exception ex) {
 				Log.Default.Error(ex.ToString());
 				_context.DetectionErrorManager.Notify(ErrorCodes.InternalError, ex.Message);
-				return new DealResult(ExecResult.InternalError, null);
+				return new DealResult(ExecResult.Failed, null);
 			}
 		}
 
@@ -120,22 +120,22 @@ namespace Lorsatro.SELDATRA.Detection.UI {
 		/// </summary>
 		ExecResult IDealUI.ListUpdatedDeals() {
 			if (!CheckAccountState())
-				return ExecResult.InternalError;
+				return ExecResult.Failed;
 
 			try {
 				IUpdatedDealsDialog dialog = Resolver.Resolve<IUpdatedDealsDialog>();
 				dialog.Display(_context);
-				return ExecResult.Ok;
+				return ExecResult.Completed;
 			} catch (Exception ex) {
 				Log.Default.Error(ex.ToString());
 				_context.DetectionErrorManager.Notify(ErrorCodes.InternalError, ex.Message);
-				return ExecResult.InternalError;
+				return ExecResult.Failed;
 			}
 		}
 
 		ExecResult IDealUI.ViewDCEDocuments(int dealId, DCEFileType displayFirst) {
 			if (!CheckAccountState())
-				return ExecResult.InternalError;
+				return ExecResult.Failed;
 
 			try {
 				// The viewer is built for the deal and told which document to show first before
@@ -144,28 +144,28 @@ namespace Lorsatro.SELDATRA.Detection.UI {
 				docViewer.ShowDocument(displayFirst);
 				IViewDCEDocumentsDialog docViewerPopup = Resolver.Resolve<IViewDCEDocumentsDialog>(docViewer);
 				docViewerPopup.Display();
-				return ExecResult.Ok;
+				return ExecResult.Completed;
 			} catch (Exception ex) {
 				Log.Default.Error(ex.ToString());
 				_context.DetectionErrorManager.Notify(ErrorCodes.InternalError, ex.Message);
-				return ExecResult.InternalError;
+				return ExecResult.Failed;
 			}
 		}
 
 		public ExecResult ViewDeal(int dealId) {
 			if (!CheckAccountState())
-				return ExecResult.InternalError;
+				return ExecResult.Failed;
 
 			try {
 				IDealDetailView dealView = Resolver.Resolve<IDealDetailView>();
 				// Passes the shared options, so settings changed through Options apply to later
 				// views.
 				dealView.Display(dealId, _options);
-				return ExecResult.Ok;
+				return ExecResult.Completed;
 			} catch (Exception ex) {
 				Log.Default.Error(ex.ToString());
 				_context.DetectionErrorManager.Notify(ErrorCodes.InternalError, ex.Message);
-				return ExecResult.InternalError;
+				return ExecResult.Failed;
 			}
 		}
 	}

@@ -4,15 +4,9 @@ using System;
 using Lorsatro.SELDATRA.API.Detection;
 using Lorsatro.SELDATRA.API.Detection.UI;
 using Lorsatro.SELDATRA.Detection.Domain;
-using Lorsatro.SELDATRA.Detection.Internal;
-using Lorsatro.SELDATRA.Detection.Properties;
 using Lorsatro.SELDATRA.Detection.Services;
-using Lorsatro.SELDATRA.Detection.UI.Windows;
-using Lorsatro.SELDATRA.Domain.Detection;
 using Lorsatro.SELDATRA.Infrastructure;
 using Lorsatro.SELDATRA.UI;
-using Lorsatro.SELDATRA.UI.Browser;
-using Lorsatro.SELDATRA.UI.WPF;
 
 #endregion
 
@@ -107,7 +101,7 @@ namespace Lorsatro.SELDATRA.Detection.UI
             {
                 var window = Resolver.Resolve<IUserSettingsView>();
                 // The user settings view always opens on the Account tab.
-                window.Display( UserSettingsActiveTab.Account );
+                window.Display( UserSettingsActiveTab.Connexion );
             } );
         }
     }

@@ -73,7 +73,7 @@ namespace Lorsatro.SELDATRA.Alert.Api.Detection
             // A single "frmWidget" pop-up is reused for all deal counts until it is disposed.
             if (_alertAffairs == null)
             {
-                _alertAffairs = CreateContainer(EnumUpdateType.AFFAIRS);
+                _alertAffairs = CreateContainer(EnumUpdateType.New);
                 _alertAffairs.SetName("frmWidget");
             }
             _alertAffairs.ShowAlert(count, link, isNew, _isComCall);
@@ -83,7 +83,7 @@ namespace Lorsatro.SELDATRA.Alert.Api.Detection
 
         public void DisplayErrorAlert(String operation, Exception ex)
         {
-            IEventPopUpDialog alertContainer = CreateContainer(EnumUpdateType.ERROR);
+            IEventPopUpDialog alertContainer = CreateContainer(EnumUpdateType.Error);
             alertContainer.IsPinned = false;
             alertContainer.SetAlertHandledException(ex);
             alertContainer.ShowAlert(operation, ex.Message, _isComCall);
@@ -94,10 +94,10 @@ namespace Lorsatro.SELDATRA.Alert.Api.Detection
         {
             IEventPopUpDialog alertContainer =
                 this.Where(x =>
-                    x.Type == EnumUpdateType.SPIGAOMESSAGE &&
+                    x.Type == EnumUpdateType.ZalvatroMessage &&
                     x.Message == Message).FirstOrDefault();
             if (null == alertContainer)
-                alertContainer = CreateContainer(EnumUpdateType.SPIGAOMESSAGE);
+                alertContainer = CreateContainer(EnumUpdateType.ZalvatroMessage);
 
 
             if (false == _isComCall)
@@ -113,10 +113,10 @@ namespace Lorsatro.SELDATRA.Alert.Api.Detection
         {
             IEventPopUpDialog alertContainer =
                 this.Where(x =>
-                    x.Type == EnumUpdateType.UPDATE).FirstOrDefault();
+                    x.Type == EnumUpdateType.SoftwareUpdate).FirstOrDefault();
 
             if (null == alertContainer)
-                alertContainer = CreateContainer(EnumUpdateType.UPDATE);
+                alertContainer = CreateContainer(EnumUpdateType.SoftwareUpdate);
 
             alertContainer.ShowAlert("Mise à jour",
                 "Une nouvelle mise à jour est disponible"

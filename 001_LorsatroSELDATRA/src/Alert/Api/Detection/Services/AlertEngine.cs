@@ -3,6 +3,7 @@ using Lorsatro.SELDATRA.Alert.Detection.Services;
 using Lorsatro.SELDATRA.API.Detection;
 using AlertType = Lorsatro.SELDATRA.Alert.Detection.Services.AlertType;
 using ServiceWrapper = Lorsatro.SELDATRA.API.Detection.IDetectionEngine;
+using Lorsatro.SELDATRA.Updater;
 using System;
 using System.Runtime.InteropServices;
 using System.Timers;
