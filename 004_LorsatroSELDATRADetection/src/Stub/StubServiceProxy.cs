@@ -348,7 +348,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 
 		/// <summary>
 		/// A new token on every call. GetAccountState may turn an expired trial into Starter before
-		/// the status is built.
+		/// the status is built. A starter account may still activate its trial.
 		/// </summary>
 		public ConnectionStatus Connect(string licenceKey, string accountKey, string domain, string login, string password)
 		{
@@ -358,7 +358,8 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 
 			return new ConnectionStatus(state)
 			{
-				Token = Guid.NewGuid().ToString()
+				Token = Guid.NewGuid().ToString(),
+				AllowTrialActivation = state.Type == AccountType.Starter
 			};
 		}
 
