@@ -114,9 +114,11 @@ namespace Tests.Detection
             hidden.TrialAccountAlreadyActivated = true;
             hidden.Save();
 
-            Assert.False(engine.Account.ActivateTrialAccount());
-            Assert.Equal(AccountType.Starter, engine.Account.Type);
+            IAccount account = engine.Account;
+
+            Assert.False(account.ActivateTrialAccount());
             Assert.Equal((long)ErrorCodes.AccountExpired, engine.GetLastError().Code);
+            Assert.Equal(AccountType.Starter, account.Type);
         }
 
         [Fact]

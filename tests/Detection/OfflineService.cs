@@ -51,6 +51,7 @@ namespace Tests.Detection
             // The ZALVATRO account the user configured, which the engine connects with.
             engine.UserSettings.ZalvatroAccount = "demo";
             engine.UserSettings.ZalvatroUserId = "demo";
+            engine.UserSettings.ZalvatroPassword = "";
             engine.UserSettings.Save();
 
             using (var ready = new ManualResetEventSlim())

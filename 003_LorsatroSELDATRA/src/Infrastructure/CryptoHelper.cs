@@ -49,10 +49,10 @@ namespace Lorsatro.SELDATRA.Infrastructure
             using (MemoryStream memoryStream = new MemoryStream())
             using (CryptoStream cryptoStream = new CryptoStream(memoryStream, transform, CryptoStreamMode.Write))
             {
-                var buffer = Encoding.Default.GetBytes(value);
+                var buffer = Encoding.GetEncoding(28591).GetBytes(value);
                 cryptoStream.Write(buffer, 0, buffer.Length);
                 cryptoStream.FlushFinalBlock();
-                return Encoding.Default.GetString(memoryStream.ToArray());
+                return Encoding.GetEncoding(28591).GetString(memoryStream.ToArray());
             }
         }
     }
