@@ -11,7 +11,7 @@ namespace Tests.Detection
 {
     /// <summary>
     /// J14: the alerts the engine returns poll the engine on their timer and raise the new-deal
-    /// count for the tray program (OnDirectNewDeal).
+    /// count for the tray program (OnDirectNewDeal); saved settings make the tray program refresh.
     /// </summary>
     public class AlertPollingTests
     {
@@ -40,6 +40,20 @@ namespace Tests.Detection
 
             Assert.Equal(2, result.Count);
             Assert.Equal("http://btp.zalvatro.com/", result.Url);
+        }
+
+        [Fact]
+        public void SavingTheUserSettings_RefreshesTheAlerts()
+        {
+            OfflineService.Install();
+            var engine = (Lorsatro.SELDATRA.Detection.DetectionEngine)OfflineService.Start();
+            bool refreshed = false;
+            engine.RefreshAlerts += (sender, e) => refreshed = true;
+
+            engine.UserSettings.DisplayAlerts = true;
+            engine.UserSettings.Save();
+
+            Assert.True(refreshed);
         }
     }
 }
