@@ -43,6 +43,17 @@ namespace Tests.Detection
         }
 
         [Fact]
+        public void DailyFrequency_IsReadBackAsDaily()
+        {
+            OfflineService.Install();
+            IDetectionEngine engine = OfflineService.Start();
+
+            engine.UserSettings.AlertFrequency = AlertFrequency.Min1440;
+
+            Assert.Equal(AlertFrequency.Min1440, engine.UserSettings.AlertFrequency);
+        }
+
+        [Fact]
         public void SavingTheUserSettings_RefreshesTheAlerts()
         {
             OfflineService.Install();

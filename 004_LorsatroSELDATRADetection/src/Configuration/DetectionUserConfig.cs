@@ -172,7 +172,7 @@ namespace Lorsatro.SELDATRA.Detection.Configuration
         {
             get
             {
-                // Only 30, 60, 120 and 240 are mapped. Any other stored number reads back as Hour.
+                // Only 30, 60, 120, 240 and 1440 are mapped. Any other stored number reads back as Hour.
                 switch (_section.Alert.Frequency)
                 {
                     case 30:
@@ -183,6 +183,8 @@ namespace Lorsatro.SELDATRA.Detection.Configuration
                         return AlertFrequency.Min120;
                     case 240:
                         return AlertFrequency.Min240;
+                    case 1440:
+                        return AlertFrequency.Min1440;
                     default:
                         return AlertFrequency.Min60;
                 }
