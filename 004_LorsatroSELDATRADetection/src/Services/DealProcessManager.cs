@@ -26,7 +26,9 @@ namespace Lorsatro.SELDATRA.Detection.Services
 
             if (!process.IsProcessAllowed)
             {
-                _context.DetectionErrorManager.Notify(ErrorCodes.FeatureNotAvailable, process.FormattedText);
+                // A refusal of the server carries its text; a failed call is already reported.
+                if (!string.IsNullOrEmpty(process.FormattedText))
+                    _context.DetectionErrorManager.Notify(ErrorCodes.FeatureNotAvailable, process.FormattedText);
                 return false;
             }
 
