@@ -151,6 +151,33 @@ namespace Tests.Detection
         }
 
         [Fact]
+        public void DIEDownload_CancelledDuringTransfer_ReportsCancelledAndUnpacksNothing()
+        {
+            IDetectionEngine engine = OfflineService.Start();
+            string storage = Path.Combine(Path.GetTempPath(), "seldatra-dossiers");
+            if (Directory.Exists(storage))
+                Directory.Delete(storage, true);
+            engine.UserSettings.DefaultStorageFolder = storage;
+            engine.UserSettings.Save();
+            engine.Events.UserValidationRequired += Confirm;
+
+            IDIEDownloader downloader = engine.Deals.DownloadDIE(1001);
+            IDownloadCompletedEventArgs completed = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                downloader.Events.DownloadProgressChanged += (sender, e) => downloader.Cancel();
+                downloader.Events.DownloadCompleted += (sender, e) => { completed = e; done.Set(); };
+                Assert.True(downloader.Start());
+                Assert.True(done.Wait(TimeSpan.FromSeconds(20)), "download not completed");
+            }
+            engine.Events.UserValidationRequired -= Confirm;
+
+            Assert.Equal(ExecResult.Cancelled, completed.Status);
+            Thread.Sleep(500);
+            Assert.False(Directory.Exists(Path.Combine(storage, "die_1001")));
+        }
+
+        [Fact]
         public void DIEDownload_OfADealWithoutDIE_DoesNotStart()
         {
             IDetectionEngine engine = OfflineService.Start();

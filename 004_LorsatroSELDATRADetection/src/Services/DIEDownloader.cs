@@ -258,15 +258,15 @@ namespace Lorsatro.SELDATRA.Detection.Services
 
         private void Wrapper_OnDIEDownloadProgress(object sender, DIEProgressWrapperEventArgs e)
         {
+            Events.OnDownloadProgressChanged(this, new DownloadProgressEventArgs { TotalBytes = e.TotalBytes, DownloadedBytes = e.DownloadedBytes });
+
             // Gestion de l'annulation
             if (_doCancel)
             {
                 // Cancellation reaches the service only through this flag, so it takes effect at
-                // the next progress callback.
+                // this progress callback, also when a progress handler asked for it.
                 e.Cancel = true;
             }
-
-            Events.OnDownloadProgressChanged(this, new DownloadProgressEventArgs { TotalBytes = e.TotalBytes, DownloadedBytes = e.DownloadedBytes });
         }
 
         #endregion
