@@ -4,7 +4,6 @@ using Lorsatro.SELDATRA.API.Detection.UI;
 using Lorsatro.SELDATRA.Detection.Domain;
 using Lorsatro.SELDATRA.Detection.UI;
 using Lorsatro.SELDATRA.Infrastructure;
-using Lorsatro.SELDATRA.Infrastructure.Properties;
 using Lorsatro.SELDATRA.Internal;
 using System;
 using System.Data.SqlTypes;
@@ -218,8 +217,8 @@ namespace Lorsatro.SELDATRA.Detection
             // here.
             return new Domain.SearchResult
             {
-                Count = Deals.CountNewDeals(),
-                Url = WebSite.HomePageUrl
+                Url = WebSite.HomePageUrl,
+                Count = Deals.CountNewDeals()
             };
         }
 
@@ -227,8 +226,8 @@ namespace Lorsatro.SELDATRA.Detection
         {
             return new Domain.SearchResult
             {
-                Count = Deals.CountUpdatedDeals(),
-                Url = WebSite.HomePageUrl
+                Url = WebSite.HomePageUrl,
+                Count = Deals.CountUpdatedDeals()
             };
         }
 

@@ -95,6 +95,11 @@ namespace Lorsatro.SELDATRA.Detection.Configuration
         #region IDetectionUserConfig members
 
         /// <summary>
+        ///   Survient lorsque la configuration utilisateur est sauvegardée.
+        /// </summary>
+        internal event EventHandler Saved;
+
+        /// <summary>
         /// Gets or sets a value indicating whether the authorization for user to change the default storage at preferences level allowd.
         /// </summary>
         public bool AllowUserToChangeDefaultStorage 
@@ -167,19 +172,21 @@ namespace Lorsatro.SELDATRA.Detection.Configuration
         {
             get
             {
-                // Only 30, 60, 120 and 240 are mapped. Any other stored number reads back as Hour.
+                // Only 30, 60, 120, 240 and 1440 are mapped. Any other stored number reads back as Hour.
                 switch (_section.Alert.Frequency)
                 {
                     case 30:
-                        return AlertFrequency.Quarter;
+                        return AlertFrequency.Min30;
                     case 60:
-                        return AlertFrequency.Hour;
+                        return AlertFrequency.Min60;
                     case 120:
-                        return AlertFrequency.TwoHours;
+                        return AlertFrequency.Min120;
                     case 240:
-                        return AlertFrequency.FourHours;
+                        return AlertFrequency.Min240;
+                    case 1440:
+                        return AlertFrequency.Min1440;
                     default:
-                        return AlertFrequency.Hour;
+                        return AlertFrequency.Min60;
                 }
             }
             set
@@ -275,6 +282,7 @@ namespace Lorsatro.SELDATRA.Detection.Configuration
         {
             // Both explicit Save members persist the entire user configuration.
             base.Save();
+            Saved?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>

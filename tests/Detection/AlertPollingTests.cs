@@ -1,0 +1,70 @@
+using System;
+using System.Reflection;
+using System.Threading;
+using System.Timers;
+using Lorsatro.SELDATRA.Alert.Api;
+using Lorsatro.SELDATRA.Alert.Api.Detection.Services.Args;
+using Lorsatro.SELDATRA.API.Detection;
+using Xunit;
+
+namespace Tests.Detection
+{
+    /// <summary>
+    /// J14: the alerts the engine returns poll the engine on their timer and raise the new-deal
+    /// count for the tray program (OnDirectNewDeal); saved settings make the tray program refresh.
+    /// </summary>
+    public class AlertPollingTests
+    {
+        [Fact]
+        public void Alerts_OnTheirTimer_RaiseTheNewDealCount()
+        {
+            OfflineService.Install();
+            IDetectionEngine engine = OfflineService.Start();
+            var alerts = (DetectionAlerts)engine.Alerts;
+            ISearchResult result = null;
+            using (var raised = new ManualResetEventSlim())
+            {
+                alerts.OnDirectNewDeal += (sender, e) => { result = (ISearchResult)((ResultEventArgs)e).Result; raised.Set(); };
+                alerts.Configure(TimeSpan.FromSeconds(1));
+                try
+                {
+                    Assert.True(raised.Wait(TimeSpan.FromSeconds(30)), "no alert");
+                }
+                finally
+                {
+                    // The polling has no stop of its own: end it so that it leaves the next tests alone.
+                    object alertEngine = typeof(DetectionAlerts).GetField("_alertEngine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(alerts);
+                    ((System.Timers.Timer)alertEngine.GetType().GetField("_timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(alertEngine)).Stop();
+                }
+            }
+
+            Assert.Equal(2, result.Count);
+            Assert.Equal("http://btp.zalvatro.com/", result.Url);
+        }
+
+        [Fact]
+        public void DailyFrequency_IsReadBackAsDaily()
+        {
+            OfflineService.Install();
+            IDetectionEngine engine = OfflineService.Start();
+
+            engine.UserSettings.AlertFrequency = AlertFrequency.Min1440;
+
+            Assert.Equal(AlertFrequency.Min1440, engine.UserSettings.AlertFrequency);
+        }
+
+        [Fact]
+        public void SavingTheUserSettings_RefreshesTheAlerts()
+        {
+            OfflineService.Install();
+            var engine = (Lorsatro.SELDATRA.Detection.DetectionEngine)OfflineService.Start();
+            bool refreshed = false;
+            engine.RefreshAlerts += (sender, e) => refreshed = true;
+
+            engine.UserSettings.DisplayAlerts = true;
+            engine.UserSettings.Save();
+
+            Assert.True(refreshed);
+        }
+    }
+}
