@@ -1,4 +1,4 @@
-using Lorsatro.SELDATRA.Api;
+using Lorsatro.SELDATRA.API.Processing;
 using System.Configuration;
 
 namespace Lorsatro.SELDATRA.Processing.Configuration
@@ -10,7 +10,7 @@ namespace Lorsatro.SELDATRA.Processing.Configuration
   /// </summary>
   public class FormatterElement : ConfigurationElement
   {
-    [ConfigurationProperty("chapterImportMode", DefaultValue = ImportMode.Unspecified)]
+    [ConfigurationProperty("chapterImportMode", DefaultValue = ImportMode.Allow)]
     public ImportMode ChapterImportMode
     {
       get { return GetValue<ImportMode>("chapterImportMode"); }
@@ -24,7 +24,7 @@ namespace Lorsatro.SELDATRA.Processing.Configuration
       set { SetValue("chapterMandatory", value); }
     }
 
-    [ConfigurationProperty("commentImportMode", DefaultValue = ImportMode.Unspecified)]
+    [ConfigurationProperty("commentImportMode", DefaultValue = ImportMode.Allow)]
     public ImportMode CommentImportMode
     {
       get { return GetValue<ImportMode>("commentImportMode"); }
@@ -62,7 +62,7 @@ namespace Lorsatro.SELDATRA.Processing.Configuration
       set { SetValue("maxLevel", value); }
     }
 
-    [ConfigurationProperty("maxLevelAction", DefaultValue = MaxLevelAction.Default)]
+    [ConfigurationProperty("maxLevelAction", DefaultValue = MaxLevelAction.Bottom)]
     public MaxLevelAction MaxLevelAction
     {
       get { return GetValue<MaxLevelAction>("maxLevelAction"); }
@@ -108,7 +108,7 @@ namespace Lorsatro.SELDATRA.Processing.Configuration
       set { SetValue("priceNumberMaxLength", value); }
     }
 
-    [ConfigurationProperty("priceNumberRenumberingScope", DefaultValue = PriceNumberRenumberingScope.Unspecified)]
+    [ConfigurationProperty("priceNumberRenumberingScope", DefaultValue = PriceNumberRenumberingScope.Global)]
     public PriceNumberRenumberingScope PriceNumberRenumberingScope
     {
       get { return GetValue<PriceNumberRenumberingScope>("priceNumberRenumberingScope"); }

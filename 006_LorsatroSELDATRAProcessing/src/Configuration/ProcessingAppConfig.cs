@@ -1,7 +1,8 @@
 using System;
 using System.IO;
 using System.Configuration;
-using Lorsatro.SELDATRA.Api;
+using Lorsatro.SELDATRA.API.Processing;
+using Lorsatro.SELDATRA.Configuration;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 

@@ -1,5 +1,5 @@
 using System;
-using Lorsatro.SELDATRA.Api;
+using Lorsatro.SELDATRA.API.Processing;
 using System.Runtime.InteropServices;
 
 namespace Lorsatro.SELDATRA.Processing.Domain

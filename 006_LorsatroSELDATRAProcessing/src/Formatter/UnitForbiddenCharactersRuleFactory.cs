@@ -1,6 +1,6 @@
 namespace Lorsatro.SELDATRA.Processing.Formatter
 {
-    using Lorsatro.SELDATRA.Api;
+    using Lorsatro.SELDATRA.API.Processing;
 
     /// <summary>
     /// Usine de création de la règle <see cref="UnitForbiddenCharactersRule"/>

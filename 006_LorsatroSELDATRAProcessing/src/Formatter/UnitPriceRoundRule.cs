@@ -1,6 +1,6 @@
 namespace Lorsatro.SELDATRA.Processing.Formatter
 {
-    using Lorsatro.SELDATRA.Api;
+    using Lorsatro.SELDATRA.API.Processing;
     using Lorsatro.SELDATRA.Processing.Domain;
     using Lorsatro.SELDATRA.Processing.Editor;
     using Lorsatro.SELDATRA.Processing.Properties;

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Xml;
 using System.Globalization;
-using Lorsatro.SELDATRA.Api;
+using Lorsatro.SELDATRA.API.Processing;
 
 namespace Lorsatro.SELDATRA.Processing.Serialization
 {
@@ -106,7 +106,7 @@ namespace Lorsatro.SELDATRA.Processing.Serialization
 
       // Tested on the original type, independently of the current type, so the original data
       // reflects what the item was when it was imported.
-      if (workItem.ItemType.Original.Value == ComWorkItemType.PriceItem)
+      if (workItem.ItemType.Original.Value == ComWorkItemType.Price)
         WriteOriginalPriceItemData(workItem as Domain.ComPriceItem);
 
       _writer.WriteEndElement();
@@ -141,7 +141,7 @@ namespace Lorsatro.SELDATRA.Processing.Serialization
       _writer.WriteAttributeString(XmlSerializationRes.WorkItemPriceNumberAttribute, workItem.PriceNumber.Current.Value);
       _writer.WriteAttributeString(XmlSerializationRes.WorkItemDesignationAttribute, workItem.Designation.Current.Value);
 
-      if (workItem.ItemType.Current.Value == ComWorkItemType.PriceItem)
+      if (workItem.ItemType.Current.Value == ComWorkItemType.Price)
         WritePriceItemData(workItem as Domain.ComPriceItem);
 
       WriteOriginalWorkItem(workItem);
