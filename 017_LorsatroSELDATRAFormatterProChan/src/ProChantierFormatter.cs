@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using Lorsatro.SELDATRA.Api;
+using Lorsatro.SELDATRA.API.Processing;
 
 namespace Lorsatro.SELDATRA.Formatter.ProChantier
 {

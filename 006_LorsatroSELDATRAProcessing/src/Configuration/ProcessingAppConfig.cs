@@ -474,6 +474,9 @@ namespace Lorsatro.SELDATRA.Processing.Configuration
         [DefaultValue(default(string))]
         public string UnitReplaceString { get; set; }
 
+        [DefaultValue(AllowLinksMode.None)]
+        public AllowLinksMode UnitPriceAllowLinks { get; set; }
+
         #endregion
     }
 }

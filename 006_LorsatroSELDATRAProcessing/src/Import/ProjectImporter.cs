@@ -1,0 +1,86 @@
+namespace Lorsatro.SELDATRA.Processing.Import
+{
+    using System;
+    using System.IO;
+    using System.Runtime.InteropServices;
+    using System.Text;
+    using System.Xml;
+
+    using Lorsatro.SELDATRA.API;
+    using Lorsatro.SELDATRA.API.Processing;
+    using Lorsatro.SELDATRA.Processing.Domain;
+    using Lorsatro.SELDATRA.Processing.Formatter;
+    using Lorsatro.SELDATRA.Processing.Serialization;
+    using Lorsatro.SELDATRA.Reporting;
+
+    /// <summary>
+    /// Imports a project for the estimating software: Format runs the format rules of the config
+    /// on the bill of quantities and reports each change; SaveToTxt / SaveToXml write the import
+    /// file beside the project and return its path.
+    /// </summary>
+    [ComVisible(true)]
+    [ClassInterface(ClassInterfaceType.None)]
+    public class ProjectImporter : IProjectImporter
+    {
+        private readonly ProcessingEngine _engine;
+        private readonly ComProject _project;
+        private readonly Report _report;
+
+        public ProjectImporter(ProcessingEngine engine, ComProject project)
+        {
+            _engine = engine;
+            _project = Enforce.NotNull(project);
+            _report = new Report("Import " + project.Name);
+        }
+
+        public IReport Report
+        {
+            get { return _report; }
+        }
+
+        public void Format()
+        {
+            new BillOfQuantityFormater(_engine.Config, _report).Format(_project.BillOfQuantity.Root);
+        }
+
+        /// <summary>
+        /// The bill-of-quantities editor belongs to the toolbox of the import wizard (processing UI).
+        /// </summary>
+        public IBillOfQuantityEditor Edit()
+        {
+            throw new NotSupportedException("L'éditeur du bordereau est celui de l'assistant d'import.");
+        }
+
+        /// <summary>
+        /// The editing is over; the bill of quantities is the one Format and the editor left.
+        /// </summary>
+        public void Done()
+        {
+        }
+
+        public string SaveToTxt()
+        {
+            string path = GetImportFilePath(".txt");
+            using (var writer = new StreamWriter(path, false, new UTF8Encoding(false)))
+            {
+                new TxtImportFileWriter(_engine.Config.AppConfig).Write(_project.BillOfQuantity.Root, writer);
+            }
+            return path;
+        }
+
+        public string SaveToXml()
+        {
+            string path = GetImportFilePath(".xml");
+            using (XmlWriter writer = XmlWriter.Create(path, new XmlWriterSettings { Indent = true }))
+            {
+                new BillOfQuantityXmlWriter(writer).Write(_project.BillOfQuantity.Root);
+            }
+            return path;
+        }
+
+        private string GetImportFilePath(string extension)
+        {
+            return Path.Combine(_project.Path, _project.Name + "_import" + extension);
+        }
+    }
+}
