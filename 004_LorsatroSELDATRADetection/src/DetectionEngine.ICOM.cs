@@ -12,7 +12,6 @@ using Lorsatro.SELDATRA.Infrastructure;
 using Lorsatro.SELDATRA.Internal;
 using Lorsatro.SELDATRA.Detection.Services;
 using Lorsatro.SELDATRA.Detection.UI;
-using Lorsatro.SELDATRA.Infrastructure.Properties;
 using Lorsatro.SELDATRA.Detection.Configuration;
 using System.Timers;
 using Lorsatro.SELDATRA.Detection.Domain;
@@ -127,7 +126,7 @@ namespace Lorsatro.SELDATRA.Detection
 					Log.Default.Error(ex);
 				}
 			}
-			return _initCompleted ? CheckResult.Success() : CheckResult.Failure(ErrorCodes.Database, "Detection engine not ready");
+			return _initCompleted ? CheckResult.Success() : CheckResult.Failure(ErrorCodes.EngineNotReady, "Detection engine not ready");
 		}
 
 		#endregion
@@ -173,6 +172,7 @@ namespace Lorsatro.SELDATRA.Detection
 		private void InitEngine()
 		{
 			_config = new DetectionConfig(Context);
+			_config.UserConfig.Saved += (sender, args) => RefreshAlerts?.Invoke(this, EventArgs.Empty);
 			_unitializedAccount = Services.Account.CreateUnitializedAccount(this);
 			_account = _unitializedAccount;
 		}

@@ -5,6 +5,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
     using System.Runtime.InteropServices;
     using System.Threading;
     using System.Xml;
+    using API;
     using API.Detection;
     using Infrastructure;
     using Internal;
@@ -74,7 +75,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
             return Start(() =>
             {
                 var mgr = new DealProcessManager(_context);
-                return mgr.Process(_dealId, ActionType.Download);
+                return mgr.Process(_dealId, ActionType.DIEImport);
             });
         }
 
@@ -91,7 +92,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
             // Existence
             if (!_context.InternalDetectionEngine.IsDIEAvailable(_dealId))
             {
-                _context.DetectionErrorManager.Notify(ErrorCodes.DIENotFound, string.Format("Le DIE du deal {0} n'est pas disponible", _dealId));
+                _context.DetectionErrorManager.Notify(ErrorCodes.DIENotAvailable, string.Format("Le DIE du deal {0} n'est pas disponible", _dealId));
                 return false;
             }
 
@@ -217,7 +218,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
                 {
                     // On failure the error is reported, a Failed completion with an empty path is
                     // raised, and nothing is unpacked.
-                    _context.DetectionErrorManager.Notify(ErrorCodes.DIEError, ex.Message);
+                    _context.DetectionErrorManager.Notify(ErrorCodes.DIEDownloadError, ex.Message);
                     NotifyCompleted(ExecResult.Failed, string.Empty);
                     return;
                 }
@@ -234,7 +235,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
             if (!_doCancel)
             {
                 string project = UnzipProject(filepath, dealId);
-                NotifyCompleted(ExecResult.Succeeded, project);
+                NotifyCompleted(ExecResult.Completed, project);
             }
 
         }

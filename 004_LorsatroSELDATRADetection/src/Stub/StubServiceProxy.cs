@@ -44,7 +44,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 		{
 			AccountState accountState = this.InternalGetAccountState();
 
-			accountState.Status = AccountStatus.Suspended;
+			accountState.Status = AccountStatus.Disabled;
 			Serializer.Serialize(accountState);
 
 			return true;
@@ -152,7 +152,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 			}
 			catch
 			{
-				return new AccountState { Status = AccountStatus.Unavailable, Type = AccountType.Unknown };
+				return new AccountState { Status = AccountStatus.NotCreated, Type = AccountType.Undefined };
 			}
 		}
 
@@ -348,7 +348,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 
 		/// <summary>
 		/// A new token on every call. GetAccountState may turn an expired trial into Starter before
-		/// the status is built.
+		/// the status is built. A starter account may still activate its trial.
 		/// </summary>
 		public ConnectionStatus Connect(string licenceKey, string accountKey, string domain, string login, string password)
 		{
@@ -358,7 +358,8 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 
 			return new ConnectionStatus(state)
 			{
-				Token = Guid.NewGuid().ToString()
+				Token = Guid.NewGuid().ToString(),
+				AllowTrialActivation = state.Type == AccountType.Starter
 			};
 		}
 
@@ -371,7 +372,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 
 			AccountState state = this.InternalGetAccountState();
 
-			if ((state.Status == AccountStatus.Valid) && (state.Type == AccountType.Premium))
+			if ((state.Status == AccountStatus.Active) && (state.Type == AccountType.Full))
 			{
 				return Serializer.Deserialize<ZalvatroMessageCollection>();
 			}
@@ -391,7 +392,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 
 			DealSummaryCollection results = new DealSummaryCollection();
 			DealSummaryCollection deals = Serializer.Deserialize<DealSummaryCollection>();
-			IEnumerable<DealSummary> dealSummaries = deals.Where(d => d.Id == id);
+			IEnumerable<DealSummary> dealSummaries = deals.Where<DealSummary>(d => d.Id == id);
 
 			foreach (DealSummary dealSummary in dealSummaries)
 			{
@@ -430,7 +431,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 		{
 			var activation = new AccountActivation
 			{
-				AccountStatus = AccountStatus.Valid,
+				AccountStatus = AccountStatus.Active,
 				AccountType = AccountType.Starter,
 				ZalvatroDomain = "STUB.starter.domain",
 				ZalvatroUserId = string.Format("STUB.starter.userid_{0}", DateTime.Now),
@@ -446,7 +447,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 		{
 			var activation = new AccountActivation
 			{
-				AccountStatus = AccountStatus.Valid,
+				AccountStatus = AccountStatus.Active,
 				AccountType = AccountType.Trial,
 				ZalvatroDomain = "STUB.trial.domain",
 				ZalvatroUserId = string.Format("STUB.trial.userid_{0}", DateTime.Now),
@@ -465,8 +466,8 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 		{
 			AccountState state = this.InternalGetAccountState();
 
-			state.Type = AccountType.Premium;
-			state.Status = AccountStatus.Valid;
+			state.Type = AccountType.Full;
+			state.Status = AccountStatus.Active;
 			Serializer.Serialize(state);
 
 			return true;
@@ -481,7 +482,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 		{
 			AccountState state = this.InternalGetAccountState();
 
-			state.Status = AccountStatus.Suspended;
+			state.Status = AccountStatus.Disabled;
 			Serializer.Serialize(state);
 
 			return true;
@@ -533,7 +534,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 				IsValidationRequired = true,
 				IsPasswordRequired = false,
 				IsProcessAllowed = true,
-				FormattedText = ((state.Type == AccountType.Premium) ?
+				FormattedText = ((state.Type == AccountType.Full) ?
 									String.Format("Il vous reste <b>{0}</b> import(s) d'affaires.<br><br><b><size=+2><color=0,132,105>Confirmez-vous l'import de cette affaire ?</color></size></b>", 15) :
 									String.Format("Il vous reste <b>{0}</b> import(s) d'affaires gratuites.<br><br><b><size=+2><color=0,132,105>Abonnez-vous pour gérer 100% de vos affaires avec Sage e-appel d'offre.</color></size></b>", 2))
 			};
@@ -721,7 +722,7 @@ namespace Lorsatro.SELDATRA.Detection.Stub
 			this.SimulateWSCall(200);
 			DealSummaryCollection deals = Serializer.Deserialize<DealSummaryCollection>();
 
-			return deals.FirstOrDefault(d => d.Id == dealId);
+			return deals.FirstOrDefault<DealSummary>(d => d.Id == dealId);
 		}
 
 		public bool MarkDealAsDeleted(string token, int dealId, bool deleted)

@@ -31,7 +31,7 @@ namespace Lorsatro.SELDATRA.Detection.UI
 
         bool INotificationUI.ShowAlert()
         {
-            return _invoker.SafeInvoke(fun: () =>
+            return _invoker.SafeInvoke(() =>
             {
                 if (!_context.DetectionEngine.UserSettings.DisplayAlerts)
                 {
@@ -48,11 +48,11 @@ namespace Lorsatro.SELDATRA.Detection.UI
                 {
                     Log.Default.Error(ex.ToString());
                     _context.DetectionErrorManager.Notify(
-                        ErrorCodes.CallFailed,
+                        ErrorCodes.InternalError,
                         ex.Message);
                     return false;
                 }
-            }, defaultValue: false);
+            }, false);
         }
 
         bool INotificationUI.ShowMessages()
@@ -71,12 +71,12 @@ namespace Lorsatro.SELDATRA.Detection.UI
                     {
                         Log.Default.Error(ex.ToString());
                         _context.DetectionErrorManager.Notify(
-                            ErrorCodes.CallFailed,
+                            ErrorCodes.InternalError,
                             ex.Message);
                         return false;
                     }
                 },
-                defaultValue: false);
+                false);
         }
     }
 }
