@@ -122,6 +122,54 @@ namespace Tests.Processing
             Assert.Equal(3, item.SelectNodes("History/Entry").Count);
         }
 
+        private IProject Format(Action<IProcessingAppConfig> configure)
+        {
+            IProcessingEngine engine = new ZalvatroLoader().Processing;
+            configure(engine.GlobalSettings);
+            IProject project = engine.LoadProject(ProjectFolder);
+            engine.ImportProject(project).Format();
+            return project;
+        }
+
+        private static string Tree(IProject project)
+        {
+            return string.Join(" ", project.BillOfQuantity.GetFlatWorkItemList(ComWorkItemFilter.All).Cast<IWorkItem>()
+                .Select(w => w.ItemType.Current.Value.ToString().Substring(0, 2) + w.Level.Current.Value + ":" + w.Designation.Current.Value.Split(' ')[0]));
+        }
+
+        [Fact]
+        public void FormatRules_ChangeTheStructure_AsTheImportModesAndMaxLevelSay()
+        {
+            Assert.Equal("Ch1:Gros Ch2:Fondations Pr3:Béton Co3:Y Pr3:Installation Am2:Sous-total Ch1: Pr2:Nettoyage", Tree(Format(c => { })));
+
+            IProject commentsToPrices = Format(c => c.CommentImportMode = ImportMode.Change);
+            Assert.Equal("Ch1:Gros Ch2:Fondations Pr3:Béton Pr3:Y Pr3:Installation Am2:Sous-total Ch1: Pr2:Nettoyage", Tree(commentsToPrices));
+            Assert.Equal("U", commentsToPrices.BillOfQuantity.GetFlatWorkItemList(ComWorkItemFilter.PriceAll)[1].AsPrice.Unit.Current.Value);
+            Assert.Equal("Ch1:Gros Ch2:Fondations Pr3:Béton Pr3:Installation Am2:Sous-total Ch1: Pr2:Nettoyage",
+                Tree(Format(c => c.CommentImportMode = ImportMode.Exclude)));
+            Assert.Equal("Co1:Gros Co1:Fondations Pr1:Béton Co1:Y Pr1:Installation Am1:Sous-total Co1: Pr1:Nettoyage",
+                Tree(Format(c => c.ChapterImportMode = ImportMode.Change)));
+            Assert.Equal(string.Empty, Tree(Format(c => c.ChapterImportMode = ImportMode.Exclude)));
+            Assert.Equal("Ch1:Gros Ch2:Fondations Pr2:Béton Co2:Y Pr2:Installation Am2:Sous-total Ch1: Pr2:Nettoyage",
+                Tree(Format(c => { c.MaxLevel = 2; c.MaxLevelAction = MaxLevelAction.Bottom; })));
+            Assert.Equal("Co1:Gros Ch1:Fondations Pr2:Béton Co2:Y Pr2:Installation Am1:Sous-total Ch1: Pr2:Nettoyage",
+                Tree(Format(c => { c.MaxLevel = 2; c.MaxLevelAction = MaxLevelAction.Top; })));
+        }
+
+        [Fact]
+        public void FormatRules_RenumberThePriceLines_WhenOneHasNoPriceNumber()
+        {
+            Func<PriceNumberRenumberingScope, string> numbers = scope => string.Join(" ", Format(c =>
+                {
+                    c.CommentImportMode = ImportMode.Change;
+                    c.PriceNumberMandatory = true;
+                    c.PriceNumberRenumberingScope = scope;
+                }).BillOfQuantity.GetFlatWorkItemList(ComWorkItemFilter.PriceAll).Cast<IWorkItem>().Select(p => p.PriceNumber.Current.Value));
+
+            Assert.Equal("1.1.1 1.1.2 1.1.3 9", numbers(PriceNumberRenumberingScope.WithinChapter));
+            Assert.Equal("1 2 3 4", numbers(PriceNumberRenumberingScope.Global));
+        }
+
         [Fact]
         public void ExportProject_WritesThePricedTxtFileBackIntoTheTender()
         {

@@ -18,6 +18,14 @@ namespace Lorsatro.SELDATRA.Processing.Domain
         {
         }
 
+        /// <summary>
+        /// A chapter changed into a comment.
+        /// </summary>
+        internal ComCommentItem(ComWorkItemBase source)
+            : base(source, ComWorkItemType.Comment)
+        {
+        }
+
         internal override ComWorkItemFilter FilterFlag
         {
             get { return ComWorkItemFilter.Comment; }

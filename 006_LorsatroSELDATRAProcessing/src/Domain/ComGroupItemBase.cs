@@ -32,6 +32,20 @@ namespace Lorsatro.SELDATRA.Processing.Domain
             WorkItems.Remove(workItem);
         }
 
+        internal void InsertChild(int index, ComWorkItemBase workItem)
+        {
+            workItem.Parent.Current.Value = this;
+            workItem.SetLevel(Level.Current.Value + 1);
+            WorkItems.Insert(index, workItem);
+        }
+
+        internal override void SetLevel(int level)
+        {
+            base.SetLevel(level);
+            foreach (ComWorkItemBase child in WorkItems)
+                child.SetLevel(level + 1);
+        }
+
         /// <summary>
         /// Every item below this one, each before its children.
         /// </summary>

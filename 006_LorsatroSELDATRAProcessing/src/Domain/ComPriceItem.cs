@@ -33,6 +33,17 @@ namespace Lorsatro.SELDATRA.Processing.Domain
             _referenceId = source._referenceId;
         }
 
+        /// <summary>
+        /// A comment changed into a price line, with the default quantity and unit.
+        /// </summary>
+        internal ComPriceItem(ComWorkItemBase source, double quantity, string unit)
+            : base(source, ComWorkItemType.Price)
+        {
+            Quantity = new WorkItemNumericField(new ComNumericValue(quantity, null));
+            UnitPrice = new WorkItemNumericField(new ComNumericValue(0, null));
+            Unit = new WorkItemUnitField(unit ?? string.Empty);
+        }
+
         public WorkItemNumericField Quantity { get; private set; }
 
         public WorkItemNumericField UnitPrice { get; private set; }

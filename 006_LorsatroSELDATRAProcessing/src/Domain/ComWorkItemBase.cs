@@ -41,6 +41,25 @@ namespace Lorsatro.SELDATRA.Processing.Domain
             History = source.History.Clone();
         }
 
+        /// <summary>
+        /// The same item under another type (a format rule changes a chapter into a comment, a
+        /// comment into a price): its cells, with their original values, and its history go on.
+        /// </summary>
+        protected ComWorkItemBase(ComWorkItemBase source, ComWorkItemType newType)
+        {
+            InternalId = source.InternalId;
+            SourceId = source.SourceId;
+            ExternalId = source.ExternalId;
+            Markings = source.Markings;
+            Designation = source.Designation;
+            PriceNumber = source.PriceNumber;
+            Parent = source.Parent;
+            Level = source.Level;
+            ItemType = source.ItemType;
+            History = source.History;
+            ItemType.Current.Value = newType;
+        }
+
         public Guid InternalId { get; private set; }
 
         public string SourceId { get; private set; }
@@ -85,6 +104,11 @@ namespace Lorsatro.SELDATRA.Processing.Domain
         /// The filter bit this item answers to in GetFlatWorkItemList.
         /// </summary>
         internal abstract ComWorkItemFilter FilterFlag { get; }
+
+        internal virtual void SetLevel(int level)
+        {
+            Level.Current.Value = level;
+        }
 
         /// <summary>
         /// A deep copy of the item (and its children) under parent.

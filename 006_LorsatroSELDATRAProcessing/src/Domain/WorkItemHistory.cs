@@ -14,7 +14,8 @@ namespace Lorsatro.SELDATRA.Processing.Domain
         PriceNumber,
         Quantity,
         Unit,
-        UnitPrice
+        UnitPrice,
+        ItemType
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using System;
 using Lorsatro.SELDATRA.Processing.Domain;
 
 namespace Lorsatro.SELDATRA.Processing.Editor
@@ -17,6 +18,32 @@ namespace Lorsatro.SELDATRA.Processing.Editor
         {
             workItem.History.Add(changeProvider.Name, HistoryActionType.Update, WorkItemFieldType.PriceNumber, workItem.PriceNumber.Current.Value, newPriceNumber);
             workItem.PriceNumber.Current.Value = newPriceNumber;
+        }
+
+        /// <summary>
+        /// Puts the same item under another type (convert makes it) in the place of workItem.
+        /// </summary>
+        public void ChangeType(ComWorkItemBase workItem, Func<ComWorkItemBase, ComWorkItemBase> convert, IChangeProvider changeProvider)
+        {
+            string oldType = workItem.ItemType.Current.Value.ToString();
+            ComWorkItemBase replacement = convert(workItem);
+            workItem.History.Add(changeProvider.Name, HistoryActionType.Update, WorkItemFieldType.ItemType, oldType, replacement.ItemType.Current.Value.ToString());
+            ComGroupItemBase parent = workItem.Parent.Current.Value;
+            parent.WorkItems[parent.WorkItems.IndexOf(workItem)] = replacement;
+        }
+
+        public void Delete(ComWorkItemBase workItem)
+        {
+            workItem.Parent.Current.Value.DeleteChild(workItem);
+        }
+
+        /// <summary>
+        /// Moves workItem (with its children) under newParent, at index; the levels follow.
+        /// </summary>
+        public void Move(ComWorkItemBase workItem, ComGroupItemBase newParent, int index)
+        {
+            workItem.Parent.Current.Value.DeleteChild(workItem);
+            newParent.InsertChild(index, workItem);
         }
     }
 

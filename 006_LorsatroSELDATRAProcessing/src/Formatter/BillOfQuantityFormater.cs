@@ -13,7 +13,17 @@ namespace Lorsatro.SELDATRA.Processing.Formatter
     {
         private static readonly IRuleFactory[] Factories =
             {
+                new RuleFactory(c => c.AppConfig.ChapterImportMode == ImportMode.Exclude, c => new ChapterDeleteRule()),
+                new RuleFactory(c => c.AppConfig.ChapterImportMode == ImportMode.Change, c => new ChapterToCommentRule()),
+                new RuleFactory(c => c.AppConfig.CommentImportMode == ImportMode.Exclude, c => new CommentDeleteRule()),
+                new RuleFactory(c => c.AppConfig.CommentImportMode == ImportMode.Change, c => new CommentToPriceRule(c.AppConfig.QuantityDefaultValue, c.AppConfig.UnitDefaultValue)),
+                new RuleFactory(c => c.AppConfig.ChapterMandatory, c => new ChapterMandatoryRule()),
+                new RuleFactory(c => c.AppConfig.MaxLevel > 0 && c.AppConfig.MaxLevelAction == MaxLevelAction.Top, c => new LevelByTopRule(c.AppConfig.MaxLevel)),
+                new RuleFactory(c => c.AppConfig.MaxLevel > 0 && c.AppConfig.MaxLevelAction == MaxLevelAction.Bottom, c => new LevelByBottomRule(c.AppConfig.MaxLevel)),
+                new RuleFactory(c => c.AppConfig.MaxLineCount > 0, c => new MaxLineNumber(c.AppConfig.MaxLineCount)),
                 new RuleFactory(c => c.AppConfig.PriceNumberForComment, c => new CommentPriceNumberFixedRule(c.AppConfig.PriceNumberForComment)),
+                new RuleFactory(c => c.AppConfig.PriceNumberMandatory, c => new PriceNumberMandatoryRule(c.AppConfig.PriceNumberRenumberingScope)),
+                new RuleFactory(c => !c.AppConfig.PriceNumberAllowAlpha, c => new PriceNumberNotAlphaNumericRule(c.AppConfig.PriceNumberRenumberingScope)),
                 new RuleFactory(c => c.AppConfig.PriceNumberMaxLength > 0, c => new PriceNumberMaxLengthRule(c.AppConfig.PriceNumberMaxLength)),
                 new RuleFactory(c => c.AppConfig.DesignationMaxLength > 0, c => new DesignationMaxLengthRule(c.AppConfig.DesignationMaxLength)),
                 new UnitForbiddenCharactersRuleFactory(),
@@ -21,8 +31,7 @@ namespace Lorsatro.SELDATRA.Processing.Formatter
                 new RuleFactory(c => c.AppConfig.QuantityDecimals > 0, c => new QuantityRoundRule(c.AppConfig.QuantityDecimals)),
                 new RuleFactory(c => c.AppConfig.QuantityMandatory, c => new QuantityMandatoryRule()),
                 new UnitPriceRoundRuleFactory(),
-                new RuleFactory(c => !c.AppConfig.UnitPriceAllowNegative, c => new UnitPriceNotNegativeRule()),
-                new RuleFactory(c => c.AppConfig.MaxLineCount > 0, c => new MaxLineNumber(c.AppConfig.MaxLineCount))
+                new RuleFactory(c => !c.AppConfig.UnitPriceAllowNegative, c => new UnitPriceNotNegativeRule())
             };
 
         private readonly IProcessingConfig _config;

@@ -38,12 +38,30 @@ namespace Lorsatro.SELDATRA.Processing.Formatter
         {
             foreach (T workItem in root.GetFlatWorkItemList().OfType<T>().ToList())
             {
-                if (Apply(workItem) != FormatRuleAction.None)
+                if (IsInTree(workItem) && Apply(workItem) != FormatRuleAction.None)
                     report.Add(GetReportMessage(workItem), GetReportSeverity(), GetReportSummary(), workItem.InternalId.ToString());
             }
         }
 
         protected abstract FormatRuleAction Apply(T workItem);
+
+        /// <summary>
+        /// False once the item, or a line above it, was deleted or replaced by an earlier change.
+        /// </summary>
+        internal static bool IsInTree(ComWorkItemBase workItem)
+        {
+            for (ComGroupItemBase parent = workItem.Parent.Current.Value; parent != null; workItem = parent, parent = parent.Parent.Current.Value)
+            {
+                if (!parent.WorkItems.Contains(workItem))
+                    return false;
+            }
+            return workItem is ComRootItem;
+        }
+
+        internal static string Describe(ComWorkItemBase workItem)
+        {
+            return (workItem.PriceNumber.Current.Value + " " + workItem.Designation.Current.Value).Trim();
+        }
 
         protected abstract string GetChangeProviderName();
 

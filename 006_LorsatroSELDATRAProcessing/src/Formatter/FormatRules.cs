@@ -142,14 +142,9 @@ namespace Lorsatro.SELDATRA.Processing.Formatter
         }
 
         protected override string GetChangeProviderName() { return FormatRes.QuantityMandatoryRule; }
-        protected override string GetReportMessage(ComPriceItem workItem) { return string.Format(FormatRes.QuantityMandatoryDetail, Describe(workItem)); }
+        protected override string GetReportMessage(ComPriceItem workItem) { return string.Format(FormatRes.QuantityMandatoryDetail, "[" + Describe(workItem) + "]"); }
         protected override ReportSeverity GetReportSeverity() { return ReportSeverity.Warning; }
         protected override string GetReportSummary() { return string.Format(FormatRes.QuantityMandatorySummary, "#count#"); }
-
-        internal static string Describe(ComWorkItemBase workItem)
-        {
-            return string.Format("[{0} {1}]", workItem.PriceNumber.Current.Value, workItem.Designation.Current.Value);
-        }
     }
 
     /// <summary>
@@ -165,7 +160,7 @@ namespace Lorsatro.SELDATRA.Processing.Formatter
         protected override string GetChangeProviderName() { return FormatRes.UnitPriceNotNegativeRule; }
         protected override string GetReportMessage(ComPriceItem workItem)
         {
-            return string.Format(FormatRes.UnitPriceNotNegativeDetail, workItem.UnitPrice.Current.Value.ToString(CultureInfo.CurrentCulture), QuantityMandatoryRule.Describe(workItem));
+            return string.Format(FormatRes.UnitPriceNotNegativeDetail, workItem.UnitPrice.Current.Value.ToString(CultureInfo.CurrentCulture), Describe(workItem));
         }
         protected override ReportSeverity GetReportSeverity() { return ReportSeverity.Error; }
         protected override string GetReportSummary() { return string.Format(FormatRes.ValidationErrorSummary, "#count#"); }
