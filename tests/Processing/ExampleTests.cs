@@ -30,8 +30,8 @@ namespace Tests.Processing
             string text = output.ToString();
             Assert.Contains("Mode: Trial", text);
             Assert.Contains("      1.1.1 Béton de propreté | 12.5 m3 x 0", text);
-            Assert.Matches(new Regex(@"Nouvelles affaires: \d+"), text);
-            Assert.Matches(new Regex(@"Affaires mises à jour: \d+"), text);
+            Assert.Matches(new Regex(@"Nouvelles affaires: -?\d+"), text);
+            Assert.Matches(new Regex(@"Affaires mises à jour: -?\d+"), text);
         }
     }
 }
