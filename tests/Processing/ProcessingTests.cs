@@ -171,23 +171,28 @@ namespace Tests.Processing
         }
 
         [Fact]
-        public void ExportProject_WritesThePricedTxtFileBackIntoTheTender()
+        public void ExportProject_WritesThePricedTxtFileBackIntoTheTender_InItsFolderOrZip()
         {
             string priced = Path.Combine(_folder, "prix.txt");
             File.WriteAllLines(priced, new[] { "P@1.1.1;14;95,5", "P@9;6;0", "P@7.7;1;1" });
-            IProject project = _engine.LoadProject(ProjectFolder);
-            IProjectExporter exporter = _engine.ExportProject(project);
+            string zip = Path.Combine(_folder, "die_17.zip");
+            ZipHelper.ZipFromFolder(zip, ProjectFolder);
 
-            exporter.LoadData(priced);
-            Assert.Equal(ExecResult.Completed, exporter.Run());
+            foreach (string path in new[] { ProjectFolder, zip })
+            {
+                IProjectExporter exporter = _engine.ExportProject(_engine.LoadProject(path));
 
-            IProject updated = _engine.LoadProject(ProjectFolder);
-            Assert.Equal(14, Price(updated, "P@1.1.1").Quantity.Current.Value);
-            Assert.Equal(95.5, Price(updated, "P@1.1.1").UnitPrice.Current.Value);
-            string html = exporter.Report.ToHtmlString();
-            Assert.Contains("Identifiant [P@7.7] introuvable", html);
-            Assert.Contains("Prix unitaire nul pour la ligne [P@9]", html);
-            Assert.Contains("Ligne de prix [P@1.1.3]", html);
+                exporter.LoadData(priced);
+                Assert.Equal(ExecResult.Completed, exporter.Run());
+
+                IProject updated = _engine.LoadProject(path);
+                Assert.Equal(14, Price(updated, "P@1.1.1").Quantity.Current.Value);
+                Assert.Equal(95.5, Price(updated, "P@1.1.1").UnitPrice.Current.Value);
+                string html = exporter.Report.ToHtmlString();
+                Assert.Contains("Identifiant [P@7.7] introuvable", html);
+                Assert.Contains("Prix unitaire nul pour la ligne [P@9]", html);
+                Assert.Contains("Ligne de prix [P@1.1.3]", html);
+            }
         }
 
         [Fact]
