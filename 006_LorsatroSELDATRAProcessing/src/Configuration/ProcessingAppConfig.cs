@@ -1,7 +1,8 @@
 using System;
 using System.IO;
 using System.Configuration;
-using Lorsatro.SELDATRA.Api;
+using Lorsatro.SELDATRA.API.Processing;
+using Lorsatro.SELDATRA.Configuration;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
@@ -472,6 +473,9 @@ namespace Lorsatro.SELDATRA.Processing.Configuration
         [DisplayName("Caractère de remplacement")]
         [DefaultValue(default(string))]
         public string UnitReplaceString { get; set; }
+
+        [DefaultValue(AllowLinksMode.None)]
+        public AllowLinksMode UnitPriceAllowLinks { get; set; }
 
         #endregion
     }
