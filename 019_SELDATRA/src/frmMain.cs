@@ -11,7 +11,10 @@ namespace SELDATRA
 
 	using Lorsatro.SELDATRA;
 	using Lorsatro.SELDATRA.Api;
-	using Lorsatro.SELDATRA.Api.Detection.Domain;
+	using Lorsatro.SELDATRA.API.Detection;
+	using IDetectionUserConfig = Lorsatro.SELDATRA.API.Detection.IDetectionUserConfig;
+	using AlertType = Lorsatro.SELDATRA.Alert.Detection.Services.AlertType;
+	using IResultEventArgs = Lorsatro.SELDATRA.Alert.Api.Detection.Services.Args.IResultEventArgs;
 	using Lorsatro.SELDATRA.Alert.Api;
 	using Lorsatro.SELDATRA.Alert.Detection.Services;
 	using Lorsatro.SELDATRA.Alert.Api.Detection.Services.Args;
@@ -60,7 +63,7 @@ namespace SELDATRA
 		private readonly MenuItem _menuCheckNew;
 		private readonly MenuItem _menuCheckUpdate;
 		private readonly NewAlertDisplayManager _newAlertDisplay;
-		private readonly Lorsatro.SELDATRA.Api.ZalvatroLoader _zalvatroLoader;
+		private readonly Lorsatro.SELDATRA.API.ZalvatroLoader _zalvatroLoader;
 		private readonly NotifyIcon _trayIcon;
 		private readonly ContextMenu _trayMenu;
 		private string _helpPage;
@@ -316,7 +319,7 @@ namespace SELDATRA
 
 			this.Name = "frmMain";
 
-			this._zalvatroLoader = new Lorsatro.SELDATRA.Api.ZalvatroLoader();
+			this._zalvatroLoader = new Lorsatro.SELDATRA.API.ZalvatroLoader();
 			this._zalvatroLoader.Unlock(Licensing.EditorName, Licensing.SoftwareName, Licensing.LicenseKey);
 			// This field is set again further down from the same source; both lines give the same
 			// engine.
@@ -407,7 +410,7 @@ namespace SELDATRA
 					this._newAlertDisplay.DisplayCountNewAlert(count, url, true);
 					break;
 
-				case EnumUpdateType.Updated:
+				case EnumUpdateType.Update:
 					this._newAlertDisplay.DisplayCountNewAlert(count, url, false);
 					break;
 			}
@@ -500,7 +503,7 @@ namespace SELDATRA
 				this._menuCheckUpdate.Tag = result.Url;
 				this._updatedCount = result.Count;
 				this._trayIcon.Icon = IconManager.GetIcon(result.Count);
-				this.Invoke(new ShowNewDelegate(this.ShowNewAlert), result.Count, result.Url, EnumUpdateType.Updated);
+				this.Invoke(new ShowNewDelegate(this.ShowNewAlert), result.Count, result.Url, EnumUpdateType.Update);
 			}
 		}
 
@@ -514,24 +517,24 @@ namespace SELDATRA
 			if (success)
 			{
 				// les messages d'abord
-				var messages = this._detectionEngine.ListZalvatroMessages();
+				var messages = ((IDetectionEngine)this._detectionEngine).ListZalvatroMessages();
 				if (!this.HandleError("Messages ZALVATRO"))
 				{
-					this.Alerts_OnZalvatroMessages(this, new ResultEventArgs(messages, AlertType.Detection));
+					this.Alerts_OnZalvatroMessages(this, new ResultEventArgs(messages, AlertType.ZalvatroMessage));
 				}
 
 				// puis les notifications nouvelles affaires
 				var search0 = this._detectionEngine.SearchNewDeals();
 				if (!this.HandleError("Nouvelles affaires"))
 				{
-					this.Alerts_OnNewDeals(this, new ResultEventArgs(search0, AlertType.Detection));
+					this.Alerts_OnNewDeals(this, new ResultEventArgs(search0, AlertType.NewDeals));
 				}
 
 				// enfin les affaires modifiees
 				var search1 = this._detectionEngine.SearchUpdatedDeals();
 				if (!this.HandleError("Affaires modifiées"))
 				{
-					this.Alerts_OnUpdatedDeals(this, new ResultEventArgs(search1, AlertType.Detection));
+					this.Alerts_OnUpdatedDeals(this, new ResultEventArgs(search1, AlertType.UpdatedDeals));
 				}
 			}
 			else
@@ -580,10 +583,12 @@ namespace SELDATRA
 		{
 			// nouveau methode pour ouvrir le BPX
 			var filesPath = this._zalvatroLoader.Processing.UserSettings.DefaultStorageFolder;
+#if BPX // frmBPX is built
 			using (var frmBpx = new frmBPX(filesPath))
 			{
 				frmBpx.ShowDialog(this);			
 			}
+#endif
 		}
 
 		private void OnExit(object sender, EventArgs eventArgs)
@@ -638,11 +643,7 @@ namespace SELDATRA
 
 			#endregion
 
-			Process.Start(new ProcessStartInfo
-				              {
-					              UseShellExecute = true,
-					              FileName = ((MenuItem)sender).Tag.ToString()
-				              });
+			Lorsatro.SELDATRA.Infrastructure.Utilities.NavigateToUrl(((MenuItem)sender).Tag.ToString());
 		}
 
 		private void OnNavigateToWebSite(object sender, EventArgs e)
@@ -659,7 +660,7 @@ namespace SELDATRA
 
 			#endregion
 
-			Process.Start(new ProcessStartInfo {UseShellExecute = true, FileName = _homePage});
+			Lorsatro.SELDATRA.Infrastructure.Utilities.NavigateToUrl(_homePage);
 		}
 
 		private static bool IsWebUrl(string url)

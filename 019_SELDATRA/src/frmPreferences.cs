@@ -5,6 +5,8 @@ using Lorsatro.SELDATRA.Api;
 using Lorsatro.SELDATRA.Api.Detection.Services;
 using Lorsatro.SELDATRA.UI;
 using SELDATRA.Managers;
+using IDetectionUserConfig = Lorsatro.SELDATRA.API.Detection.IDetectionUserConfig;
+using AlertFrequency = Lorsatro.SELDATRA.API.Detection.AlertFrequency;
 using Microsoft.Win32;
 using System;
 using System.Diagnostics;

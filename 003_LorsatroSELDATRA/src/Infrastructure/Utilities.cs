@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 
 namespace Lorsatro.SELDATRA.Infrastructure
@@ -52,6 +53,11 @@ namespace Lorsatro.SELDATRA.Infrastructure
         }
 
         /// <summary>
+        /// Starts what NavigateToUrl opens; opening it is the desktop's part (a test records the URL here).
+        /// </summary>
+        internal static Func<ProcessStartInfo, Process> StartProcess = Process.Start;
+
+        /// <summary>
         /// Shows the web browser and navigate to url
         /// </summary>
         /// <param name="url">The URL</param>
@@ -62,7 +68,7 @@ namespace Lorsatro.SELDATRA.Infrastructure
                 return;
             }
 
-            Process.Start(new ProcessStartInfo
+            StartProcess(new ProcessStartInfo
             {
                 UseShellExecute = true,
                 FileName = url

@@ -1,12 +1,12 @@
 using Lorsatro.SELDATRA.Api;
-using Lorsatro.SELDATRA.Api.Detection;
+using IDetectionEngine = Lorsatro.SELDATRA.API.Detection.IDetectionEngine;
 using Lorsatro.SELDATRA.Detection.Ui;
 using System;
 using System.Windows.Forms;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Collections.Generic;
-using Lorsatro.SELDATRA.Service.Dal;
+using ServiceWrapper = Lorsatro.SELDATRA.API.Detection.IDetectionEngine;
 using Lorsatro.SELDATRA.UI.Detection;
 
 namespace SELDATRA.Managers
@@ -94,7 +94,7 @@ namespace SELDATRA.Managers
         {
             if (_alertAffairs == null)
             {
-                _alertAffairs = CreateContainer(EnumUpdateType.Notification);
+                _alertAffairs = CreateContainer(EnumUpdateType.New);
                 _alertAffairs.Name = "frmWidget";
             }
 
@@ -127,11 +127,11 @@ namespace SELDATRA.Managers
             // A pop-up with the same text is reused instead of stacking duplicates; a different
             // text opens a new one.
             var zalvatroMsg =
-                this.Where(x => x.Type == EnumUpdateType.Zalvatro && x.Message == Message).FirstOrDefault();
+                this.Where(x => x.Type == EnumUpdateType.ZalvatroMessage && x.Message == Message).FirstOrDefault();
 
             if (zalvatroMsg == null)
             {
-                zalvatroMsg = CreateContainer(EnumUpdateType.Zalvatro);
+                zalvatroMsg = CreateContainer(EnumUpdateType.ZalvatroMessage);
             }
 
             if (!_isComCall)
@@ -140,7 +140,7 @@ namespace SELDATRA.Managers
             }
             else
             {
-                zalvatroMsg.ZalvatroMessageUrl = _wrapper.GetLinkHomePage();
+                zalvatroMsg.ZalvatroMessageUrl = _wrapper.WebSite.HomePageUrl;
             }
 
             zalvatroMsg.ShowAlert("Message Zalvatro", Message,_isComCall);
@@ -153,11 +153,11 @@ namespace SELDATRA.Managers
             // At most one update pop-up is kept, whatever the message; the Message argument is not
             // shown.
             var zalvatroMsg =
-                this.Where(x => x.Type == EnumUpdateType.RequiredUpdate).FirstOrDefault();
+                this.Where(x => x.Type == EnumUpdateType.SoftwareUpdate).FirstOrDefault();
 
             if (zalvatroMsg == null)
             {
-                zalvatroMsg = CreateContainer(EnumUpdateType.RequiredUpdate);
+                zalvatroMsg = CreateContainer(EnumUpdateType.SoftwareUpdate);
             }
 
             zalvatroMsg.ShowAlert("Mise à jour", "Une nouvelle mise à jour est disponible"
