@@ -328,7 +328,7 @@ namespace SELDATRA
 			var menuItem4 = new MenuItem
 			{
 				Text = "Widget alerte masqué",
-				Checked = UserSettings.DisplayAlerts
+				Checked = !UserSettings.DisplayAlerts
 			};
 			this._menuCheckNew = new MenuItem
 			{

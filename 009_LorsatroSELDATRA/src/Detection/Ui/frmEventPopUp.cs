@@ -65,6 +65,8 @@ namespace Lorsatro.SELDATRA.Detection.Ui
         public void Initialize(int order, EnumUpdateType type)
         {
             Type = type;
+            if (type != EnumUpdateType.New)
+                ucAlertCtrl.Height = 62;
             ReLocate(order);
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using Lorsatro.SELDATRA.Infrastructure;
 
@@ -17,6 +18,7 @@ namespace Lorsatro.SELDATRA.UI.Detection
         public ucSimpleMessage()
         {
             _text = new LabelControl { AllowHtmlString = true, AutoSizeMode = LabelAutoSizeMode.None, Dock = DockStyle.Fill, Cursor = Cursors.Hand };
+            _text.Appearance.TextOptions.WordWrap = WordWrap.Wrap;
             _text.Click += (sender, e) => OnClick(e);
             Controls.Add(_text);
         }

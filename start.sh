@@ -1,0 +1,19 @@
+#!/usr/bin/env bash
+# Builds and starts the tray program SELDATRA.exe under Mono (in Xvfb when there is no display), on the
+# offline detection service: installs its machine configuration and demo data, and seeds the Mono
+# registry with the HKCU Run key that every Windows user has.
+set -euo pipefail
+cd "$(dirname "$0")"
+dotnet build 019_SELDATRA/SELDATRA.csproj -c Release -nologo -v q
+machine=/usr/share/Lorsatro/SELDATRA   # CommonApplicationData\Lorsatro\SELDATRA under Mono
+mkdir -p "$machine/demo"
+cp 004_LorsatroSELDATRADetection/demo/SELDATRA.config "$machine/"
+cp -r 004_LorsatroSELDATRADetection/demo/entities 004_LorsatroSELDATRADetection/demo/files "$machine/demo/"
+export MONO_IOMAP=all
+mkdir -p "$HOME/.mono/registry/CurrentUser/software/microsoft/windows/currentversion/run"   # HKCU under Mono
+cmd=(mono 019_SELDATRA/bin/Release/SELDATRA.exe)
+if [ -z "${DISPLAY:-}" ]; then
+  xvfb-run -a -s "-screen 0 1024x768x24" "${cmd[@]}"
+else
+  "${cmd[@]}"
+fi

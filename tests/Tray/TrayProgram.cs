@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Lorsatro.SELDATRA.API.Detection;
+using Lorsatro.SELDATRA.Configuration;
+using Lorsatro.SELDATRA.Detection.Ui;
+using Lorsatro.SELDATRA.Infrastructure;
+using Microsoft.Win32;
+using SELDATRA;
+using Tests.Detection;
+using Xunit;
+
+namespace Tests.Tray
+{
+    /// <summary>
+    /// Starts the tray program's main form as Main does, on the offline service's demo data (two new deals,
+    /// no updated deal, two messages) with the account the user configured, and records the URLs that it
+    /// hands to the desktop to open.
+    /// </summary>
+    internal sealed class TrayProgram : IDisposable
+    {
+        private readonly SynchronizationContext _context = SynchronizationContext.Current;
+        private readonly Func<ProcessStartInfo, Process> _start = Utilities.StartProcess;
+
+        public readonly List<string> Started = new List<string>();
+        public readonly IDetectionEngine Engine;
+        public frmMain Form;
+
+        /// <param name="serviceDown">the service URL on a closed local port, with the licence flag the
+        /// user config caches set, so that the engine takes the web service</param>
+        public TrayProgram(bool serviceDown = false)
+        {
+            OfflineService.Install();
+            Engine = OfflineService.Start();
+            Engine.UserSettings.DisplayAlerts = true;
+            ((IDetectionHiddenConfig)Engine.UserSettings).IsLicenceValid = serviceDown;
+            Engine.UserSettings.Save();
+            if (serviceDown)
+            {
+                string config = Path.Combine(OfflineService.MachineFolder, "SELDATRA.config");
+                File.WriteAllText(config, File.ReadAllText(config).Replace("useStub=\"true\"", "useStub=\"false\" serviceUrl=\"http://127.0.0.1:" + ClosedPort() + "/DetectionServicev3.svc\""));
+            }
+
+            // The key every Windows user has, which the start script seeds in Mono's registry.
+            Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run").Dispose();
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Utilities.StartProcess = info => { Started.Add(info.FileName); return null; };
+        }
+
+        public MenuItem Item(string text)
+        {
+            return Form.TrayIcon.ContextMenu.MenuItems.Cast<MenuItem>().First(m => m.Text.StartsWith(text, StringComparison.OrdinalIgnoreCase));
+        }
+
+        public IEnumerable<frmEventPopUp> PopUps
+        {
+            get { return Application.OpenForms.OfType<frmEventPopUp>().ToList(); }
+        }
+
+        /// <summary>Creates and shows the main form, then waits for its background connect.</summary>
+        public TrayProgram Start()
+        {
+            Form = new frmMain();
+            Form.Show();
+            Pump(() => Item("Affaires modifiées").Text.StartsWith("Affaires Modifiées"));
+            return this;
+        }
+
+        public static void Pump(Func<bool> until, int seconds = 30)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!until())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>Acts on the first window that <paramref name="match"/> finds once it is shown (a modal dialog).</summary>
+        public static System.Windows.Forms.Timer OnWindow(Func<Form, bool> match, Action<Form> act)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+                if (form == null)
+                    return;
+                timer.Stop();
+                try
+                {
+                    act(form);
+                }
+                finally
+                {
+                    if (form.Modal && form.Visible)
+                        form.Close();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        public static void Press(Form dialog, DialogResult result)
+        {
+            All(dialog).OfType<Button>().First(b => b.DialogResult == result).PerformClick();
+        }
+
+        public static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child))
+                    yield return grandChild;
+            }
+        }
+
+        /// <summary>A user's click on a control that is no button.</summary>
+        public static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        /// <summary>Whether the tray icon has the count drawn on it (in white; the placeholder icons are blank).</summary>
+        public bool IconShowsACount
+        {
+            get
+            {
+                using (Bitmap bitmap = Form.TrayIcon.Icon.ToBitmap())
+                    return Enumerable.Range(0, bitmap.Width * bitmap.Height).Any(i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width).ToArgb() == Color.White.ToArgb());
+            }
+        }
+
+        private static int ClosedPort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            foreach (var popUp in PopUps)
+                popUp.Dispose();
+            if (Form != null)
+                Form.Dispose();
+            Utilities.StartProcess = _start;
+            SynchronizationContext.SetSynchronizationContext(_context);
+            OfflineService.Install();
+        }
+    }
+}
