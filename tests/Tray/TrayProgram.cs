@@ -45,6 +45,7 @@ namespace Tests.Tray
             {
                 string config = Path.Combine(OfflineService.MachineFolder, "SELDATRA.config");
                 File.WriteAllText(config, File.ReadAllText(config).Replace("useStub=\"true\"", "useStub=\"false\" serviceUrl=\"http://127.0.0.1:" + ClosedPort() + "/DetectionServicev3.svc\""));
+                ReadMachineConfigAgain();
             }
 
             // The key every Windows user has, which the start script seeds in Mono's registry.
@@ -60,7 +61,7 @@ namespace Tests.Tray
 
         public IEnumerable<frmEventPopUp> PopUps
         {
-            get { return Application.OpenForms.OfType<frmEventPopUp>().ToList(); }
+            get { return Field<SELDATRA.Managers.NewAlertDisplayManager>(Form, "_newAlertDisplay").ToList(); }
         }
 
         /// <summary>Creates and shows the main form, then waits for its background connect.</summary>
@@ -109,7 +110,8 @@ namespace Tests.Tray
 
         public static void Press(Form dialog, DialogResult result)
         {
-            All(dialog).OfType<Button>().First(b => b.DialogResult == result).PerformClick();
+            var buttons = All(dialog).OfType<Button>().ToList();
+            (buttons.FirstOrDefault(b => b.DialogResult == result) ?? buttons.First(b => b.Text.Replace("&", "") == result.ToString())).PerformClick();
         }
 
         public static IEnumerable<Control> All(Control parent)
@@ -143,6 +145,13 @@ namespace Tests.Tray
             }
         }
 
+        /// <summary>The program reads the machine configuration once, at its start: this one starts again.</summary>
+        private static void ReadMachineConfigAgain()
+        {
+            foreach (string field in new[] { "_appConfig", "_commonAppSection" })
+                typeof(ConfigBase).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+
         private static int ClosedPort()
         {
             var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
@@ -154,13 +163,14 @@ namespace Tests.Tray
 
         public void Dispose()
         {
-            foreach (var popUp in PopUps)
+            foreach (var popUp in Application.OpenForms.OfType<frmEventPopUp>().ToList())
                 popUp.Dispose();
             if (Form != null)
                 Form.Dispose();
             Utilities.StartProcess = _start;
             SynchronizationContext.SetSynchronizationContext(_context);
             OfflineService.Install();
+            ReadMachineConfigAgain();
         }
     }
 }

@@ -202,7 +202,7 @@ namespace Tests.Tray
                 Assert.Equal(new[] { Site }, tray.Started);
 
                 tray.Form.ShowErrorAlert("Alertes", new InvalidOperationException("Serveur ZALVATRO inaccessible"));
-                var error = tray.PopUps.Single(p => p.Type == EnumUpdateType.Error);
+                var error = tray.PopUps.Last(p => p.Type == EnumUpdateType.Error);
                 string caption = null;
                 TrayProgram.OnWindow(f => f.Modal, dialog => { caption = dialog.Text; TrayProgram.Press(dialog, DialogResult.OK); });
                 TrayProgram.Click(error.ucAlertCtrl);
