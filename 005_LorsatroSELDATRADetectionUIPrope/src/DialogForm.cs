@@ -1,6 +1,9 @@
+using System.Runtime.CompilerServices;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+
+[assembly: InternalsVisibleTo("Tests")]
 
 namespace Lorsatro.SELDATRA.Detection.UI
 {

@@ -56,7 +56,7 @@ namespace Lorsatro.SELDATRA.Configuration
             {
                 try
                 {
-                    _userConfig.Save();
+                    _userConfig.Save(ConfigurationSaveMode.Full);
                 }
                 catch (ConfigurationErrorsException)
                 {
@@ -66,7 +66,7 @@ namespace Lorsatro.SELDATRA.Configuration
                     System.Configuration.Configuration config = _userConfig;
                     InitUserConfig();
                     CopyConfig(config, _userConfig);
-                    _userConfig.Save();
+                    _userConfig.Save(ConfigurationSaveMode.Full);
                 }
             }
         }

@@ -88,7 +88,7 @@ namespace Lorsatro.SELDATRA.UI {
 		/// isMultipleImport is passed in at initialization, before Display is called.
 		/// </summary>
 		void Initialize(IDetectionConfig config, bool isMultipleImport);
-        IDealCollection DealsToIntegrate { get; }
+        Lorsatro.SELDATRA.API.Detection.IDealCollection DealsToIntegrate { get; }
 		void Display();
 	}
 }

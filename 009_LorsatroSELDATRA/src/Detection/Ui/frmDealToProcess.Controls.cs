@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraGrid.Columns;
-using Lorsatro.SELDATRA.Api.Detection;
+using Lorsatro.SELDATRA.API.Detection;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using Lorsatro.SELDATRA.Service.Dal;
-using Lorsatro.SELDATRA.Api.Detection.Domain;
 using Lorsatro.SELDATRA.Api;
 using Lorsatro.SELDATRA.UI;
 using Lorsatro.SELDATRA.UI.Common;
@@ -18,14 +16,14 @@ using System.Drawing.Drawing2D;
 
 namespace Lorsatro.SELDATRA.Detection.Ui
 {
-    public partial class frmDealToProcess : frmBase, IDealToProcessDialog
+    public partial class frmDealToProcess : frmBase, IDealToProcessDialog, ISelectedDealsDialog
     {
 
         #region Champs Privés
 
         private IDealSummaryCollection _dealSummaries;
         private bool _isMultipleImporter;
-        private ServiceWrapper _svcWrapper;
+        private IDetectionEngine _engine;
 
         #endregion Champs Privés
 
@@ -137,11 +135,11 @@ namespace Lorsatro.SELDATRA.Detection.Ui
             this.colDepartements.ColumnEdit = itemHtmlLabel;
 
             this._isMultipleImporter = isMultipleImport;
-            this._svcWrapper         = new Lorsatro.SELDATRA.Service.Dal.ServiceWrapper(config);
+            this._engine             = ExecContext.Current.DetectionEngine;
             // Each Initialize starts a fresh DealsToIntegrate, so earlier imports are not carried
             // over.
-            this.DealsToIntegrate    = new Lorsatro.SELDATRA.Commons.Detection.DealCollection();
-            this._dealSummaries      = _svcWrapper.ListDealsToLoad();
+            this.DealsToIntegrate    = Lorsatro.SELDATRA.Detection.Domain.DealCollection.Create();
+            this._dealSummaries      = _engine.ListDealsToLoad();
 
             // When the service returns null, the header keeps its designer text and the grid stays
             // empty.
@@ -170,6 +168,13 @@ namespace Lorsatro.SELDATRA.Detection.Ui
             base.ShowDialog();
         }
 
+        /// <summary>As the selected deals dialog (ISelectedDealsDialog): the single-import importer.</summary>
+        public void Display(ExecContext context)
+        {
+            Initialize(null, false);
+            Display();
+        }
+
         #endregion Méthodes
 
         private void gridDealToIntegrate_MouseClick(object sender, MouseEventArgs e)
@@ -183,7 +188,7 @@ namespace Lorsatro.SELDATRA.Detection.Ui
                 int[] keys   = this.GetKeyIntegers();
                 int dealId   = keys[1];
 
-                String urlToOpen = this._svcWrapper.GetLinkAffairDetailPage(dealId);
+                String urlToOpen = this._engine.WebSite.GetDealPageUrl(dealId);
 
                 if (!string.IsNullOrEmpty(urlToOpen))
                 {
@@ -198,7 +203,7 @@ namespace Lorsatro.SELDATRA.Detection.Ui
             {
                 int[] keys   = this.GetKeyIntegers();
                 int dealId   = keys[1];
-                var deal     = _svcWrapper.LoadDeal(dealId);
+                var deal     = _engine.LoadDeal(dealId);
                 this.DealsToIntegrate.Add(deal);
                 this.UpdateList(keys[0]);
 
@@ -212,7 +217,7 @@ namespace Lorsatro.SELDATRA.Detection.Ui
                 int dealId = keys[1];
                 // The refusal is recorded with the service right away. The dialog stays open in
                 // both modes.
-                this._svcWrapper.MarkDealSetIntegrationStatus(dealId, false);
+                this._engine.SetIntegrationStatus(dealId, false);
                 this.UpdateList(keys[0]);
             }
         }

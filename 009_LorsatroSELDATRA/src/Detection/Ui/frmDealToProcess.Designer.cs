@@ -108,7 +108,7 @@ namespace Lorsatro.SELDATRA.Detection.Ui
             // 
             // bindingSourceDealsSummary
             // 
-            this.bindingSourceDealsSummary.DataSource = typeof(Lorsatro.SELDATRA.Commons.Detection.DealSummaryCollection);
+            this.bindingSourceDealsSummary.DataSource = typeof(Lorsatro.SELDATRA.Detection.Domain.DealSummaryCollection);
             // 
             // layoutViewDeals
             // 
