@@ -23,6 +23,7 @@ namespace DevExpress.XtraBars.Alerter
 		public string Text { get; private set; }
 		public string HotTrackedText { get; private set; }
 		public Image Image { get; private set; }
+		public object Tag { get; set; }
 	}
 
 	public class AlertButton

@@ -5,8 +5,10 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraGrid.Views.Layout;
 using Lorsatro.SELDATRA.API;
 using Lorsatro.SELDATRA.API.Detection;
@@ -177,6 +179,30 @@ namespace Tests.Dialogs
             Assert.Equal(1001, deals.Single().Id);
         }
 
+        [Fact]
+        public void Notifications_ShowTheAlertAndTheMessages_AClickAsksForTheNewDeals()
+        {
+            IDetectionEngine engine = OfflineService.Start();
+
+            Assert.True(engine.UI.Notifications.ShowAlert());
+            Assert.True(engine.UI.Notifications.ShowMessages());
+            Application.DoEvents();
+            var alerts = Application.OpenForms.OfType<AlertForm>().ToList();
+            Assert.Equal(new[] { "ZALVATRO", "Bienvenue", "Maintenance" }, alerts.Select(a => a.Info.Caption));
+            Assert.Contains("<b>2</b> nouvelles affaires", alerts[0].Info.Text);
+            Screenshot(alerts[0], "alert");
+            using (var requested = new ManualResetEventSlim())
+            {
+                SimpleEventHandler onRequest = () => requested.Set();
+                engine.Events.UserRequestNewDeals += onRequest;
+                var text = alerts[0].Controls.OfType<DevExpress.XtraEditors.LabelControl>().Single();
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(text, new object[] { EventArgs.Empty });
+                Assert.True(requested.Wait(TimeSpan.FromSeconds(5)), "no request for the new deals");
+                engine.Events.UserRequestNewDeals -= onRequest;
+            }
+            alerts.ForEach(a => a.Close());
+        }
+
         private static IEnumerable<int> Ids(frmDeals form)
         {
             return form.lvDeals.Items.Cast<ListViewItem>().Select(i => (int)i.Tag).ToArray();
@@ -249,7 +275,7 @@ namespace Tests.Dialogs
         private static void Answer(params Func<Form, bool>[] steps)
         {
             int next = 0;
-            var timer = new Timer { Interval = 300 };
+            var timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += (s, e) =>
             {
                 var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
