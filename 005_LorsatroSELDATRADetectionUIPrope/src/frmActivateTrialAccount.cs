@@ -55,6 +55,7 @@ namespace Lorsatro.SELDATRA.Detection.UI
         public ExecResult Display()
         {
             ShowDialog();
+            Dispose();
             return _result;
         }
 

@@ -43,6 +43,7 @@ namespace Lorsatro.SELDATRA.Detection.UI
             _deal = Engine.Deals.GetDeal(dealId);
             if (_deal == null)
             {
+                Dispose();
                 Resolver.Resolve<IMessageBox>().ShowError("Le détail de l'affaire n'a pas pu être chargé.");
                 return DealAction.None;
             }
@@ -61,6 +62,7 @@ namespace Lorsatro.SELDATRA.Detection.UI
             if (options.CanMarkUpdatedDealAsRead) buttons.Add(btMarkRead);
             AddButtons(buttons.ToArray());
             ShowDialog();
+            Dispose();
             return _action;
         }
 

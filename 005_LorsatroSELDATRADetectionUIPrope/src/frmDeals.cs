@@ -58,6 +58,7 @@ namespace Lorsatro.SELDATRA.Detection.UI
                 lvDeals.Items[0].Selected = true;
             UpdateHeader();
             ShowDialog();
+            Dispose();
         }
 
         private void UpdateHeader()

@@ -65,6 +65,7 @@ namespace Lorsatro.SELDATRA.Detection.UI
         public void Display()
         {
             ShowDialog();
+            Dispose();
         }
 
         private void UpdateFields()

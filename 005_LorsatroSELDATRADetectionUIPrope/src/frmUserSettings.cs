@@ -63,7 +63,9 @@ namespace Lorsatro.SELDATRA.Detection.UI
         public bool Display(UserSettingsActiveTab activeTab)
         {
             tabs.SelectedTab = activeTab == UserSettingsActiveTab.Connexion ? tabConnection : tabGeneral;
-            return ShowDialog() == DialogResult.OK;
+            bool saved = ShowDialog() == DialogResult.OK;
+            Dispose();
+            return saved;
         }
 
         private void btSave_Click(object sender, EventArgs e)
