@@ -8,6 +8,7 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using Lorsatro.SELDATRA.Api;
 using Lorsatro.SELDATRA.API;
 using Lorsatro.SELDATRA.Configuration;
+using Lorsatro.SELDATRA.Detection.UI;
 using Lorsatro.SELDATRA.UI.Common;
 using Lorsatro.SELDATRA.UI.Detection;
 using SELDATRA;
@@ -91,19 +92,21 @@ namespace Tests.Tray
             }
         }
 
-        /// <summary>J6: an empty login is refused; a filled form is saved and the engine connects again (the demo account has no password: one is typed).</summary>
+        /// <summary>J6: the proxy button opens the proxy dialog; an empty login is refused; a filled form is saved and the engine connects again (the demo account has no password: one is typed).</summary>
         [Fact]
         public void Preferences_RefuseAnEmptyLogin_ThenSaveAndConnectAgain()
         {
             using (var tray = new TrayProgram().Start())
             {
-                string refusal = null;
+                string refusal = null, proxyTitle = null;
                 bool refusedOpen = false;
                 tray.Item("Nouvelles affaires").Text = "-";
                 TrayProgram.OnWindow(f => f is frmPreferences, dialog =>
                 {
                     var login = (TextEdit)TrayProgram.All(dialog).Single(c => c.Name == "tbLogin");
                     var save = (SimpleButton)TrayProgram.All(dialog).Single(c => c.Name == "btSave");
+                    TrayProgram.OnWindow(f => f is frmProxyConfiguration, proxy => { proxyTitle = proxy.Text; TrayProgram.Press(proxy, DialogResult.Cancel); });
+                    ((SimpleButton)TrayProgram.All(dialog).Single(c => c.Name == "btProxy")).PerformClick();
                     login.Text = "";
                     dialog.ValidateChildren();
                     save.PerformClick();
@@ -120,6 +123,7 @@ namespace Tests.Tray
 
                 Assert.Equal("Obligatoire", refusal);
                 Assert.True(refusedOpen);
+                Assert.NotNull(proxyTitle);
                 Assert.Contains("userId=\"conducteur\"", System.IO.File.ReadAllText(ConfigBase.UserConfigFilePath));
                 Assert.EndsWith("(2)", tray.Item("Nouvelles affaires").Text);
             }
