@@ -165,8 +165,13 @@ namespace Tests.Tray
         {
             foreach (var popUp in Application.OpenForms.OfType<frmEventPopUp>().ToList())
                 popUp.Dispose();
-            if (Form != null)
-                Form.Dispose();
+            // Hidden, not disposed: under Mono, the window that frmMain's OnLoad recreates (ShowInTaskbar) outlives
+            // a Dispose and its messages would then fail the later tests' message loops.
+            if (Form != null && !Form.IsDisposed)
+            {
+                Form.TrayIcon.Visible = false;
+                Form.Hide();
+            }
             Utilities.StartProcess = _start;
             SynchronizationContext.SetSynchronizationContext(_context);
             OfflineService.Install();
