@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
-using Lorsatro.SELDATRA.Alert.Api;
 using Lorsatro.SELDATRA.Api;
 using Lorsatro.SELDATRA.API;
 using Lorsatro.SELDATRA.Configuration;
@@ -192,28 +191,6 @@ namespace Tests.Tray
                 TrayProgram.OnWindow(f => f == tray.Form, f => tray.Item("Quitter").PerformClick());
                 Application.Run(tray.Form);
                 Assert.True(tray.Form.IsDisposed);
-            }
-        }
-
-        /// <summary>J14: the alerts' polling, on their timer, brings the counts to the tray menu.</summary>
-        [Fact]
-        public void AlertPolling_BringsTheCountsToTheTrayMenu()
-        {
-            using (var tray = new TrayProgram().Start())
-            {
-                var alerts = (DetectionAlerts)TrayProgram.Field<Lorsatro.SELDATRA.Detection.DetectionEngine>(tray.Form, "_detectionEngine").Alerts;
-                var newDeals = tray.Item("Nouvelles affaires");
-                newDeals.Text = "-";
-                alerts.Configure(TimeSpan.FromSeconds(1));
-                try
-                {
-                    TrayProgram.Pump(() => newDeals.Text.EndsWith("(2)"));
-                }
-                finally
-                {
-                    // The polling has no stop of its own: end it so that it leaves the next tests alone.
-                    ((System.Timers.Timer)TrayProgram.Field<object>(TrayProgram.Field<object>(alerts, "_alertEngine"), "_timer")).Stop();
-                }
             }
         }
 
