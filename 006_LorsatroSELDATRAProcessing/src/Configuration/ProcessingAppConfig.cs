@@ -154,6 +154,69 @@ namespace Lorsatro.SELDATRA.Processing.Configuration
             UIShowReport = section.UI.ShowReport;
         }
 
+        /// <summary>
+        /// Writes the values into the Processing section of the machine's SELDATRA.config (the
+        /// section is added when the file has none).
+        /// </summary>
+        public void Save()
+        {
+            var fileMap = new ExeConfigurationFileMap { ExeConfigFilename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"Lorsatro\SELDATRA", "SELDATRA.config") };
+            System.Configuration.Configuration config = ConfigurationManager.OpenMappedExeConfiguration(fileMap, ConfigurationUserLevel.None);
+            ProcessingAppConfigSection section;
+            try
+            {
+                section = GetCustomSection<ProcessingAppConfigSection>(config, "Processing");
+            }
+            catch
+            {
+                section = new ProcessingAppConfigSection();
+                config.Sections.Add("Processing", section);
+            }
+
+            FormatterElement formatter = section.Import.Formatter;
+            formatter.ChapterImportMode = ChapterImportMode;
+            formatter.ChapterMandatory = ChapterMandatory;
+            formatter.DesignationMaxLength = DesignationMaxLength;
+            formatter.IdentAllowAlpha = IdentAllowAlpha;
+            formatter.IdentMaxLength = IdentMaxLength;
+            formatter.MaxLevel = MaxLevel;
+            formatter.MaxLevelAction = MaxLevelAction;
+            formatter.CommentImportMode = CommentImportMode;
+            formatter.MaxLineCount = MaxLineCount;
+            formatter.PriceNumberAllowAlpha = PriceNumberAllowAlpha;
+            formatter.PriceNumberForComment = PriceNumberForComment;
+            formatter.PriceNumberMandatory = PriceNumberMandatory;
+            formatter.PriceNumberMaxLength = PriceNumberMaxLength;
+            formatter.PriceNumberRenumberingScope = PriceNumberRenumberingScope;
+            formatter.QuantityDecimals = QuantityDecimals;
+            formatter.QuantityDefaultValue = QuantityDefaultValue;
+            formatter.QuantityMandatory = QuantityMandatory;
+            formatter.UnitAllowedChars = UnitAllowedChars;
+            formatter.UnitDefaultValue = UnitDefaultValue;
+            formatter.UnitMaxLength = UnitMaxLength;
+            formatter.UnitPriceAllowNegative = UnitPriceAllowNegative;
+            formatter.UnitPriceDecimals = UnitPriceDecimals;
+            formatter.UnitReplaceString = UnitReplaceString;
+
+            OutputFileElement output = section.Import.OutputFile;
+            output.Extension = ImportFileExtension;
+            output.Format = ImportFileFormat;
+            output.Formatter = ImportFileFormatter;
+            output.TxtMapping.RowMapping = ImportTxtMapping;
+            output.TxtMapping.FieldSeparator = ImportTxtFieldSeparator;
+
+            InputFileElement input = section.Export.InputFile;
+            input.Extension = ExportFileExtension;
+            input.Format = ExportFileFormat;
+            input.TxtMapping.RowMapping = ExportTxtRowMapping;
+            input.TxtMapping.SkippedRows = ExportTxtSkippedRows;
+            input.TxtMapping.FieldSeparator = ExportTxtFieldSeparator;
+            section.Export.GenerateData = ExportGenerateData;
+            section.UI.ShowReport = UIShowReport;
+
+            config.Save(ConfigurationSaveMode.Modified);
+        }
+
         #endregion
 
         #region IProcessingAppConfig Members

@@ -33,18 +33,21 @@ namespace Lorsatro.SELDATRA.Processing.Configuration
         public string Extension
         {
             get { return GetValue<string>("extension"); }
+            set { SetValue("extension", value); }
         }
 
         [ConfigurationProperty("format", DefaultValue = FileFormat.Xml)]
         public FileFormat Format
         {
             get { return GetValue<FileFormat>("format"); }
+            set { SetValue("format", value); }
         }
 
         [ConfigurationProperty("formatter", DefaultValue = "")]
         public string Formatter
         {
             get { return GetValue<string>("formatter"); }
+            set { SetValue("formatter", value); }
         }
 
         [ConfigurationProperty("TxtMapping")]
@@ -60,6 +63,7 @@ namespace Lorsatro.SELDATRA.Processing.Configuration
         public bool GenerateData
         {
             get { return GetValue<bool>("generateData"); }
+            set { SetValue("generateData", value); }
         }
 
         [ConfigurationProperty("InputFile")]
@@ -75,12 +79,14 @@ namespace Lorsatro.SELDATRA.Processing.Configuration
         public string Extension
         {
             get { return GetValue<string>("extension"); }
+            set { SetValue("extension", value); }
         }
 
         [ConfigurationProperty("format", DefaultValue = FileFormat.Txt)]
         public FileFormat Format
         {
             get { return GetValue<FileFormat>("format"); }
+            set { SetValue("format", value); }
         }
 
         [ConfigurationProperty("TxtMapping")]
@@ -96,18 +102,21 @@ namespace Lorsatro.SELDATRA.Processing.Configuration
         public string RowMapping
         {
             get { return GetValue<string>("row"); }
+            set { SetValue("row", value); }
         }
 
         [ConfigurationProperty("skippedRows", DefaultValue = 0)]
         public int SkippedRows
         {
             get { return GetValue<int>("skippedRows"); }
+            set { SetValue("skippedRows", value); }
         }
 
         [ConfigurationProperty("fieldSeparator", DefaultValue = ";")]
         public string FieldSeparator
         {
             get { return StringHelper.Unescape(GetValue<string>("fieldSeparator")); }
+            set { SetValue("fieldSeparator", StringHelper.Escape(value)); }
         }
     }
 
@@ -117,6 +126,7 @@ namespace Lorsatro.SELDATRA.Processing.Configuration
         public bool ShowReport
         {
             get { return GetValue<bool>("showReport"); }
+            set { SetValue("showReport", value); }
         }
     }
 }

@@ -2,7 +2,7 @@ using Lorsatro.UI;
 
 namespace Lorsatro.SELDATRA.Processing.Import
 {
-	using Lorsatro.SELDATRA.Core;
+	using Lorsatro.SELDATRA;
 	using Lorsatro.SELDATRA.Processing.Domain;
 
 

@@ -2,7 +2,7 @@ using System;
 using Lorsatro.SELDATRA.UI;
 
 namespace Lorsatro.SELDATRA.Processing.Import {
-    abstract class ImportPresenterBase : PresenterBase {
+    public abstract class ImportPresenterBase : PresenterBase {
 
         bool _canContinue;
 

@@ -70,6 +70,8 @@ namespace Lorsatro.SELDATRA.Processing.Import
         {
             get { return true; }
         }       
+
+        public override bool HasOptions { get { return false; } }
         
         /// <summary>
         /// Exécute l'action

@@ -4,7 +4,7 @@ namespace Lorsatro.SELDATRA.Processing.Import
 
     #endregion
 
-    internal class ImportSelectModePresenter : ImportPresenterBase
+    public class ImportSelectModePresenter : ImportPresenterBase
     {
         #region Constructors
 
@@ -85,10 +85,10 @@ namespace Lorsatro.SELDATRA.Processing.Import
             // Setup "AvailableDeals" is Premium.
             var account = Context.DetectionEngine.Account;
 
-            bool hasRental = (account.Type == API.Detection.AccountType.Premium)
+            bool hasRental = (account.Type == API.Detection.AccountType.Full)
                           || (account.Type == API.Detection.AccountType.Trial);
 
-            bool maySynch = account.Status == API.Detection.AccountStatus.Valid;
+            bool maySynch = account.Status == API.Detection.AccountStatus.Active;
 
             var view = (IImportSelectModeView)View;
 

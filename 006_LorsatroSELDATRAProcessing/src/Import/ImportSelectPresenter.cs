@@ -300,7 +300,7 @@ namespace Lorsatro.SELDATRA.Processing.Import
             // Only articles are removed. Chapters stay in the tree even when none of their
             // articles are kept.
             var toDeleteWorkItems = new List<ComWorkItemBase>(items).FindAll(
-                x => x.ItemType.Current.Value == Api.ComWorkItemType.Article);
+                x => x.ItemType.Current.Value == API.Processing.ComWorkItemType.Price);
 
             foreach (var workItem in toDeleteWorkItems)
             {

@@ -3,7 +3,7 @@ namespace Lorsatro.SELDATRA.Processing.Toolbox
     using System.Collections.Generic;
     using System.Runtime.InteropServices;
 
-    using Lorsatro.SELDATRA.Processing.Bootstrap;
+    using Api = Lorsatro.SELDATRA.API.Processing;
     using Lorsatro.SELDATRA.Processing.Domain;
 
     /// <summary>
@@ -88,7 +88,6 @@ namespace Lorsatro.SELDATRA.Processing.Toolbox
         Api.IWorkItemCollection Api.IWorkItemSelection.WorkItems
         {
             get { return WorkItems; }
-            set { WorkItems = Enforce.Is<ComWorkItemCollection>(value); }
         }
 
         /// <summary>

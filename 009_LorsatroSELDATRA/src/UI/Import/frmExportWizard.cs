@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using Lorsatro.SELDATRA.Processing;
 using System.Windows.Forms;
-using Lorsatro.SELDATRA.Core;
+using Lorsatro.SELDATRA;
 using Lorsatro.SELDATRA.Processing.Domain;
 using Lorsatro.SELDATRA.Processing.Export.Wizard;
 using Lorsatro.SELDATRA.Processing.Import;
@@ -66,7 +66,7 @@ namespace Lorsatro.SELDATRA.UI.Import
         /// </summary>
         private void InitWizard(ComProject project, string exportFilePath)
         {
-            Api.ZalvatroLoader.Initialize();
+            API.ZalvatroLoader.Initialize();
 
             var engine = new ProcessingEngine(_execContext);
 

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Lorsatro.SELDATRA.Core;
+using Lorsatro.SELDATRA;
 using Lorsatro.SELDATRA.Processing;
 using Lorsatro.SELDATRA.Processing.Domain;
 using Lorsatro.SELDATRA.Processing.Import;
@@ -35,7 +35,7 @@ namespace Lorsatro.SELDATRA.UI.Import
         {
             // The loader is initialized before the engine and context are built, so the processing
             // objects created below come after it.
-            Api.ZalvatroLoader.Initialize();
+            API.ZalvatroLoader.Initialize();
 
             var engine = new ProcessingEngine(_execContext);
 
