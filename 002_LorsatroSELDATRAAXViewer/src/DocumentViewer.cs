@@ -251,9 +251,9 @@ namespace Lorsatro.SELDATRA.AXViewer
             // three types are then always set.
             this._positions.Clear();
 
-            this.InitItemPosition(itemToDisplay, ComDocumentType.Ae);
-            this.InitItemPosition(itemToDisplay, ComDocumentType.Bpu);
-            this.InitItemPosition(itemToDisplay, ComDocumentType.Det);
+            this.InitItemPosition(itemToDisplay, ComDocumentType.AE);
+            this.InitItemPosition(itemToDisplay, ComDocumentType.BPX);
+            this.InitItemPosition(itemToDisplay, ComDocumentType.DET);
         }
 
         private void InitializeDocumentViewer()
@@ -284,13 +284,13 @@ namespace Lorsatro.SELDATRA.AXViewer
 
         private bool NavigateToAEPosition()
         {
-            this._currentDocumentType = ComDocumentType.Ae;
+            this._currentDocumentType = ComDocumentType.AE;
             return false;
         }
 
         private bool NavigateToBPXPosition()
         {
-            this._currentDocumentType = ComDocumentType.Bpu;
+            this._currentDocumentType = ComDocumentType.BPX;
             if ((this._documentInfo == null) || (!this._documentInfo.HasBPXDocument))
             {
                 return false;
@@ -309,7 +309,7 @@ namespace Lorsatro.SELDATRA.AXViewer
                     this.gdViewer.DisplayFromFile(this._documentInfo.BPXDocument.Id);
                 }
 
-                var posData = this.GetPosition(ComDocumentType.Bpu);
+                var posData = this.GetPosition(ComDocumentType.BPX);
 
                 // vue multiple sans rafraichir la page affichée
                 // si on est sur la mm page
@@ -329,7 +329,7 @@ namespace Lorsatro.SELDATRA.AXViewer
 
         private bool NavigateToDETPosition()
         {
-            this._currentDocumentType = ComDocumentType.Det;
+            this._currentDocumentType = ComDocumentType.DET;
 
             try
             {
@@ -349,7 +349,7 @@ namespace Lorsatro.SELDATRA.AXViewer
                     this.gdViewer.DisplayFromFile(this._documentInfo.DETDocument.Id);
                 }
 
-                var posData = this.GetPosition(ComDocumentType.Det);
+                var posData = this.GetPosition(ComDocumentType.DET);
 
                 // vue multiple sans rafraichir la page affichée
                 // si on est sur la mm page
@@ -708,13 +708,13 @@ namespace Lorsatro.SELDATRA.AXViewer
             // Any other document type leaves success false.
             switch (documentType)
             {
-                case ComDocumentType.Ae:
+                case ComDocumentType.AE:
                     success = this.NavigateToAEPosition();
                     break;
-                case ComDocumentType.Bpu:
+                case ComDocumentType.BPX:
                     success = this.NavigateToBPXPosition();
                     break;
-                case ComDocumentType.Det:
+                case ComDocumentType.DET:
                     success = this.NavigateToDETPosition();
                     break;
             }

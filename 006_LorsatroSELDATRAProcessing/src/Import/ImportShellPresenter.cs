@@ -115,9 +115,9 @@ namespace Lorsatro.SELDATRA.Processing.Import
             presenter.OnWorkingStateChanged += OnWorkingStateChanged;
             IView view = stage.CreateView(_context);
             View.ShowTitle(presenter.CanShowTitle && _context.Project != null ? _context.Project.Name + " - " + _context.Project.Reference : string.Empty);
-            View.ShowStage(view);
             if (!Run(() => presenter.AttachView(view)))
                 _working = false;
+            View.ShowStage(view);
             View.UpdateCommands();
         }
 

@@ -37,6 +37,14 @@ namespace Lorsatro.SELDATRA.Processing.Import
         }
 
         /// <summary>
+        /// The user's storage folder, where the choice of a folder starts.
+        /// </summary>
+        public string DataFolder
+        {
+            get { return Context.Engine.DataFolder; }
+        }
+
+        /// <summary>
         /// The deals whose DIE can be imported.
         /// </summary>
         public IEnumerable<IDealSummary> ListDeals()

@@ -80,10 +80,10 @@ namespace Lorsatro.SELDATRA.Processing.UI.Editor
                 case BillOfQuantityEditCommand.LevelDown:
                     _hasLevelDownItem = true;
                     break;
-                case BillOfQuantityEditCommand.ChageToComment:
+                case BillOfQuantityEditCommand.ChangeToComment:
                     _hasChangeToCommentItem = true;
                     break;
-                case BillOfQuantityEditCommand.ChageToChapter:
+                case BillOfQuantityEditCommand.ChangeToChapter:
                     _hasChangeToChapterItem = true;
                     break;
             }
