@@ -198,11 +198,19 @@ namespace Lorsatro.SELDATRA.Processing.UI.Import
         {
             _panel.Controls.Clear();
             var builder = new ReportUIBuilder(_panel);
-            builder.AddErrorMessages(report[ReportSeverity.Error].Select(m => m.Text).ToList());
-            builder.AddWarningMessages(report[ReportSeverity.Warning].Select(m => m.Text).ToList());
-            builder.AddInfoMessages(report[ReportSeverity.Info].Concat(report[ReportSeverity.Debug]).Select(m => m.Text).ToList());
+            builder.AddErrorMessages(report[ReportSeverity.Error].Select(Format).ToList());
+            builder.AddWarningMessages(report[ReportSeverity.Warning].Select(Format).ToList());
+            builder.AddInfoMessages(report[ReportSeverity.Info].Concat(report[ReportSeverity.Debug]).Select(Format).ToList());
             if (_panel.Controls.Count == 0)
                 _panel.Controls.Add(new Label { Text = "Aucune modification.", AutoSize = true });
+        }
+
+        /// <summary>
+        /// A message, then each of its details on its own line.
+        /// </summary>
+        private static string Format(ReportMessage message)
+        {
+            return message.Text + string.Concat(message.Details.Select(d => "<br>    - " + d.Text));
         }
     }
 
