@@ -175,6 +175,8 @@ namespace Lorsatro.SELDATRA.AXViewer
             // factor where 1 is 100%. Because this also runs on resize, the fit modes follow the
             // control's size.
             var zoom = (ZoomItem)this.cbZoom.SelectedItem;
+            // A resize by the form's auto-scaling can come before the zoom list is set (Mono's fonts).
+            if (zoom == null) return;
 
             if (zoom.Value == -1d)
             {

@@ -112,7 +112,7 @@ namespace Tests.ProcessingUI
             Assert.Equal(steps.Length, next);
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> Flatten(Control control)
+        internal static System.Collections.Generic.IEnumerable<Control> Flatten(Control control)
         {
             return new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(Flatten));
         }

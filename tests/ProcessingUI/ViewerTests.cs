@@ -1,0 +1,123 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using GdPicture;
+using Lorsatro.SELDATRA.API;
+using Lorsatro.SELDATRA.API.Processing;
+using Lorsatro.SELDATRA.Processing.Domain;
+using Lorsatro.Structure;
+using Xunit;
+using static Tests.ProcessingUI.WizardTests;
+
+namespace Tests.ProcessingUI
+{
+    /// <summary>
+    /// The price-list viewer frmBPX (J10) and the document viewer (J18), under Xvfb, on a tender
+    /// folder holding tests/data/Zalvatro/tender_v11.xml (its line P@1.1.1 marked on page 3 of the
+    /// DET and page 2 of the BPX) and its DET (12 pages) and BPX (4 pages) PDF files.
+    /// </summary>
+    public class ViewerTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "seldatra-viewer-" + Guid.NewGuid().ToString("N"), "LOT01");
+
+        public ViewerTests()
+        {
+            Directory.CreateDirectory(_folder);
+            string tender = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "Zalvatro", "tender_v11.xml"));
+            File.WriteAllText(TenderFile, tender.Replace("<sc:iRow sc:ID=\"1\" sc:Page=\"3\" sc:Top=\"420\"/>",
+                "<sc:iRow sc:ID=\"1\" sc:Page=\"3\" sc:Top=\"420\"/><sc:iRow sc:ID=\"2\" sc:Page=\"2\" sc:Top=\"150\"/>"));
+            WritePdf("LOT01.det.pdf", 12);
+            WritePdf("LOT01.bpx.pdf", 4);
+        }
+
+        private string TenderFile => Path.Combine(_folder, "LOT01.xml");
+
+        public void Dispose()
+        {
+            Directory.Delete(Path.GetDirectoryName(_folder), true);
+        }
+
+        private void WritePdf(string name, int pages)
+        {
+            var pdf = new StringBuilder("%PDF-1.4\n");
+            for (int i = 1; i <= pages; i++)
+                pdf.AppendFormat("{0} 0 obj << /Type /Page /MediaBox [0 0 595 842] >> endobj\n", i);
+            File.WriteAllText(Path.Combine(_folder, name), pdf.ToString());
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> Flatten(TreeNode node)
+        {
+            return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(Flatten));
+        }
+
+        private static GdViewer Viewer(Control root, string name)
+        {
+            return Find<GdViewer>(Find<Control>(root, name), "gdViewer");
+        }
+
+        /// <summary>J10: the chosen tender fills the tree; selecting an article moves the DET and BPX viewers to its pages and marks it.</summary>
+        [Fact]
+        public void PriceListViewer_OpensATender_AndAnArticleMovesBothViewersToItsMarkings()
+        {
+            int nodes = 0;
+            GdViewer det = null, bpx = null;
+            using (var form = new SELDATRA.frmBPX(_folder))
+                Drive(() => form.ShowDialog(),
+                    f => Click(f, "simpleButton1"),
+                    f =>
+                    {
+                        var name = f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>().Concat(new[] { c })).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                        var open = f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>().Concat(new[] { c })).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Open");
+                        if (f is SELDATRA.frmBPX || name == null || open == null)
+                            return false;
+                        name.Text = TenderFile;
+                        open.PerformClick();
+                        return true;
+                    },
+                    f =>
+                    {
+                        TreeView tree = Find<TreeView>(f, "tvProject");
+                        var article = tree.Nodes.Cast<TreeNode>().SelectMany(Flatten).FirstOrDefault(n => (((ITreeNode)n.Tag).Tag as ComWorkItemBase)?.ExternalId == "P@1.1.1");
+                        if (!(f is SELDATRA.frmBPX) || article == null)
+                            return false;
+                        nodes = tree.Nodes.Cast<TreeNode>().SelectMany(Flatten).Count();
+                        tree.SelectedNode = article;
+                        det = Viewer(f, "controleVisuDET");
+                        bpx = Viewer(f, "controleVisuBPX");
+                        return Click(f, "sbClose");
+                    });
+
+            Assert.Equal(9, nodes);
+            Assert.Equal(3, det.CurrentPage);
+            Assert.True(det.IsRect());
+            Assert.Equal(2, bpx.CurrentPage);
+            Assert.True(bpx.IsRect());
+        }
+
+        /// <summary>J18: the viewer loaded with a project shows the page of a work item's marking.</summary>
+        [Fact]
+        public void DocumentViewer_NavigatesToAWorkItemsPage()
+        {
+            IProcessingEngine engine = new ZalvatroLoader().Processing;
+            IProject project = engine.LoadProject(_folder);
+            int page = 0, pages = 0;
+
+            Drive(() => Assert.Equal(ExecResult.Completed, engine.UI.ViewDocuments(project, "P@1.1.1", ComDocumentType.DET)),
+                f =>
+                {
+                    GdViewer viewer = Viewer(f, "DocumentViewer");
+                    if (viewer == null || viewer.CurrentPage != 3)
+                        return false;
+                    page = viewer.CurrentPage;
+                    pages = viewer.PageCount;
+                    f.Close();
+                    return true;
+                });
+
+            Assert.Equal(3, page);
+            Assert.Equal(12, pages);
+        }
+    }
+}
