@@ -62,7 +62,8 @@ namespace Tests.ProcessingUI
         public void PriceListViewer_OpensATender_AndAnArticleMovesBothViewersToItsMarkings()
         {
             int nodes = 0;
-            GdViewer det = null, bpx = null;
+            int detPage = 0, bpxPage = 0;
+            bool detMarked = false, bpxMarked = false;
             using (var form = new SELDATRA.frmBPX(_folder))
                 Drive(() => form.ShowDialog(),
                     f => Click(f, "simpleButton1"),
@@ -84,16 +85,19 @@ namespace Tests.ProcessingUI
                             return false;
                         nodes = tree.Nodes.Cast<TreeNode>().SelectMany(Flatten).Count();
                         tree.SelectedNode = article;
-                        det = Viewer(f, "controleVisuDET");
-                        bpx = Viewer(f, "controleVisuBPX");
+                        GdViewer det = Viewer(f, "controleVisuDET"), bpx = Viewer(f, "controleVisuBPX");
+                        detPage = det.CurrentPage;
+                        detMarked = det.IsRect();
+                        bpxPage = bpx.CurrentPage;
+                        bpxMarked = bpx.IsRect();
                         return Click(f, "sbClose");
                     });
 
             Assert.Equal(9, nodes);
-            Assert.Equal(3, det.CurrentPage);
-            Assert.True(det.IsRect());
-            Assert.Equal(2, bpx.CurrentPage);
-            Assert.True(bpx.IsRect());
+            Assert.Equal(3, detPage);
+            Assert.True(detMarked);
+            Assert.Equal(2, bpxPage);
+            Assert.True(bpxMarked);
         }
 
         /// <summary>J18: the viewer loaded with a project shows the page of a work item's marking.</summary>
