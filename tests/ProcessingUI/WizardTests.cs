@@ -224,6 +224,28 @@ namespace Tests.ProcessingUI
             Assert.Equal(ExecResult.Cancelled, result);
         }
 
+        /// <summary>A folder without a tender keeps the wizard on its open stage and tells why; Annuler then gives Cancelled.</summary>
+        [Fact]
+        public void ImportWizard_FolderWithoutTender_StaysOnTheOpenStage_ThenCancelled()
+        {
+            File.Delete(Path.Combine(ProjectFolder, "LOT01.xml"));
+            IProcessingUI ui = Start().Processing.UI;
+            IImportResult result = null;
+            string message = null;
+
+            Drive(() => result = ui.ShowImportWizard(null, true),
+                f => { var mode = Find<RadioButton>(f, "rbFile"); if (mode == null) return false; mode.Checked = true; return true; },
+                f => Click(f, "btNext"),
+                f => { var source = Find<ComboBox>(f, "cbSource"); if (source == null) return false; source.Text = ProjectFolder; return true; },
+                f => Click(f, "btNext"),
+                f => (message = f.Controls.Cast<Control>().SelectMany(Flatten).OfType<Label>().FirstOrDefault(l => l.Visible && l.Text.Contains("LOT01"))?.Text) != null
+                    && Find<ComboBox>(f, "cbSource") != null && Click(f, "btCancel"));
+
+            Assert.Contains("Aucun fichier d'appel d'offres", message);
+            Assert.Equal(ExecResult.Cancelled, result.ExecResult);
+            Assert.Null(result.Project);
+        }
+
         /// <summary>J11 / J12: a value changed in the settings dialog is saved to its configuration file and read back.</summary>
         [Fact]
         public void SettingsDialogs_SaveTheChangedValue_AndItIsReadBack()
