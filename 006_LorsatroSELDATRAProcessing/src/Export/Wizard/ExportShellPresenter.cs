@@ -97,11 +97,12 @@ namespace Lorsatro.SELDATRA.Processing.Export.Wizard
                     Context.Project = Context.Engine.OpenProject(ProjectPath);
                 var exporter = new ProjectExporter(Context.Engine, Context.Project);
                 exporter.LoadData(Context.ExportFilePath);
-                ExecResult result = exporter.Run();
+                var error = Context.Engine.GetLastError();
+                ExecResult result = error == null ? exporter.Run() : ExecResult.Failed;
                 Context.Report = (Report)exporter.Report;
                 if (result != ExecResult.Completed)
                 {
-                    var error = Context.Engine.GetLastError();
+                    error = error ?? Context.Engine.GetLastError();
                     View.Notify(Severity.Error, error != null ? error.Message : "L'export a échoué.");
                     return;
                 }
