@@ -35,7 +35,6 @@ namespace Lorsatro.SELDATRA.UI.Import
             btPrevious.Enabled = _presenter.CanGoPrevious;
             btNext.Enabled = _presenter.CanGoNext;
             btNext.Text = _presenter.IsLast ? "Terminer" : "Suivant >";
-            Application.DoEvents();
         }
     }
 
