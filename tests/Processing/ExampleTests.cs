@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text.RegularExpressions;
 using Tests.Detection;
 using Xunit;
 
@@ -30,8 +29,8 @@ namespace Tests.Processing
             string text = output.ToString();
             Assert.Contains("Mode: Trial", text);
             Assert.Contains("      1.1.1 Béton de propreté | 12.5 m3 x 0", text);
-            Assert.Matches(new Regex(@"Nouvelles affaires: -?\d+"), text);
-            Assert.Matches(new Regex(@"Affaires mises à jour: -?\d+"), text);
+            Assert.Contains("Nouvelles affaires: 2", text);
+            Assert.Contains("Affaires mises à jour: 0", text);
         }
     }
 }

@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests.Updater
 {
     /// <summary>
-    /// J23 (FenvoVik.exe run as a process under Mono) and J15's launch (UpdateManager, UpdaterLauncher), against
+    /// J23 (FenvoVik.exe run as a process under Mono) and J15's launch (ZalvatroLoader.Unlock, UpdateManager, UpdaterLauncher), against
     /// the update server stand-in on a free loopback port written into FenvoVik.exe.config. The application folder
     /// holds app.dll ("old") and the pre/post scripts, which copy app.dll to pre.txt / post.txt.
     /// </summary>
@@ -22,6 +22,8 @@ namespace Tests.Updater
         private readonly string _root = Path.Combine(Path.GetTempPath(), "updater" + Guid.NewGuid().ToString("N"));
         private readonly string _serverDir;
         private readonly string _appDir;
+        private readonly string _updaterDir;
+        private readonly string _url;
         private readonly global::UpdateServer.UpdateServer _server;
 
         public UpdaterTests()
@@ -33,17 +35,25 @@ namespace Tests.Updater
             WriteScript("register.cmd", "cat app.dll > post.txt");
             File.WriteAllText(Path.Combine(_serverDir, "UPDATER.xml"), "<Feed><Tasks /></Feed>");
             File.WriteAllText(Path.Combine(_serverDir, "app.dll.2"), "new");
-            foreach (var appId in new[] { "seldatra", "UPDATER" })
-                if (Directory.Exists(Path.Combine(BinDir, appId))) Directory.Delete(Path.Combine(BinDir, appId), true);
+            // the updater runs from a copy of the build output, so that an updater started by another test's
+            // Unlock (from the output itself) does not reach this test's server
+            _updaterDir = Directory.CreateDirectory(Path.Combine(_root, "updater")).FullName;
+            foreach (var file in Directory.GetFiles(BinDir))
+                File.Copy(file, Path.Combine(_updaterDir, Path.GetFileName(file)));
 
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            var url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/UpdateService/";
+            _url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/UpdateService/";
             listener.Stop();
-            var config = Path.Combine(BinDir, "FenvoVik.exe.config");
-            File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), "updateServerUrl=\"[^\"]*\"", "updateServerUrl=\"" + url + "\""));
-            _server = new global::UpdateServer.UpdateServer(_serverDir, url);
+            PointAtServer(_updaterDir);
+            _server = new global::UpdateServer.UpdateServer(_serverDir, _url);
             _server.Start();
+        }
+
+        private void PointAtServer(string updaterDir)
+        {
+            var config = Path.Combine(updaterDir, "FenvoVik.exe.config");
+            File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), "updateServerUrl=\"[^\"]*\"", "updateServerUrl=\"" + _url + "\""));
         }
 
         public void Dispose()
@@ -72,7 +82,7 @@ namespace Tests.Updater
         private int RunUpdater()
         {
             var args = string.Format("/AppId:seldatra \"/AppDirectory:{0}\" /AppEvent:none /AppMainLib:app.dll /PreExec:unregister.cmd /PostExec:register.cmd", _appDir);
-            using (var process = Process.Start(new ProcessStartInfo(Path.Combine(BinDir, "FenvoVik.exe"), args) { UseShellExecute = false }))
+            using (var process = Process.Start(new ProcessStartInfo(Path.Combine(_updaterDir, "FenvoVik.exe"), args) { UseShellExecute = false }))
             {
                 Assert.True(process.WaitForExit(60000));
                 return process.ExitCode;
@@ -100,7 +110,7 @@ namespace Tests.Updater
             Assert.Equal("new", App("app.dll"));
             Assert.Equal("old", App("pre.txt"));
             Assert.Equal("new", App("post.txt"));
-            Assert.Equal("old", File.ReadAllText(Path.Combine(BinDir, "seldatra", "backup", "app.dll")));
+            Assert.Equal("old", File.ReadAllText(Path.Combine(_updaterDir, "seldatra", "backup", "app.dll")));
             Assert.Equal(new[] { "UPDATER NoUpdateNeeded", "DownloadFile seldatra app.dll.2", "seldatra UpdateCompleted" },
                 _server.Requests.Where(r => !r.StartsWith("GetUpdateFeed")));
         }
@@ -111,13 +121,13 @@ namespace Tests.Updater
             OfferApp("new");
             File.WriteAllText(Path.Combine(_serverDir, "UPDATER.xml"),
                 "<Feed><Tasks><FileUpdateTask localPath=\"selfupdate.txt\" updateTo=\"app.dll.2\" /></Tasks></Feed>");
-            var updaterFile = Path.Combine(BinDir, "selfupdate.txt");
+            var updaterFile = Path.Combine(_updaterDir, "selfupdate.txt");
             try
             {
                 Assert.Equal(0, RunUpdater());
 
                 // the restarted updater goes on alone: done once it has run the post-update script and cleaned up
-                WaitFor(() => App("post.txt") != null && !Directory.Exists(Path.Combine(BinDir, "seldatra", "download")));
+                WaitFor(() => App("post.txt") != null && !Directory.Exists(Path.Combine(_updaterDir, "seldatra", "download")));
                 Assert.Equal("new", File.ReadAllText(updaterFile));
                 Assert.Equal(new[] { "UPDATER UpdateCompleted", "seldatra UpdateCompleted" }, _server.Requests.Where(r => r.EndsWith("Completed")));
                 Assert.Equal("new", App("post.txt"));
@@ -163,14 +173,18 @@ namespace Tests.Updater
         }
 
         [Fact]
-        public void UpdateManager_LaunchesTheUpdaterForItsFolder_WithLicenceAccountAndVersion()
+        public void Unlock_LaunchesTheUpdaterForItsFolder_WithLicenceAccountAndVersion()
         {
             File.WriteAllText(Path.Combine(_serverDir, "seldatra.xml"), "<Feed><Tasks /></Feed>");
+            PointAtServer(BinDir);
+            Tests.Detection.OfflineService.Install();
+            var loader = new Lorsatro.SELDATRA.API.ZalvatroLoader();
 
-            new Lorsatro.SELDATRA.Update.UpdateManager().Execute("KEY 1", "acc", "1.2.3");
+            Assert.False(loader.Unlock("Editeur", "Logiciel", "KEY 1"));
 
             WaitFor(() => _server.Requests.Contains("seldatra NoUpdateNeeded"));
-            Assert.Contains("GetUpdateFeed seldatra license=KEY 1 accountKey=acc version=1.2.3", _server.Requests);
+            Assert.Contains(_server.Requests, r => r.StartsWith("GetUpdateFeed seldatra license=KEY 1 accountKey=")
+                && r.EndsWith("version=" + loader.Version.Text));
             Assert.Contains("seldatra NoUpdateNeeded", _server.Requests);
         }
     }
