@@ -15,8 +15,9 @@ namespace Tests.ProcessingUI
 {
     /// <summary>
     /// The processing screens as a program gets them (ZalvatroLoader.Processing.UI), under Xvfb,
-    /// driven by their buttons, on the offline detection service and a copy of
-    /// tests/data/Zalvatro/tender_v11.xml (J4, J5, J11, J12).
+    /// driven by their buttons, on a copy of tests/data/Zalvatro/tender_v11.xml (J4, J5, J11, J12).
+    /// Only the deal import unlocks the loader (the offline detection service): the unlocked engine
+    /// starts the alerts' own message loop, a second UI thread that Mono's X11 driver may not survive.
     /// </summary>
     public class WizardTests : IDisposable
     {
@@ -40,7 +41,7 @@ namespace Tests.ProcessingUI
             Directory.Delete(_folder, true);
         }
 
-        /// <summary>The loader a program starts, unlocked on the offline service.</summary>
+        /// <summary>The loader a program starts, unlocked on the offline detection service.</summary>
         internal static ZalvatroLoader Start()
         {
             var loader = new ZalvatroLoader();
@@ -171,7 +172,7 @@ namespace Tests.ProcessingUI
         {
             var settings = new ProcessingAppConfig { DesignationMaxLength = 10 };
             settings.Save();
-            IProcessingUI ui = Start().Processing.UI;
+            IProcessingUI ui = new ZalvatroLoader().Processing.UI;
 
             IImportResult result = ImportThroughTheWizard(ui,
                 f => { var mode = Find<RadioButton>(f, "rbFile"); if (mode == null) return false; mode.Checked = true; return true; },
@@ -208,7 +209,7 @@ namespace Tests.ProcessingUI
         {
             string data = Path.Combine(_folder, "prix.txt");
             File.WriteAllLines(data, new[] { "P@1.1.1;12.5;95,5", "P@9;6;42" });
-            IProcessingUI ui = Start().Processing.UI;
+            IProcessingUI ui = new ZalvatroLoader().Processing.UI;
             ExecResult result = ExecResult.Failed;
             string report = null;
 
@@ -229,7 +230,7 @@ namespace Tests.ProcessingUI
         public void ImportWizard_FolderWithoutTender_StaysOnTheOpenStage_ThenCancelled()
         {
             File.Delete(Path.Combine(ProjectFolder, "LOT01.xml"));
-            IProcessingUI ui = Start().Processing.UI;
+            IProcessingUI ui = new ZalvatroLoader().Processing.UI;
             IImportResult result = null;
             string message = null;
 
@@ -250,7 +251,7 @@ namespace Tests.ProcessingUI
         [Fact]
         public void SettingsDialogs_SaveTheChangedValue_AndItIsReadBack()
         {
-            IProcessingEngine engine = Start().Processing;
+            IProcessingEngine engine = new ZalvatroLoader().Processing;
             string storage = Path.Combine(_folder, "dossiers");
 
             Drive(() => Assert.Equal(ExecResult.Completed, engine.UI.ShowGlobalSettings()),
