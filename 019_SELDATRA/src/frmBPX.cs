@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using Lorsatro.SELDATRA;
-using Lorsatro.SELDATRA.Api;
+using Lorsatro.SELDATRA.API;
 using Lorsatro.SELDATRA.Processing;
 using Lorsatro.SELDATRA.Processing.Domain;
 using Lorsatro.SELDATRA.UI.Common;

@@ -583,12 +583,10 @@ namespace SELDATRA
 		{
 			// nouveau methode pour ouvrir le BPX
 			var filesPath = this._zalvatroLoader.Processing.UserSettings.DefaultStorageFolder;
-#if BPX // frmBPX is built
 			using (var frmBpx = new frmBPX(filesPath))
 			{
 				frmBpx.ShowDialog(this);			
 			}
-#endif
 		}
 
 		private void OnExit(object sender, EventArgs eventArgs)
