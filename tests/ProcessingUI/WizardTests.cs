@@ -73,7 +73,9 @@ namespace Tests.ProcessingUI
             DateTime deadline = DateTime.Now.AddSeconds(60);
             timer.Tick += (s, e) =>
             {
-                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                // the dialog under test is modal; an alert pop-up left by another test may stand above it
+                var visible = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
+                Form form = visible.LastOrDefault(f => f.Modal) ?? visible.LastOrDefault();
                 if (form != null && error != null)
                     form.Close();
                 if (form == null || next >= steps.Length || error != null)
