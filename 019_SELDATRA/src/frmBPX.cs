@@ -156,7 +156,7 @@ namespace SELDATRA
 
         private void bttnFermer_Click(object sender, EventArgs e)
         {
-            Dispose(true);
+            Close();
         }
 
         private void EmptyBillOfQuantity()

@@ -194,6 +194,22 @@ namespace Tests.Tray
             }
         }
 
+        /// <summary>The price-list viewer's "Fermer" gives the main window back: its application-settings button opens its dialog.</summary>
+        [Fact]
+        public void PriceListViewerClose_EnablesTheMainWindowAgain()
+        {
+            using (var tray = new TrayProgram().Start())
+            {
+                var buttons = tray.Form.Controls.OfType<SimpleButton>().ToList();
+                Tests.ProcessingUI.WizardTests.Drive(() => buttons.Single(b => b.Name == "simpleButton3").PerformClick(),
+                    f => f is frmBPX && Tests.ProcessingUI.WizardTests.Click(f, "sbClose"));
+
+                Assert.True(tray.Form.Enabled);
+                Tests.ProcessingUI.WizardTests.Drive(() => buttons.Single(b => b.Name == "simpleButton4").PerformClick(),
+                    f => f.GetType().Name == "frmSettings" && Tests.ProcessingUI.WizardTests.Click(f, "btSave"));
+            }
+        }
+
         /// <summary>J13: a demo message in a pop-up; the count pop-up starts the search; an error pop-up shows its details.</summary>
         [Fact]
         public void PopUps_ShowTheMessage_StartTheSearch_AndShowErrorDetails()
