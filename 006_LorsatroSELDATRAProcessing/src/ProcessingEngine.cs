@@ -130,10 +130,12 @@ namespace Lorsatro.SELDATRA.Processing
 
         /// <summary>
         /// The tender file of a project: the file named, or in a folder or zip the top-level .xml
-        /// file whose root element is a Workbook.
+        /// file whose root element is a Workbook. A file named that does not exist is not found.
         /// </summary>
         internal static IDocument FindProjectDocument(IStore store, string documentId)
         {
+            if (!Directory.Exists(documentId) && !(store is ZipStore) && !System.IO.File.Exists(documentId))
+                throw new FileNotFoundException(string.Format("Fichier introuvable : {0}", documentId), documentId);
             if (System.IO.File.Exists(documentId) && !(store is ZipStore))
                 return store.OpenDocument(documentId);
             IDocument document = store.Root.EnumElements().OfType<IDocument>()

@@ -107,8 +107,10 @@ namespace Tests.Processing
             Assert.Equal(12.3, Price(project, "P@1.1.1").UnitPrice.Current.Value);
             Assert.Equal("Installat", Price(project, "P@1.1.3").Designation.Current.Value.Substring(0, 9));
             string html = importer.Report.ToHtmlString();
-            Assert.Contains("Désignation tronquée [Béton de propreté]", html);
-            Assert.Contains("Arrondi du prix unitaire", html);
+            Assert.Contains("Désignation tronquée [Béton de propreté] (maximum autorisé: 10)", html);
+            Assert.Contains("5 désignations tronquées.", html);
+            Assert.Contains(string.Format("à [{0}] avec 1 décimales", 12.3), html);
+            Assert.Contains("1 prix unitaires modifiés.", html);
 
             string txt = importer.SaveToTxt();
             Assert.Equal(Path.Combine(ProjectFolder, "LOT01_import.txt"), txt);
@@ -220,13 +222,25 @@ namespace Tests.Processing
         }
 
         [Fact]
-        public void LoadProject_OnAMissingPath_GivesNullAndTheLastError()
+        public void LoadProject_OnAMissingFolderOrFile_GivesNullAndTheLastError()
         {
-            string missing = Path.Combine(_folder, "absent", "LOT02.xml");
+            foreach (string missing in new[] { Path.Combine(_folder, "absent", "LOT02.xml"), Path.Combine(ProjectFolder, "LOT99.xml"), Path.Combine(ProjectFolder, "LOT99.zip") })
+            {
+                Assert.Null(_engine.LoadProject(missing));
+                Assert.Contains("introuvable : " + missing, _engine.GetLastError().Message);
+            }
+        }
 
-            Assert.Null(_engine.LoadProject(missing));
+        [Fact]
+        public void SaveToTxt_WithAFormatterThatCannotBeLoaded_Throws_AndLeavesThePreviousFile()
+        {
+            IProjectImporter importer = _engine.ImportProject(_engine.LoadProject(ProjectFolder));
+            string txt = importer.SaveToTxt(), before = File.ReadAllText(txt);
+            _engine.GlobalSettings.ImportFileFormatter = "Lorsatro.SELDATRA.Formatter.Absent";
 
-            Assert.Contains(missing.Substring(0, missing.Length - 10), _engine.GetLastError().Message);
+            Assert.ThrowsAny<FileNotFoundException>(() => importer.SaveToTxt());
+
+            Assert.Equal(before, File.ReadAllText(txt));
         }
 
         [Fact]

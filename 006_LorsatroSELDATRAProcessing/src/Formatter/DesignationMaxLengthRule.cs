@@ -70,12 +70,11 @@ namespace Lorsatro.SELDATRA.Processing.Formatter
         /// <returns>message du rapport</returns>
         protected override string GetReportMessage(ComWorkItemBase workItem)
         {
-            // The report shows the designation as imported (Original) next to its shortened form
-            // (Current).
+            // The report shows the designation as imported (Original) and the maximum length.
             return string.Format(
                 FormatRes.DesignationMaxLengthDetail, 
                 workItem.Designation.Original.Value, 
-                workItem.Designation.Current.Value);
+                MaxLength);
         }
 
         /// <summary>
@@ -93,9 +92,8 @@ namespace Lorsatro.SELDATRA.Processing.Formatter
         /// <returns>résumé</returns>
         protected override string GetReportSummary()
         {
-            // The summary embeds the limit. For example, a MaxLength of 60 is formatted into the
-            // summary text.
-            return string.Format(FormatRes.DesignationMaxLengthSummary, MaxLength);
+            // The report fills in the count of lines truncated (#count#).
+            return string.Format(FormatRes.DesignationMaxLengthSummary, "#count#");
         }
 
         #endregion

@@ -61,12 +61,12 @@ namespace Lorsatro.SELDATRA.Processing.Formatter
             // Assumes the line is a price item, since the rule works on ComPriceItem.
             IPriceItem priceItem = workItem.AsPrice;
             // Original is the imported unit price and Current is the price after rounding, so both
-            // appear in the report.
+            // appear in the report, with the number of decimals.
             return string.Format(
                 FormatRes.UnitPriceRoundDetail,
-                workItem.Designation.Current.Value,
                 priceItem.UnitPrice.Original.Value,
-                priceItem.UnitPrice.Current.Value);
+                priceItem.UnitPrice.Current.Value,
+                MaxDecimals);
         }
 
         /// <summary>
@@ -85,8 +85,8 @@ namespace Lorsatro.SELDATRA.Processing.Formatter
         protected override string GetReportSummary()
         {
             // The same summary text is used for every line this rule changes, which lets the
-            // report gather them.
-            return FormatRes.UnitPriceModifiedSummary;
+            // report gather them and fill in their count (#count#).
+            return string.Format(FormatRes.UnitPriceModifiedSummary, "#count#");
         }
 
         /// <summary>

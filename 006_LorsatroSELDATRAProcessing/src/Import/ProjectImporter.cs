@@ -61,9 +61,10 @@ namespace Lorsatro.SELDATRA.Processing.Import
         public string SaveToTxt()
         {
             string path = GetImportFilePath(".txt");
+            var txtWriter = new TxtImportFileWriter(_engine.Config.AppConfig);
             using (var writer = new StreamWriter(path, false, new UTF8Encoding(false)))
             {
-                new TxtImportFileWriter(_engine.Config.AppConfig).Write(_project.BillOfQuantity.Root, writer);
+                txtWriter.Write(_project.BillOfQuantity.Root, writer);
             }
             return path;
         }
