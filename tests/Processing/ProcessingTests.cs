@@ -138,6 +138,29 @@ namespace Tests.Processing
         }
 
         [Fact]
+        public void ImportProject_Edit_UndoesAndRedoesALevelDown_AndSavesTheEditedBill()
+        {
+            IProject project = _engine.LoadProject(TenderFile);
+            IProjectImporter importer = _engine.ImportProject(project);
+            importer.Format();
+            string formatted = Tree(project);
+            IBillOfQuantityEditor editor = importer.Edit();
+            editor.CurrentSelection.Add(Price(project, "P@1.1.1"));
+
+            Assert.True(editor.LevelDown("1.1.0", "Terrassements"));
+            editor.Undo();
+            Assert.Equal(formatted, Tree(project));
+            Assert.True(editor.CanRedo);
+            editor.Redo();
+            importer.Done();
+
+            Assert.StartsWith("Ch1:Gros Ch2:Fondations Ch3:Terrassements Pr4:Béton Co3:Y", Tree(project));
+            var xml = new XmlDocument();
+            xml.Load(importer.SaveToXml());
+            Assert.NotNull(xml.SelectSingleNode("//WorkItem[@designation='Terrassements']/WorkItem[@id='P@1.1.1']"));
+        }
+
+        [Fact]
         public void FormatRules_ChangeTheStructure_AsTheImportModesAndMaxLevelSay()
         {
             Assert.Equal("Ch1:Gros Ch2:Fondations Pr3:Béton Co3:Y Pr3:Installation Am2:Sous-total Ch1: Pr2:Nettoyage", Tree(Format(c => { })));

@@ -1,7 +1,10 @@
+using System;
 using System.Linq;
+using System.Windows.Forms;
 using Lorsatro.SELDATRA.API.Processing;
 using Lorsatro.SELDATRA.Processing.Domain;
 using Lorsatro.SELDATRA.Processing.Toolbox;
+using Lorsatro.SELDATRA.Processing.UI.Editor;
 using Lorsatro.SELDATRA.Reporting;
 using Xunit;
 
@@ -55,6 +58,28 @@ namespace Tests.ProcessingUI
             Assert.True(toolBox.Editor.IsCommandAvailable(BillOfQuantityEditCommand.ChangeToChapter));
             Assert.True(toolBox.Execute(BillOfQuantityEditCommand.ChangeToChapter, null));
             Assert.Equal("Ch3:Béton", Tree(root).Split(' ')[5]);
+        }
+
+        [Fact]
+        public void Menu_UndoesTheLastEdit()
+        {
+            ComRootItem root;
+            ToolBoxPresenter presenter = Open(out root);
+            string before = Tree(root);
+            using (var toolBox = new ucToolBox(presenter))
+            {
+                toolBox.CreateControl();
+                var tree = (TreeView)toolBox.Controls.Find("tvProject", true)[0];
+                tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0].Nodes[0];
+                Func<string, MenuItem> item = text => { toolBox.UpdateCommands(); return toolBox.Commands.MenuItems.Cast<MenuItem>().FirstOrDefault(m => m.Text == text); };
+
+                Assert.Null(item("Annuler"));
+                item("Monter d'un niveau").PerformClick();
+                Assert.NotEqual(before, Tree(root));
+                item("Annuler").PerformClick();
+                Assert.Equal(before, Tree(root));
+                Assert.NotNull(item("Rétablir"));
+            }
         }
     }
 }

@@ -11,6 +11,7 @@ namespace Lorsatro.SELDATRA.Processing.Import
     using Lorsatro.SELDATRA.Processing.Domain;
     using Lorsatro.SELDATRA.Processing.Formatter;
     using Lorsatro.SELDATRA.Processing.Serialization;
+    using Lorsatro.SELDATRA.Processing.Toolbox;
     using Lorsatro.SELDATRA.Reporting;
 
     /// <summary>
@@ -25,6 +26,7 @@ namespace Lorsatro.SELDATRA.Processing.Import
         private readonly ProcessingEngine _engine;
         private readonly ComProject _project;
         private readonly Report _report;
+        private BillOfQuantityEditor _editor;
 
         public ProjectImporter(ProcessingEngine engine, ComProject project)
         {
@@ -44,11 +46,11 @@ namespace Lorsatro.SELDATRA.Processing.Import
         }
 
         /// <summary>
-        /// The bill-of-quantities editor belongs to the toolbox of the import wizard (processing UI).
+        /// The editor of the toolbox on the project's bill of quantities, the same one until Done.
         /// </summary>
         public IBillOfQuantityEditor Edit()
         {
-            throw new NotSupportedException("L'éditeur du bordereau est celui de l'assistant d'import.");
+            return _editor ?? (_editor = new BillOfQuantityEditor(_project.BillOfQuantity.Root, _engine.Config, _report));
         }
 
         /// <summary>
@@ -56,6 +58,9 @@ namespace Lorsatro.SELDATRA.Processing.Import
         /// </summary>
         public void Done()
         {
+            if (_editor != null)
+                _editor.Validate();
+            _editor = null;
         }
 
         public string SaveToTxt()

@@ -1,6 +1,7 @@
 namespace Lorsatro.SELDATRA.Processing.Toolbox
 {
     using System;
+    using System.Collections.Generic;
     using System.Linq;
 
     using Lorsatro.SELDATRA.API.Processing;
@@ -12,11 +13,14 @@ namespace Lorsatro.SELDATRA.Processing.Toolbox
     /// <summary>
     /// The editing of a bill of quantities in the import wizard's toolbox: on the selected line, a
     /// level up or down (into a new chapter), a change into a comment or a chapter. Each change is
-    /// recorded in the line's history. There is no undo: the wizard's Previous drops the edits.
+    /// recorded in the line's history. Each operation is kept with its reverse, for Undo, Redo and
+    /// DiscardAll.
     /// </summary>
     public class BillOfQuantityEditor : IBillOfQuantityEditor
     {
         private readonly WorkItemEditor _editor = EditorFactory.EditWorkItem();
+        private readonly Stack<Tuple<Action, Action>> _done = new Stack<Tuple<Action, Action>>();
+        private readonly Stack<Tuple<Action, Action>> _undone = new Stack<Tuple<Action, Action>>();
 
         public BillOfQuantityEditor(ComRootItem root, IProcessingConfig config, Report report)
         {
@@ -35,12 +39,12 @@ namespace Lorsatro.SELDATRA.Processing.Toolbox
 
         public bool CanUndo
         {
-            get { return false; }
+            get { return _done.Count > 0; }
         }
 
         public bool CanRedo
         {
-            get { return false; }
+            get { return _undone.Count > 0; }
         }
 
         private ComWorkItemBase Selected
@@ -50,6 +54,10 @@ namespace Lorsatro.SELDATRA.Processing.Toolbox
 
         public bool IsCommandAvailable(BillOfQuantityEditCommand command)
         {
+            if (command == BillOfQuantityEditCommand.Undo || command == BillOfQuantityEditCommand.DiscardAll)
+                return CanUndo;
+            if (command == BillOfQuantityEditCommand.Redo)
+                return CanRedo;
             ComWorkItemBase item = Selected;
             if (item == null)
                 return false;
@@ -75,8 +83,10 @@ namespace Lorsatro.SELDATRA.Processing.Toolbox
             ComWorkItemBase item = Selected;
             ComGroupItemBase parent = item.Parent.Current.Value;
             ComGroupItemBase grandParent = parent.Parent.Current.Value;
-            _editor.Move(item, grandParent, grandParent.WorkItems.IndexOf(parent) + 1);
-            return true;
+            int index = parent.WorkItems.IndexOf(item);
+            Action redo = () => _editor.Move(item, grandParent, grandParent.WorkItems.IndexOf(parent) + 1);
+            redo();
+            return Done(() => _editor.Move(item, parent, index), redo);
         }
 
         /// <summary>
@@ -90,9 +100,9 @@ namespace Lorsatro.SELDATRA.Processing.Toolbox
             ComGroupItemBase parent = item.Parent.Current.Value;
             int index = parent.WorkItems.IndexOf(item);
             var chapter = new ComChapterItem(new ChapterItem { PriceNumber = newChapterPriceNumber, Designation = newChapterDesignation }, parent, item.Level.Current.Value);
-            parent.InsertChild(index, chapter);
-            _editor.Move(item, chapter, 0);
-            return true;
+            Action redo = () => { parent.InsertChild(index, chapter); _editor.Move(item, chapter, 0); };
+            redo();
+            return Done(() => { _editor.Move(item, parent, index); _editor.Delete(chapter); }, redo);
         }
 
         public bool TransformToComment()
@@ -108,12 +118,26 @@ namespace Lorsatro.SELDATRA.Processing.Toolbox
 
         public void Undo()
         {
-            throw new NotSupportedException("Aucune modification à annuler.");
+            if (!CanUndo)
+                return;
+            Tuple<Action, Action> operation = _done.Pop();
+            operation.Item1();
+            _undone.Push(operation);
         }
 
         public void Redo()
         {
-            throw new NotSupportedException("Aucune modification à rétablir.");
+            if (!CanRedo)
+                return;
+            Tuple<Action, Action> operation = _undone.Pop();
+            operation.Item2();
+            _done.Push(operation);
+        }
+
+        public void DiscardAll()
+        {
+            while (CanUndo)
+                Undo();
         }
 
         /// <summary>
@@ -141,10 +165,34 @@ namespace Lorsatro.SELDATRA.Processing.Toolbox
             if (!IsCommandAvailable(command))
                 return false;
             ComWorkItemBase item = Selected;
+            ComWorkItemType oldType = item.ItemType.Current.Value;
             ComWorkItemBase replacement = null;
             _editor.ChangeType(item, i => replacement = convert(i), ManualChangeProvider.Instance);
+            ComWorkItemType newType = replacement.ItemType.Current.Value;
+            Select(replacement);
+            return Done(() => Replace(replacement, item, oldType), () => Replace(item, replacement, newType));
+        }
+
+        /// <summary>
+        /// Puts by, of the given type, in the place of item (a comment shares the type cell of the
+        /// price it was made from) and selects it.
+        /// </summary>
+        private void Replace(ComWorkItemBase item, ComWorkItemBase by, ComWorkItemType type)
+        {
+            _editor.ChangeType(item, i => { by.ItemType.Current.Value = type; return by; }, ManualChangeProvider.Instance);
+            Select(by);
+        }
+
+        private void Select(ComWorkItemBase item)
+        {
             CurrentSelection.Clear();
-            CurrentSelection.Add(replacement);
+            CurrentSelection.Add(item);
+        }
+
+        private bool Done(Action undo, Action redo)
+        {
+            _done.Push(Tuple.Create(undo, redo));
+            _undone.Clear();
             return true;
         }
     }
@@ -169,7 +217,8 @@ namespace Lorsatro.SELDATRA.Processing.Toolbox
         }
 
         /// <summary>
-        /// Runs a command on the selection; LevelDown asks the chapter to create from the provider.
+        /// Runs a command on the selection (Undo, Redo, DiscardAll on the editor's operations);
+        /// LevelDown asks the chapter to create from the provider.
         /// </summary>
         public bool Execute(BillOfQuantityEditCommand command, IChapterInfoProvider chapterInfo)
         {
@@ -184,6 +233,15 @@ namespace Lorsatro.SELDATRA.Processing.Toolbox
                     return Editor.TransformToComment();
                 case BillOfQuantityEditCommand.ChangeToChapter:
                     return Editor.TransformToChapter();
+                case BillOfQuantityEditCommand.Undo:
+                    Editor.Undo();
+                    return true;
+                case BillOfQuantityEditCommand.Redo:
+                    Editor.Redo();
+                    return true;
+                case BillOfQuantityEditCommand.DiscardAll:
+                    Editor.DiscardAll();
+                    return true;
                 default:
                     return false;
             }

@@ -10,5 +10,8 @@ namespace Lorsatro.SELDATRA.Processing.UI.Editor
         public const string LevelUp = "Monter d'un niveau";
         public const string ChangeToChapter = "Transformer en chapitre";
         public const string ChangeToComment = "Transformer en commentaire";
+        public const string Undo = "Annuler";
+        public const string Redo = "Rétablir";
+        public const string DiscardAll = "Tout annuler";
     }
 }

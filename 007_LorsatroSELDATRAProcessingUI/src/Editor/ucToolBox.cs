@@ -14,7 +14,7 @@ namespace Lorsatro.SELDATRA.Processing.UI.Editor
 {
     /// <summary>
     /// The toolbox of the import wizard: the tree of the bill of quantities being edited; a right
-    /// click on a line opens the commands available on it.
+    /// click on a line opens the commands available on it, with Undo, Redo and DiscardAll.
     /// </summary>
     public class ucToolBox : ucBase, IToolBoxView, IChapterInfoProvider
     {
@@ -48,8 +48,30 @@ namespace Lorsatro.SELDATRA.Processing.UI.Editor
             _tree.Fill(new TreeNodeBuilder().GetTreeNodeFrom(_presenter.Editor.Root));
         }
 
+        /// <summary>
+        /// The menu of a right click, made anew by UpdateCommands.
+        /// </summary>
+        public ContextMenu Commands { get; private set; }
+
+        /// <summary>
+        /// Makes the menu of the selected line: the commands the editor allows on it, then Undo,
+        /// Redo and DiscardAll as it allows them.
+        /// </summary>
         public void UpdateCommands()
         {
+            TreeNode selected = _tree.Tree.SelectedNode;
+            var manager = new ToolBoxContextMenuManager(selected == null ? null : (ITreeNode)selected.Tag, selected == null ? string.Empty : selected.Text);
+            foreach (BillOfQuantityEditCommand command in new[] { BillOfQuantityEditCommand.LevelDown, BillOfQuantityEditCommand.LevelUp, BillOfQuantityEditCommand.ChangeToChapter, BillOfQuantityEditCommand.ChangeToComment })
+                if (_presenter.Editor.IsCommandAvailable(command))
+                    manager.RegisterCommand(command);
+            manager.LevelDownMenuClick += (s, a) => Execute(BillOfQuantityEditCommand.LevelDown);
+            manager.LevelUpMenuClick += (s, a) => Execute(BillOfQuantityEditCommand.LevelUp);
+            manager.ChangeToChapterMenuClick += (s, a) => Execute(BillOfQuantityEditCommand.ChangeToChapter);
+            manager.ChangeToCommentMenuClick += (s, a) => Execute(BillOfQuantityEditCommand.ChangeToComment);
+            Commands = manager.GetContextMenu();
+            AddCommand(BillOfQuantityEditCommand.Undo, ToolBoxContextMenuRes.Undo);
+            AddCommand(BillOfQuantityEditCommand.Redo, ToolBoxContextMenuRes.Redo);
+            AddCommand(BillOfQuantityEditCommand.DiscardAll, ToolBoxContextMenuRes.DiscardAll);
         }
 
         public void UpdateSelectedNodes()
@@ -82,16 +104,14 @@ namespace Lorsatro.SELDATRA.Processing.UI.Editor
             if (e.Button != MouseButtons.Right)
                 return;
             _tree.Tree.SelectedNode = e.Node;
-            var node = (ITreeNode)e.Node.Tag;
-            var manager = new ToolBoxContextMenuManager(node, e.Node.Text);
-            foreach (BillOfQuantityEditCommand command in new[] { BillOfQuantityEditCommand.LevelDown, BillOfQuantityEditCommand.LevelUp, BillOfQuantityEditCommand.ChangeToChapter, BillOfQuantityEditCommand.ChangeToComment })
-                if (_presenter.Editor.IsCommandAvailable(command))
-                    manager.RegisterCommand(command);
-            manager.LevelDownMenuClick += (s, a) => Execute(BillOfQuantityEditCommand.LevelDown);
-            manager.LevelUpMenuClick += (s, a) => Execute(BillOfQuantityEditCommand.LevelUp);
-            manager.ChangeToChapterMenuClick += (s, a) => Execute(BillOfQuantityEditCommand.ChangeToChapter);
-            manager.ChangeToCommentMenuClick += (s, a) => Execute(BillOfQuantityEditCommand.ChangeToComment);
-            manager.GetContextMenu().Show(_tree.Tree, e.Location);
+            UpdateCommands();
+            Commands.Show(_tree.Tree, e.Location);
+        }
+
+        private void AddCommand(BillOfQuantityEditCommand command, string text)
+        {
+            if (_presenter.Editor.IsCommandAvailable(command))
+                Commands.MenuItems.Add(text, (s, a) => Execute(command));
         }
 
         private void Execute(BillOfQuantityEditCommand command)
