@@ -10,6 +10,15 @@ mkdir -p "$machine/demo"
 cp 004_LorsatroSELDATRADetection/demo/SELDATRA.config "$machine/"
 cp -r 004_LorsatroSELDATRADetection/demo/entities 004_LorsatroSELDATRADetection/demo/files "$machine/demo/"
 export MONO_IOMAP=all
+# UPDATE_FEEDS=<folder>: the update server stand-in serves that folder's feeds at the address that the
+# updater's FenvoVik.exe.config names, while the program runs.
+if [ -n "${UPDATE_FEEDS:-}" ]; then
+  dotnet build stubs/UpdateServer/UpdateServer.csproj -c Release -nologo -v q
+  url=$(grep -o 'updateServerUrl="[^"]*"' 019_SELDATRA/bin/Release/FenvoVik.exe.config | cut -d'"' -f2)
+  mono stubs/UpdateServer/bin/Release/UpdateServer.exe "$UPDATE_FEEDS" "$url" &
+  server=$!
+  trap 'kill $server' EXIT
+fi
 mkdir -p "$HOME/.mono/registry/CurrentUser/software/microsoft/windows/currentversion/run"   # HKCU under Mono
 cmd=(mono 019_SELDATRA/bin/Release/SELDATRA.exe)
 if [ -z "${DISPLAY:-}" ]; then

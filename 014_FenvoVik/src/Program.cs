@@ -7,6 +7,9 @@ using FenvoVik.Context;
 using FenvoVik.Controllers;
 using FenvoVik.Infrastructure;
 
+// The update check of the alert polling (Lorsatro.SELDATRA.Updater.ZalvatroUpdater) builds the SoapClient.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Lorsatro.SELDATRA.Alert")]
+
 namespace FenvoVik
 {
     /// <summary>

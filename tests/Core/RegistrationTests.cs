@@ -6,7 +6,7 @@ using Xunit;
 namespace Tests.Core
 {
     /// <summary>
-    /// J24: the COM registration functions add and remove the safe-for-scripting category of the
+    /// The COM registration functions add and remove the safe-for-scripting category of the
     /// loader's CLSID (Mono's registry lives in MONO_REGISTRY_PATH).
     /// </summary>
     public class RegistrationTests

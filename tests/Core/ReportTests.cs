@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests.Core
 {
     /// <summary>
-    /// J20: an import report written to XML (checked against Report.xsd) and to XHTML.
+    /// An import report written to XML (checked against Report.xsd) and to XHTML.
     /// </summary>
     public class ReportTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests.Core
 {
     /// <summary>
-    /// J21: the stores that StoreFactory gives for a folder and for a zip file.
+    /// The stores that StoreFactory gives for a folder and for a zip file.
     /// </summary>
     public class StoreTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests.Detection
 {
     /// <summary>
-    /// J14: the alerts the engine returns poll the engine on their timer and raise the new-deal
+    /// The alert polling: the alerts the engine returns poll the engine on their timer and raise the new-deal
     /// count for the tray program (OnDirectNewDeal); saved settings make the tray program refresh.
     /// </summary>
     public class AlertPollingTests
@@ -38,7 +38,7 @@ namespace Tests.Detection
                 }
             }
 
-            Assert.Equal(2, result.Count);
+            Assert.Equal(1, result.Count);
             Assert.Equal("http://btp.zalvatro.com/", result.Url);
         }
 

@@ -10,9 +10,9 @@ using Xunit;
 namespace Tests.Detection
 {
     /// <summary>
-    /// J1's connect chain and J16 (deals, deal detail and process, account, DIE download, links)
+    /// The tray program's connect chain and the detection engine (deals, deal detail and process, account, DIE download, links)
     /// through the engine that ZalvatroLoader.Detection returns, on the offline service's demo data:
-    /// deals 1001 and 1002 are new, 1003 is selected; the account is a full (client) account.
+    /// deal 1002 is new, 1001 and 1003 are selected; the account is a full (client) account.
     /// </summary>
     public class DetectionTests
     {
@@ -34,7 +34,7 @@ namespace Tests.Detection
             Assert.StartsWith("Bienvenue sur ZALVATRO Connect", messages[0].Content);
 
             ISearchResult newDeals = engine.SearchNewDeals();
-            Assert.Equal(2, newDeals.Count);
+            Assert.Equal(1, newDeals.Count);
             Assert.Equal(Site, newDeals.Url);
             ISearchResult updatedDeals = engine.SearchUpdatedDeals();
             Assert.Equal(0, updatedDeals.Count);
@@ -62,8 +62,8 @@ namespace Tests.Detection
             IDealService deals = engine.Deals;
             engine.Events.UserValidationRequired += Confirm;
 
-            Assert.Equal(new[] { 1001, 1002 }, deals.ListNewDeals().Select(d => d.Id));
-            Assert.Equal(new[] { 1003 }, deals.ListSelectedDeals().Select(d => d.Id));
+            Assert.Equal(new[] { 1002 }, deals.ListNewDeals().Select(d => d.Id));
+            Assert.Equal(new[] { 1001, 1003 }, deals.ListSelectedDeals().Select(d => d.Id));
             Assert.Equal("Construction d'un gymnase", deals.GetDealSummary(1002).Title);
 
             IDeal deal = deals.GetDeal(1001);

@@ -22,7 +22,7 @@ using Xunit;
 namespace Tests.Dialogs
 {
     /// <summary>
-    /// J16's dialogs as a COM caller opens them (ZalvatroLoader → Unlock → Detection.UI), on the offline
+    /// The detection dialogs as a COM caller opens them (ZalvatroLoader → Unlock → Detection.UI), on the offline
     /// service's demo data, answered by clicking their buttons while they are shown.
     /// </summary>
     public class DialogTests
@@ -117,6 +117,7 @@ namespace Tests.Dialogs
         public void NewDeals_ListsTheDemoDeals_TheDetailOfOneImportsIt()
         {
             IDetectionEngine engine = OfflineService.Start();
+            Assert.True(engine.Deals.MarkDealAsSelected(1001, false));
             engine.Events.UserValidationRequired += Confirm;
             IEnumerable<int> listed = null;
             string subject = null;
@@ -157,7 +158,7 @@ namespace Tests.Dialogs
             Answer(On<frmDealsWithAvailableDIE>("die_deals", f => listed = Ids(f), f => f.btClose));
             IDealResult result = engine.UI.Deals.ListDealsWithAvailableDIE();
 
-            Assert.Equal(new[] { 1003 }, listed);
+            Assert.Equal(new[] { 1001, 1003 }, listed);
             Assert.Equal(ExecResult.Cancelled, result.Result);
         }
 
@@ -189,7 +190,7 @@ namespace Tests.Dialogs
             Application.DoEvents();
             var alerts = Application.OpenForms.OfType<AlertForm>().ToList();
             Assert.Equal(new[] { "ZALVATRO", "Bienvenue", "Maintenance" }, alerts.Select(a => a.Info.Caption));
-            Assert.Contains("<b>2</b> nouvelles affaires", alerts[0].Info.Text);
+            Assert.Contains("<b>1</b> nouvelle affaire", alerts[0].Info.Text);
             Screenshot(alerts[0], "alert");
             using (var requested = new ManualResetEventSlim())
             {

@@ -29,7 +29,7 @@ namespace Tests.Processing
             string text = output.ToString();
             Assert.Contains("Mode: Trial", text);
             Assert.Contains("      1.1.1 Béton de propreté | 12.5 m3 x 0", text);
-            Assert.Contains("Nouvelles affaires: 2", text);
+            Assert.Contains("Nouvelles affaires: 1", text);
             Assert.Contains("Affaires mises à jour: 0", text);
         }
     }

@@ -11,7 +11,7 @@ namespace Tests.Processing
 {
     /// <summary>
     /// The processing engine as a COM caller gets it (new ZalvatroLoader().Processing), on a copy of
-    /// the tender file tests/data/Zalvatro/tender_v11.xml in a folder or a zip (J17, J19).
+    /// the tender file tests/data/Zalvatro/tender_v11.xml in a folder or a zip.
     /// </summary>
     public class ProcessingTests : IDisposable
     {

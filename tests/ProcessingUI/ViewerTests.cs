@@ -14,7 +14,7 @@ using static Tests.ProcessingUI.WizardTests;
 namespace Tests.ProcessingUI
 {
     /// <summary>
-    /// The price-list viewer frmBPX (J10) and the document viewer (J18), under Xvfb, on a tender
+    /// The price-list viewer frmBPX and the document viewer, under Xvfb, on a tender
     /// folder holding tests/data/Zalvatro/tender_v11.xml (its line P@1.1.1 marked on page 3 of the
     /// DET and page 2 of the BPX) and its DET (12 pages) and BPX (4 pages) PDF files.
     /// </summary>
@@ -57,7 +57,7 @@ namespace Tests.ProcessingUI
             return Find<GdViewer>(Find<Control>(root, name), "gdViewer");
         }
 
-        /// <summary>J10: the chosen tender fills the tree; selecting an article moves the DET and BPX viewers to its pages and marks it.</summary>
+        /// <summary>The chosen tender fills the tree; selecting an article moves the DET and BPX viewers to its pages and marks it.</summary>
         [Fact]
         public void PriceListViewer_OpensATender_AndAnArticleMovesBothViewersToItsMarkings()
         {
@@ -100,7 +100,7 @@ namespace Tests.ProcessingUI
             Assert.True(bpxMarked);
         }
 
-        /// <summary>J18: the viewer loaded with a project shows the page of a work item's marking.</summary>
+        /// <summary>The viewer loaded with a project shows the page of a work item's marking.</summary>
         [Fact]
         public void DocumentViewer_NavigatesToAWorkItemsPage()
         {

@@ -15,7 +15,7 @@ namespace Tests.ProcessingUI
 {
     /// <summary>
     /// The processing screens as a program gets them (ZalvatroLoader.Processing.UI), under Xvfb,
-    /// driven by their buttons, on a copy of tests/data/Zalvatro/tender_v11.xml (J4, J5, J11, J12).
+    /// driven by their buttons, on a copy of tests/data/Zalvatro/tender_v11.xml.
     /// Only the deal import unlocks the loader (the offline detection service): the unlocked engine
     /// starts the alerts' own message loop, a second UI thread that Mono's X11 driver may not survive.
     /// </summary>
@@ -168,7 +168,7 @@ namespace Tests.ProcessingUI
             return result;
         }
 
-        /// <summary>J4: from disk, the chosen tender folder is formatted by the rules, reported and written as the import file.</summary>
+        /// <summary>From disk, the chosen tender folder is formatted by the rules, reported and written as the import file.</summary>
         [Fact]
         public void ImportWizard_FromDisk_FormatsReportsAndWritesTheImportFile()
         {
@@ -186,7 +186,22 @@ namespace Tests.ProcessingUI
             Assert.Contains("designation=\"Béton de p\"", File.ReadAllText(result.ImportFilename));
         }
 
-        /// <summary>J4: a deal of the demo data by its number, confirmed by the user: its DIE is downloaded, unpacked and imported.</summary>
+        /// <summary>The import wizard from the tray program's folder, with the ProChantier formatter set: each TXT row begins with the four level columns.</summary>
+        [Fact]
+        public void ImportWizard_WithTheProChantierFormatter_WritesTheLevelColumns()
+        {
+            if (!Tests.Tray.TrayProgram.InTheProgramFolder(GetType(), nameof(ImportWizard_WithTheProChantierFormatter_WritesTheLevelColumns)))
+                return;
+            new ProcessingAppConfig { DesignationMaxLength = 10, ImportFileFormat = FileFormat.Txt, ImportFileFormatter = "Lorsatro.SELDATRA.Formatter.ProChantier" }.Save();
+
+            IImportResult result = ImportThroughTheWizard(new ZalvatroLoader().Processing.UI,
+                f => { var mode = Find<RadioButton>(f, "rbFile"); if (mode == null) return false; mode.Checked = true; return true; },
+                f => { var source = Find<ComboBox>(f, "cbSource"); if (source == null) return false; source.Text = ProjectFolder; return true; });
+
+            Assert.Contains(File.ReadAllLines(result.ImportFilename), row => row.StartsWith("0;1;0;0;"));
+        }
+
+        /// <summary>A deal of the demo data by its number, confirmed by the user: its DIE is downloaded, unpacked and imported.</summary>
         [Fact]
         public void ImportWizard_FromADeal_DownloadsItsDieAndImportsIt()
         {
@@ -205,7 +220,28 @@ namespace Tests.ProcessingUI
             Assert.Equal(Path.Combine(_folder, "die_1001"), Path.GetDirectoryName(result.ImportFilename));
         }
 
-        /// <summary>J5: the priced file's prices go into the tender file; a cancelled wizard gives Cancelled.</summary>
+        /// <summary>The first deal that the "DIE disponible" mode lists, confirmed by the user: its DIE is downloaded and unpacked and the wizard reaches the chapter stage.</summary>
+        [Fact]
+        public void ImportWizard_FromTheDealsWithAvailableDie_ReachesTheChapterStage()
+        {
+            ZalvatroLoader loader = Start();
+            loader.Detection.UserSettings.DefaultStorageFolder = _folder;
+            loader.Detection.UserSettings.Save();
+            string chosen = null;
+
+            Drive(() => loader.Processing.UI.ShowImportWizard(null, true),
+                f => { var mode = Find<RadioButton>(f, "rbDeals"); if (mode == null || !mode.Enabled) return false; mode.Checked = true; return true; },
+                f => Click(f, "btNext"),
+                f => { var source = Find<ComboBox>(f, "cbSource"); if (source == null || source.Items.Count == 0) return false; source.SelectedIndex = 0; chosen = source.Text; return true; },
+                f => Click(f, "btNext"),
+                f => Answer(f, DialogResult.Yes),
+                f => Find<Control>(f, "tvSelection") != null && Click(f, "btCancel"));
+
+            Assert.StartsWith("1001 - ", chosen);
+            Assert.True(Directory.Exists(Path.Combine(_folder, "die_1001")));
+        }
+
+        /// <summary>The export wizard: the priced file's prices go into the tender file; a cancelled wizard gives Cancelled.</summary>
         [Fact]
         public void ExportWizard_WritesThePricesIntoTheTender_AndCancelGivesCancelled()
         {
@@ -249,7 +285,7 @@ namespace Tests.ProcessingUI
             Assert.Null(result.Project);
         }
 
-        /// <summary>J11 / J12: a value changed in the settings dialog is saved to its configuration file and read back.</summary>
+        /// <summary>A value changed in the settings dialog is saved to its configuration file and read back.</summary>
         [Fact]
         public void SettingsDialogs_SaveTheChangedValue_AndItIsReadBack()
         {

@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests.Toolkit
 {
     /// <summary>
-    /// J22: GuideConfigurator's Main, on the registry of this run (MONO_REGISTRY_PATH) and a guide folder.
+    /// GuideConfigurator's Main, on the registry of this run (MONO_REGISTRY_PATH) and a guide folder.
     /// </summary>
     public class GuideConfiguratorTests
     {

@@ -152,6 +152,55 @@ namespace Tests.Tray
                 typeof(ConfigBase).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
+        /// <summary>A copy of the tray program's output folder (019_SELDATRA/bin/Release) in <paramref name="to"/>.</summary>
+        public static string CopyOfTheProgramFolder(string to)
+        {
+            CopyFolder(Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "019_SELDATRA", "bin", "Release")), to);
+            return to;
+        }
+
+        private static void CopyFolder(string from, string to)
+        {
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(to, file.Substring(from.Length).TrimStart(Path.DirectorySeparatorChar));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy, true);
+            }
+        }
+
+        /// <summary>
+        /// Whether this run is the one in the program's folder: if not, runs the test again in a copy of the
+        /// program's output folder with only the tests, their runner, the update server stand-in and their data
+        /// beside it, so that what the program loads by name comes from its own folder.
+        /// </summary>
+        public static bool InTheProgramFolder(Type test, string method)
+        {
+            const string Inside = "SELDATRA_IN_PROGRAM_FOLDER";
+            if (Environment.GetEnvironmentVariable(Inside) != null)
+                return true;
+            string bin = AppDomain.CurrentDomain.BaseDirectory, folder = CopyOfTheProgramFolder(Path.Combine(Path.GetTempPath(), "seldatra-program-" + Guid.NewGuid().ToString("N")));
+            try
+            {
+                foreach (string file in Directory.GetFiles(bin, "Tests.dll*").Concat(Directory.GetFiles(bin, "xunit*.dll")).Concat(new[] { Path.Combine(bin, "UpdateServer.exe") }))
+                    File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+                CopyFolder(Path.Combine(bin, "data"), Path.Combine(folder, "data"));
+                var start = new ProcessStartInfo("mono", "\"" + Environment.GetCommandLineArgs()[0] + "\" \"" + Path.Combine(folder, "Tests.dll") + "\" -noshadow -method " + test.FullName + "." + method) { UseShellExecute = false, RedirectStandardOutput = true };
+                start.EnvironmentVariables[Inside] = "1";
+                using (var process = Process.Start(start))
+                {
+                    string output = process.StandardOutput.ReadToEnd();
+                    process.WaitForExit();
+                    Assert.True(process.ExitCode == 0 && output.Contains("Total: 1, Errors: 0, Failed: 0"), output);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+            return false;
+        }
+
         private static int ClosedPort()
         {
             var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);

@@ -24,20 +24,20 @@ namespace Tests.Tray
     {
         private const string Site = "http://btp.zalvatro.com/";
 
-        /// <summary>J1: the background connect puts the demo counts in the tray menu and on the icon.</summary>
+        /// <summary>The start: the background connect puts the demo counts in the tray menu and on the icon.</summary>
         [Fact]
         public void Start_ShowsTheDealCountsInTheMenuAndOnTheIcon()
         {
             using (var tray = new TrayProgram().Start())
             {
-                Assert.EndsWith("(2)", tray.Item("Nouvelles affaires").Text);
+                Assert.EndsWith("(1)", tray.Item("Nouvelles affaires").Text);
                 Assert.EndsWith("(0)", tray.Item("Affaires modifiées").Text);
                 Assert.True(tray.IconShowsACount);
                 Assert.False(tray.Item("Widget alerte masqué").Checked);
             }
         }
 
-        /// <summary>J1: the service cannot be reached; the connection question is answered "Non" and the program runs on.</summary>
+        /// <summary>The start: the service cannot be reached; the connection question is answered "Non" and the program runs on.</summary>
         [Fact]
         public void Start_ServiceDown_AsksToRetry_AndNoKeepsTheProgramRunning()
         {
@@ -59,7 +59,7 @@ namespace Tests.Tray
             }
         }
 
-        /// <summary>J2: the new deals item clears the counts and starts the search URL.</summary>
+        /// <summary>The new deals item clears the counts and starts the search URL.</summary>
         [Fact]
         public void NewDealsItem_ResetsTheCounts_AndStartsTheSearchUrl()
         {
@@ -74,7 +74,7 @@ namespace Tests.Tray
             }
         }
 
-        /// <summary>J3: hiding the widget saves DisplayAlerts in the user config, closes the pop-ups and connects again.</summary>
+        /// <summary>Hiding the alert widget saves DisplayAlerts in the user config, closes the pop-ups and connects again.</summary>
         [Fact]
         public void WidgetToggle_SavesDisplayAlerts_AndConnectsAgain()
         {
@@ -87,12 +87,12 @@ namespace Tests.Tray
 
                 Assert.True(tray.Item("Widget alerte masqué").Checked);
                 Assert.Equal("False", XDocument.Load(ConfigBase.UserConfigFilePath).Descendants().Attributes("displayAlerts").Single().Value);
-                Assert.EndsWith("(2)", tray.Item("Nouvelles affaires").Text);
+                Assert.EndsWith("(1)", tray.Item("Nouvelles affaires").Text);
                 Assert.All(tray.PopUps, p => Assert.False(p.IsPinned));
             }
         }
 
-        /// <summary>J6: the proxy button opens the proxy dialog; an empty login is refused; a filled form is saved and the engine connects again (the demo account has no password: one is typed).</summary>
+        /// <summary>Preferences: the proxy button opens the proxy dialog; an empty login is refused; a filled form is saved and the engine connects again (the demo account has no password: one is typed).</summary>
         [Fact]
         public void Preferences_RefuseAnEmptyLogin_ThenSaveAndConnectAgain()
         {
@@ -125,11 +125,11 @@ namespace Tests.Tray
                 Assert.True(refusedOpen);
                 Assert.NotNull(proxyTitle);
                 Assert.Contains("userId=\"conducteur\"", System.IO.File.ReadAllText(ConfigBase.UserConfigFilePath));
-                Assert.EndsWith("(2)", tray.Item("Nouvelles affaires").Text);
+                Assert.EndsWith("(1)", tray.Item("Nouvelles affaires").Text);
             }
         }
 
-        /// <summary>J7: About shows the version and the mode.</summary>
+        /// <summary>About shows the version and the mode.</summary>
         [Fact]
         public void About_ShowsTheVersionAndTheMode()
         {
@@ -151,7 +151,7 @@ namespace Tests.Tray
             }
         }
 
-        /// <summary>J8: the logo and the portal item start the home page.</summary>
+        /// <summary>The logo and the portal item start the home page.</summary>
         [Fact]
         public void LogoAndPortalItem_StartTheHomePage()
         {
@@ -165,7 +165,7 @@ namespace Tests.Tray
         }
 
         /// <summary>
-        /// J9: Quitter ends the program's message loop. Under Mono, Application.Exit also ends every later
+        /// Quitter ends the program's message loop. Under Mono, Application.Exit also ends every later
         /// message loop of the process, so the test runs again alone in a process of its own.
         /// </summary>
         [Fact]
@@ -210,7 +210,7 @@ namespace Tests.Tray
             }
         }
 
-        /// <summary>J13: a demo message in a pop-up; the count pop-up starts the search; an error pop-up shows its details.</summary>
+        /// <summary>Alert pop-ups: a demo message in a pop-up; the count pop-up starts the search; an error pop-up shows its details.</summary>
         [Fact]
         public void PopUps_ShowTheMessage_StartTheSearch_AndShowErrorDetails()
         {

@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests.Updater
 {
     /// <summary>
-    /// J23 (FenvoVik.exe run as a process under Mono) and J15's launch (ZalvatroLoader.Unlock, UpdateManager, UpdaterLauncher), against
+    /// The updater (FenvoVik.exe run as a process under Mono) and the loader's launch of it (ZalvatroLoader.Unlock, UpdateManager, UpdaterLauncher), against
     /// the update server stand-in on a free loopback port written into FenvoVik.exe.config. The application folder
     /// holds app.dll ("old") and the pre/post scripts, which copy app.dll to pre.txt / post.txt.
     /// </summary>
@@ -170,6 +170,46 @@ namespace Tests.Updater
 
             Assert.Equal("old", App("app.dll"));
             Assert.DoesNotContain(_server.Requests, r => r.StartsWith("seldatra"));
+        }
+
+        /// <summary>The alert polling's update check asks the server of the updater's config beside it.</summary>
+        [Fact]
+        public void UpdateCheck_IsTrueWithANewerFile_FalseWithNone_AndFalseWithAMessageWhenTheServerIsDown()
+        {
+            PointAtServer(BinDir);
+            var updater = new Lorsatro.SELDATRA.Updater.ZalvatroUpdater();
+            OfferApp("new");
+            Assert.True(updater.IsUpdateAvailable());
+            File.WriteAllText(Path.Combine(_serverDir, "seldatra.xml"), "<Feed><Tasks /></Feed>");
+            Assert.False(updater.IsUpdateAvailable());
+            Assert.Null(updater.LastErrorMessage);
+
+            _server.Stop();
+
+            Assert.False(updater.IsUpdateAvailable());
+            Assert.NotEmpty(updater.LastErrorMessage);
+        }
+
+        /// <summary>The tray program, started from a copy of its output folder, runs the updater beside it: the offered file of its folder is replaced.</summary>
+        [Fact]
+        public void TrayProgramStart_RunsTheUpdaterOfItsFolder()
+        {
+            string program = Tests.Tray.TrayProgram.CopyOfTheProgramFolder(Path.Combine(_root, "program"));
+            PointAtServer(program);
+            File.WriteAllText(Path.Combine(program, "app.dll"), "old");
+            OfferApp("new");
+            Tests.Detection.OfflineService.Install();
+            Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run").Dispose();
+
+            using (var tray = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(program, "SELDATRA.exe") + "\"") { UseShellExecute = false }))
+            {
+                WaitFor(() => _server.Requests.Contains("seldatra UpdateCompleted"));
+                tray.Kill();
+            }
+
+            Assert.Contains(_server.Requests, r => r.StartsWith("GetUpdateFeed UPDATER"));
+            Assert.Contains(_server.Requests, r => r.StartsWith("GetUpdateFeed seldatra"));
+            Assert.Equal("new", File.ReadAllText(Path.Combine(program, "app.dll")).Trim());
         }
 
         [Fact]
