@@ -185,20 +185,26 @@ namespace Tests.Tray
                 foreach (string file in Directory.GetFiles(bin, "Tests.dll*").Concat(Directory.GetFiles(bin, "xunit*.dll")).Concat(new[] { Path.Combine(bin, "UpdateServer.exe") }))
                     File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
                 CopyFolder(Path.Combine(bin, "data"), Path.Combine(folder, "data"));
-                var start = new ProcessStartInfo("mono", "\"" + Environment.GetCommandLineArgs()[0] + "\" \"" + Path.Combine(folder, "Tests.dll") + "\" -noshadow -method " + test.FullName + "." + method) { UseShellExecute = false, RedirectStandardOutput = true };
-                start.EnvironmentVariables[Inside] = "1";
-                using (var process = Process.Start(start))
-                {
-                    string output = process.StandardOutput.ReadToEnd();
-                    process.WaitForExit();
-                    Assert.True(process.ExitCode == 0 && output.Contains("Total: 1, Errors: 0, Failed: 0"), output);
-                }
+                RunAgainAlone(Path.Combine(folder, "Tests.dll"), test, method, Inside);
             }
             finally
             {
                 Directory.Delete(folder, true);
             }
             return false;
+        }
+
+        /// <summary>Runs a test method again, alone in a process of its own, from <paramref name="tests"/> with the variable <paramref name="flag"/> set; it must pass.</summary>
+        public static void RunAgainAlone(string tests, Type test, string method, string flag)
+        {
+            var start = new ProcessStartInfo("mono", "\"" + Environment.GetCommandLineArgs()[0] + "\" \"" + tests + "\" -noshadow -method " + test.FullName + "." + method) { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables[flag] = "1";
+            using (var process = Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                Assert.True(process.ExitCode == 0 && output.Contains("Total: 1, Errors: 0, Failed: 0"), output);
+            }
         }
 
         private static int ClosedPort()

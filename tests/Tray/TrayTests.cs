@@ -174,14 +174,7 @@ namespace Tests.Tray
             const string Alone = "SELDATRA_TRAY_QUIT";
             if (Environment.GetEnvironmentVariable(Alone) == null)
             {
-                var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + Environment.GetCommandLineArgs()[0] + "\" \"" + GetType().Assembly.Location + "\" -noshadow -method " + GetType().FullName + "." + nameof(Quit_EndsTheProgram)) { UseShellExecute = false, RedirectStandardOutput = true };
-                start.EnvironmentVariables[Alone] = "1";
-                using (var process = System.Diagnostics.Process.Start(start))
-                {
-                    string output = process.StandardOutput.ReadToEnd();
-                    process.WaitForExit();
-                    Assert.True(process.ExitCode == 0 && output.Contains("Total: 1, Errors: 0, Failed: 0"), output);
-                }
+                TrayProgram.RunAgainAlone(GetType().Assembly.Location, GetType(), nameof(Quit_EndsTheProgram), Alone);
                 return;
             }
 
