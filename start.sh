@@ -1,13 +1,13 @@
 #!/usr/bin/env bash
 # Builds and starts the tray program SELDATRA.exe under Mono (in Xvfb when there is no display), on the
-# offline detection service: installs its machine configuration and demo data, and seeds the Mono
-# registry with the HKCU Run key that every Windows user has.
+# offline detection service: installs its machine configuration (where there is none yet) and demo data,
+# and seeds the Mono registry with the HKCU Run key that every Windows user has.
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build 019_SELDATRA/SELDATRA.csproj -c Release -nologo -v q
 machine=/usr/share/Lorsatro/SELDATRA   # CommonApplicationData\Lorsatro\SELDATRA under Mono
 mkdir -p "$machine/demo"
-cp 004_LorsatroSELDATRADetection/demo/SELDATRA.config "$machine/"
+[ -e "$machine/SELDATRA.config" ] || cp 004_LorsatroSELDATRADetection/demo/SELDATRA.config "$machine/"
 cp -r 004_LorsatroSELDATRADetection/demo/entities 004_LorsatroSELDATRADetection/demo/files "$machine/demo/"
 export MONO_IOMAP=all
 # UPDATE_FEEDS=<folder>: the update server stand-in serves that folder's feeds at the address that the
