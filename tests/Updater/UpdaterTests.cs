@@ -212,6 +212,27 @@ namespace Tests.Updater
             Assert.Equal("new", File.ReadAllText(Path.Combine(program, "app.dll")).Trim());
         }
 
+        /// <summary>A click on the tray program's update pop-up runs the updater of its folder again, with the account configured then.</summary>
+        [Fact]
+        public void TrayUpdatePopUpClick_RunsTheUpdater()
+        {
+            File.WriteAllText(Path.Combine(_serverDir, "seldatra.xml"), "<Feed><Tasks /></Feed>");
+            PointAtServer(BinDir);
+            string request = null;
+            using (var tray = new Tests.Tray.TrayProgram().Start())
+            {
+                request = "GetUpdateFeed seldatra license= accountKey=chantier version=" + new Lorsatro.SELDATRA.API.ComponentVersion().Text;
+                tray.Engine.UserSettings.ZalvatroAccount = "chantier";
+                tray.Engine.UserSettings.Save();
+                tray.Form.ShowUpdateAlert(null, null, null);
+
+                Tests.Tray.TrayProgram.Click(tray.PopUps.Single(p => p.Type == Lorsatro.SELDATRA.Api.EnumUpdateType.SoftwareUpdate).ucAlertCtrl);
+
+                WaitFor(() => _server.Requests.Contains(request));
+            }
+            Assert.Contains(request, _server.Requests);
+        }
+
         [Fact]
         public void Unlock_LaunchesTheUpdaterForItsFolder_WithLicenceAccountAndVersion()
         {

@@ -3,15 +3,18 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Lorsatro.SELDATRA.Api;
+using Lorsatro.SELDATRA.API;
+using Lorsatro.SELDATRA.Configuration;
 using Lorsatro.SELDATRA.UI;
+using Lorsatro.SELDATRA.Update;
 using Lorsatro.SELDATRA.UI.Detection;
 
 namespace Lorsatro.SELDATRA.Detection.Ui
 {
     /// <summary>
     /// An alert pop-up ("widget") stacked in its slot at the bottom right of the screen: the counts of new
-    /// and updated deals, a ZALVATRO message, an available update or an error. A pinned pop-up stays until
-    /// closed; an unpinned one closes by itself after a while.
+    /// and updated deals, a ZALVATRO message, an available update (a click runs the updater) or an error. A
+    /// pinned pop-up stays until closed; an unpinned one closes by itself after a while.
     /// </summary>
     public class frmEventPopUp : XtraForm, IEventPopUpDialog
     {
@@ -67,6 +70,10 @@ namespace Lorsatro.SELDATRA.Detection.Ui
             Type = type;
             if (type != EnumUpdateType.New)
                 ucAlertCtrl.Height = 62;
+            // the updater, with the licence key, the account and the version that the loader's Unlock gives it
+            if (type == EnumUpdateType.SoftwareUpdate)
+                ucAlertCtrl.Click += (sender, e) => new UpdateManager().Execute(new CommonAppConfig().LicenseKey,
+                    new RawConfigFileReader(ConfigBase.AppConfigFilePath, ConfigBase.UserConfigFilePath).AccountId, new ComponentVersion().Text);
             ReLocate(order);
         }
 
