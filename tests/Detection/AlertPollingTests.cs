@@ -1,7 +1,9 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Timers;
+using System.Windows.Forms;
 using Lorsatro.SELDATRA.Alert.Api;
 using Lorsatro.SELDATRA.Alert.Api.Detection.Services.Args;
 using Lorsatro.SELDATRA.API.Detection;
@@ -32,14 +34,47 @@ namespace Tests.Detection
                 }
                 finally
                 {
-                    // The polling has no stop of its own: end it so that it leaves the next tests alone.
-                    object alertEngine = typeof(DetectionAlerts).GetField("_alertEngine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(alerts);
-                    ((System.Timers.Timer)alertEngine.GetType().GetField("_timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(alertEngine)).Stop();
+                    StopPolling(alerts);
                 }
             }
 
             Assert.Equal(1, result.Count);
             Assert.Equal("http://btp.zalvatro.com/", result.Url);
+        }
+
+        /// <summary>The polling has no stop of its own: end it so that it leaves the next tests alone.</summary>
+        private static void StopPolling(DetectionAlerts alerts)
+        {
+            object alertEngine = typeof(DetectionAlerts).GetField("_alertEngine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(alerts);
+            ((System.Timers.Timer)alertEngine.GetType().GetField("_timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(alertEngine)).Stop();
+        }
+
+        /// <summary>
+        /// Shown as pop-ups, as a COM caller asks, the new-deal count that a poll reports on its timer's
+        /// thread is a widget that the alerts' message loop runs.
+        /// </summary>
+        [Fact]
+        public void DisplayedAlerts_ShowAWidgetThatAnswers()
+        {
+            OfflineService.Install();
+            IDetectionEngine engine = OfflineService.Start();
+            var alerts = (DetectionAlerts)engine.Alerts;
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            Form widget = null;
+            alerts.DisplayAlerts = true;
+            alerts.Configure(TimeSpan.FromDays(1));
+            StopPolling(alerts);
+            var poll = new ResultEventArgs(engine.SearchNewDeals(), Lorsatro.SELDATRA.Alert.Detection.Services.AlertType.NewDeals);
+            MethodInfo completed = typeof(DetectionAlerts).GetMethod("_alertEngine_Completed", BindingFlags.NonPublic | BindingFlags.Instance);
+            ThreadPool.QueueUserWorkItem(state => completed.Invoke(alerts, new object[] { null, poll }));
+            for (int i = 0; i < 300 && widget == null; i++)
+            {
+                Thread.Sleep(100);
+                widget = Application.OpenForms.Cast<Form>().Except(before).FirstOrDefault(f => f.Name == "frmWidget");
+            }
+
+            Assert.NotNull(widget);
+            Assert.True(widget.BeginInvoke((Action)widget.Close).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(10)), "the widget does not answer");
         }
 
         [Fact]

@@ -82,6 +82,7 @@ namespace Lorsatro.SELDATRA.Alert.Api
         private readonly ExecContext _context;
         private DisplayApplicationContext _alertApp;
         private AlertEngine _alertEngine;
+        private Control _uiControl;
 
         public DetectionAlerts(ExecContext context)
         {
@@ -126,12 +127,22 @@ namespace Lorsatro.SELDATRA.Alert.Api
 
             // The pop-ups need their own message loop on an STA thread; as a background thread it
             // never keeps the host process alive.
-            var thread = new Thread(delegate() { Application.Run(_alertApp); })
+            var ready = new ManualResetEvent(false);
+            var thread = new Thread(delegate()
+            {
+                // Created on this thread, so that BeginInvoke runs the pop-up calls here.
+                _uiControl = new Control();
+                _uiControl.CreateControl();
+                ready.Set();
+                Application.Run(_alertApp);
+            })
             {
                 IsBackground = true
             };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
+            ready.WaitOne();
+            ready.Close();
         }
 
         public void Configure(int alertFrequency)
@@ -142,11 +153,16 @@ namespace Lorsatro.SELDATRA.Alert.Api
         }
 
         /// <summary>
-        /// Runs on the engine's timer thread, not the UI thread, so handlers and pop-up calls run
-        /// there too.
+        /// Runs on the engine's timer thread, not the UI thread, so handlers run there too; pop-up
+        /// calls are passed to the message-loop thread.
         /// </summary>
         private void _alertEngine_Completed(object sender, ResultEventArgs rea)
         {
+            if (DisplayAlerts && _uiControl != null && _uiControl.InvokeRequired)
+            {
+                _uiControl.BeginInvoke((MethodInvoker)delegate { _alertEngine_Completed(sender, rea); });
+                return;
+            }
             switch (rea.Type)
             {
                 case AlertType.NewDeals:
