@@ -192,10 +192,9 @@ namespace Lorsatro.SELDATRA.AXViewer
           gdViewer.DisplayFromFile(_documentInfo.BPXDocument.Id);
         }
         var posData = GetPosition(ComDocumentType.BPX);
-        // The page is compared with the page count, not the current page, so a mark on the last
-        // page is never redisplayed and the page display is refreshed only when the mark's page
-        // differs from the count.
-        if (_pageCount != posData.PageNum)
+        // The page is compared with the page on screen, and the page display is refreshed only
+        // when the mark's page differs from it.
+        if (gdViewer.CurrentPage != posData.PageNum)
         {
           gdViewer.DisplayPage(posData.PageNum);
           UpdatePageCount();
@@ -223,7 +222,7 @@ namespace Lorsatro.SELDATRA.AXViewer
           gdViewer.DisplayFromFile(_documentInfo.DETDocument.Id);
         }
         var posData = GetPosition(ComDocumentType.DET);
-        if (_pageCount != posData.PageNum)
+        if (gdViewer.CurrentPage != posData.PageNum)
           gdViewer.DisplayPage(posData.PageNum);
         return NavigateToPositionOnCurrentPage(posData.Top, posData.AbsoluteTop);
       }
@@ -308,18 +307,25 @@ namespace Lorsatro.SELDATRA.AXViewer
 
     private void TxtboxPageNumberTextChanged(object sender, EventArgs e)
     {
-      // This runs when the box loses focus. Out of range values are clamped and written back to
-      // the box; the clamped page is then displayed on the next Leave, not at once.
-      var selectedPage = int.Parse(ntbPageNumber.EditValue.ToString());
-      if (selectedPage == _currentPage)
+      // This runs when the box loses focus. Out of range values are clamped to a valid page, which
+      // is then displayed; text that is not a number restores the current page in the box.
+      int selectedPage;
+      if (!int.TryParse(Convert.ToString(ntbPageNumber.EditValue), out selectedPage))
+      {
+        ntbPageNumber.EditValue = _currentPage.ToString();
         return;
+      }
+      if (selectedPage < 1)
+        selectedPage = 1;
+      else if (selectedPage > _pageCount)
+        selectedPage = _pageCount;
       // A value equal to the current page returns early so no redisplay happens and the scroll
       // position is kept.
-      if (selectedPage < 1)
-        ntbPageNumber.EditValue = 1;
-      else if (selectedPage > _pageCount)
-        ntbPageNumber.EditValue = _pageCount;
-      else
+      if (selectedPage == _currentPage)
+      {
+        ntbPageNumber.EditValue = _currentPage.ToString();
+        return;
+      }
       {
         try
         {
