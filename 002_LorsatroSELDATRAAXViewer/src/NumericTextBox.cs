@@ -50,7 +50,7 @@ namespace Lorsatro.SELDATRA.AXViewer
             // Enter moves focus to the next control instead of being typed.
             if (e.KeyChar == '\r')
             {
-                base.Parent.SelectNextControl(base.Parent, true, false, true, true);
+                base.Parent.SelectNextControl(this, true, false, true, true);
                 return;
             }
 
