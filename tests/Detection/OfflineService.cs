@@ -54,13 +54,17 @@ namespace Tests.Detection
             engine.UserSettings.ZalvatroPassword = "";
             engine.UserSettings.Save();
 
+            // two handlers, as two parts of a COM caller would subscribe: each one is told
             using (var ready = new ManualResetEventSlim())
+            using (var alsoReady = new ManualResetEventSlim())
             {
-                SimpleEventHandler onReady = () => ready.Set();
+                SimpleEventHandler onReady = () => ready.Set(), onAlsoReady = () => alsoReady.Set();
                 engine.Events.EngineReady += onReady;
+                engine.Events.EngineReady += onAlsoReady;
                 Assert.False(loader.Unlock("Editeur", "Logiciel", "pas-une-cle"));
-                Assert.True(ready.Wait(TimeSpan.FromSeconds(20)), "engine not ready");
+                Assert.True(ready.Wait(TimeSpan.FromSeconds(20)) && alsoReady.Wait(TimeSpan.FromSeconds(1)), "engine not ready");
                 engine.Events.EngineReady -= onReady;
+                engine.Events.EngineReady -= onAlsoReady;
             }
 
             return engine;

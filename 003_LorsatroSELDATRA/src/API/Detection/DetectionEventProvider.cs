@@ -204,19 +204,30 @@ namespace Lorsatro.SELDATRA.API.Detection
         {
             Log.Default.Debug("Event published: {0}", eventName);
 
-            var state = new SimpleEventState
+            foreach (SimpleEventHandler single in handler.GetInvocationList())
             {
-                Delegate = handler,
-                EventName = eventName
-            };
+                var state = new SimpleEventState
+                {
+                    Delegate = single,
+                    EventName = eventName
+                };
 
-            handler.BeginInvoke(SimpleEventCallback, state);
+                single.BeginInvoke(SimpleEventCallback, state);
+            }
         }
 
         private static void SimpleEventCallback(IAsyncResult ar)
         {
             var state = (SimpleEventState)ar.AsyncState;
-            state.Delegate.EndInvoke(ar);
+            try
+            {
+                state.Delegate.EndInvoke(ar);
+            }
+            catch (Exception ex)
+            {
+                Log.Default.Debug("Event handler failed: {0} ({1})", state.EventName, ex);
+                return;
+            }
 
             Log.Default.Debug("Event processed: {0}", state.EventName);
         }
