@@ -74,8 +74,15 @@ namespace Lorsatro.SELDATRA
                 Type[] types;
 
                 // GetTypes throws ReflectionTypeLoadException if any type in the assembly cannot
-                // load, and that aborts the whole lookup.
-                types = assembly.GetTypes();
+                // load; the types that did load are still searched.
+                try
+                {
+                    types = assembly.GetTypes();
+                }
+                catch (ReflectionTypeLoadException ex)
+                {
+                    types = ex.Types.Where(t => t != null).ToArray();
+                }
 
                 ctype = types.FirstOrDefault(t => t.IsClass
                                             && !t.IsAbstract
