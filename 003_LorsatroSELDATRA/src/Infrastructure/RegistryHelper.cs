@@ -53,16 +53,16 @@ namespace Lorsatro.SELDATRA.Infrastructure
         /// No CharSet is given, so strings are marshalled as ANSI.
         /// </summary>
         [DllImport("Advapi32.dll")]
-        private static extern uint RegCloseKey(int hKey);
+        private static extern uint RegCloseKey(IntPtr hKey);
 
         [DllImport("Advapi32.dll")]
-        private static extern uint RegOpenKeyEx(UIntPtr hKey, string lpSubKey, uint ulOptions, int samDesired, out int phkResult);
+        private static extern uint RegOpenKeyEx(UIntPtr hKey, string lpSubKey, uint ulOptions, int samDesired, out IntPtr phkResult);
 
         [DllImport("advapi32.dll")]
-        private static extern int RegQueryValueEx(int hKey, string lpValueName, int lpReserved, ref uint lpType, System.Text.StringBuilder lpData, ref uint lpcbData);
+        private static extern int RegQueryValueEx(IntPtr hKey, string lpValueName, int lpReserved, ref uint lpType, System.Text.StringBuilder lpData, ref uint lpcbData);
 
         [DllImport("advapi32.dll")]
-        private static extern uint RegSetValueEx(int hKey, string lpValueName, int reserved, RegistryValueKind dwType, string lpData, int cbData);
+        private static extern uint RegSetValueEx(IntPtr hKey, string lpValueName, int reserved, RegistryValueKind dwType, string lpData, int cbData);
         #endregion
 
         /// <summary>
@@ -154,7 +154,7 @@ namespace Lorsatro.SELDATRA.Infrastructure
 
         private static string GetRegKey64(UIntPtr hive, string keyName, SAM sam, string valueName)
         {
-            int regKeyHandle = 0;
+            IntPtr regKeyHandle = IntPtr.Zero;
 
             try
             {
@@ -183,7 +183,7 @@ namespace Lorsatro.SELDATRA.Infrastructure
             {
                 // The handle stays 0 when opening failed, so only an opened key is closed, on
                 // every exit path.
-                if (regKeyHandle != 0)
+                if (regKeyHandle != IntPtr.Zero)
                 {
                     // close key
                     RegCloseKey(regKeyHandle);
@@ -198,7 +198,7 @@ namespace Lorsatro.SELDATRA.Infrastructure
 
         private static void SetRegKey64(UIntPtr hive, string keyName, SAM sam, string valueName, string value)
         {
-            int regKeyHandle = 0;
+            IntPtr regKeyHandle = IntPtr.Zero;
 
             try
             {
@@ -213,7 +213,7 @@ namespace Lorsatro.SELDATRA.Infrastructure
             }
             finally
             {
-                if (regKeyHandle != 0)
+                if (regKeyHandle != IntPtr.Zero)
                 {
                     // close key
                     RegCloseKey(regKeyHandle);
