@@ -27,6 +27,8 @@ namespace Lorsatro.SELDATRA.Storage.File
                 foreach (IStorageObject storageObject in EnumElements())
                     if (storageObject.Name.Equals(name))
                         return true;
+                if (!string.IsNullOrEmpty(name) && (System.IO.File.Exists(Path.Combine(Id, name)) || Directory.Exists(Path.Combine(Id, name))))
+                    return true;
             }
             catch (Exception ex)
             {
