@@ -63,7 +63,7 @@ namespace Lorsatro.SELDATRA.Storage
 
         public IStore GetStoreFromPath(string path, params object[] args)
         {
-            if (System.IO.File.Exists(path) && Regex.IsMatch(path, ".zip$"))
+            if (System.IO.File.Exists(path) && Regex.IsMatch(path, ".zip$", RegexOptions.IgnoreCase))
             {
                 return GetStore("Zip", path);
             }
@@ -115,7 +115,7 @@ namespace Lorsatro.SELDATRA.Storage
                             string message = "The class [" + type.FullName + "] does not contain a StoreNameAttribute flag";
                             throw new Exception(message);
                         }
-                        Register(factoriesDictionary, ((StoreNameAttribute)type.GetCustomAttributes(typeof(StoreNameAttribute), false)[0]).Name.ToLowerInvariant(), type);
+                        Register(factoriesDictionary, ((StoreNameAttribute)type.GetCustomAttributes(typeof(StoreNameAttribute), true)[0]).Name.ToLowerInvariant(), type);
                     }
                 }
             }
