@@ -133,14 +133,22 @@ namespace Lorsatro.SELDATRA.Detection
 		#region Private methods
 
 		// Temporary workaround for waiting until account have been successfully initialized :'(
-		private static void DelayAction(Action action, Action callback, int milliseconds)
+		private void DelayAction(Action action, Action callback, int milliseconds)
 		{
 			// AutoReset is false, so the timer fires once and is closed inside its own handler. If
-			// action throws, the callback and Close do not run.
+			// action throws, the exception is logged and the callback and Close still run.
 			Timer delay = new Timer(milliseconds) { AutoReset = false };
 			delay.Elapsed += (sender, args) =>
 			{
-				action();
+				try
+				{
+					action();
+				}
+				catch (Exception e)
+				{
+					Log.Default.Error(e.ToString());
+					ErrorManager.Notify(e);
+				}
 				if (callback != null)
 				{
 					callback();
