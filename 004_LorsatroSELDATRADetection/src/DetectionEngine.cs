@@ -100,6 +100,7 @@ namespace Lorsatro.SELDATRA.Detection
                 DisplayAlerts = false;
 
                 _wrapper = new ServiceWrapper(_config);
+                _webSite = null;
                 _wrapper.Connect();
 
 
@@ -110,7 +111,11 @@ namespace Lorsatro.SELDATRA.Detection
             catch (Exception e)
             {
                 // If the configuration step itself fails, _errorManager may still be null here,
-                // and this call then throws out of the constructor.
+                // so it is created before the error is recorded.
+                if (_errorManager == null)
+                {
+                    _errorManager = new ErrorManager();
+                }
                 _errorManager.SetError(e);
             }
         }
@@ -191,8 +196,8 @@ namespace Lorsatro.SELDATRA.Detection
                 if (_webSite == null)
                 {
                     // The link object shares this engine's error manager, so link failures show up
-                    // in GetLastError. It keeps the wrapper current at creation time, not one
-                    // rebuilt by a later reconfiguration.
+                    // in GetLastError. It is recreated after each reconfiguration so that it uses
+                    // the current wrapper.
                     _webSite = new ZalvatroWebSite(_wrapper, _errorManager);
                 }
 
