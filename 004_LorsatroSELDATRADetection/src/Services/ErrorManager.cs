@@ -49,7 +49,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
         {
             // An error is reported only when it has both a message and a stack trace. An exception
             // that was never thrown has no stack trace and is treated as no error.
-            if (!string.IsNullOrEmpty(_lastErr.Message) && !string.IsNullOrEmpty(_lastErr.StackTrace))
+            if (_lastErr != null && !string.IsNullOrEmpty(_lastErr.Message) && !string.IsNullOrEmpty(_lastErr.StackTrace))
             {
                 return _lastErr;
             }
