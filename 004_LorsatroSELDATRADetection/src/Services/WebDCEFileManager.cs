@@ -64,8 +64,9 @@ namespace Lorsatro.SELDATRA.Detection.Services {
 					fi = GetFileFromRemoteStorage(dceFileType);
 
 				} catch {
-					// After a failed download, uses whatever was left at the cache path.
-					fi = new FileInfo(GetDocumentFilePath(dceFileType));
+					// After a failed download, removes whatever was left at the cache path.
+					new FileInfo(GetDocumentFilePath(dceFileType)).Delete();
+					return null;
 				}
 			}
 
