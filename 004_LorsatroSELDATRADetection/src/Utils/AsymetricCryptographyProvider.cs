@@ -30,7 +30,7 @@ namespace Lorsatro.SELDATRA.Detection.Utils
 
         public string Decrypt(string value)
         {
-            return UTF8ByteArrayToString(Encrypt(StringToUTF8ByteArray(value)));
+            return UTF8ByteArrayToString(Decrypt(StringToUTF8ByteArray(value)));
         }
 
         public string DecryptAsString(byte[] value)
