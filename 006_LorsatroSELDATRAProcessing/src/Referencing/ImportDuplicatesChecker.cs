@@ -41,6 +41,8 @@ namespace Lorsatro.SELDATRA.Processing.Referencing
 			{
 				var groupedDuplicate = duplicate.ToList();
 				var reference = groupedDuplicate.First().ReferenceItem;
+				if (reference == null)
+					continue;
 				// Line numbers are looked up in the full workItems list, not only among the price
 				// items.
 				var message = string.Format(LinkedItemsProcessRes.ReferenceItemDetail, reference.PriceNumber.Current.Value, reference.Designation.Current.Value, _lineNumberHelper.GetLineNumber(reference, workItems));
