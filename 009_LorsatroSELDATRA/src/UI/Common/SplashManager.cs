@@ -115,17 +115,32 @@ namespace Lorsatro.SELDATRA.UI.Common
             var d = (WaitFormData)data;
 
             // A null event means HideWaitForm already ran before this thread started.
-            if (_waitFormEvent == null || _waitFormEvent.WaitOne(WaitFormDelay, false))
+            var waitEvent = _waitFormEvent;
+            if (waitEvent == null || waitEvent.WaitOne(WaitFormDelay, false))
             {
                 Log.Default.Debug("[WaitForm] Process has already completed, no need to show WaitForm");
                 return;
             }
-            Log.Default.Debug("[WaitForm] Process is still running, show WaitForm");
 
-            _waitForm = new frmWait(d.ParentForm, d.Message);
+            System.Windows.Forms.Form form;
+            lock (ThisLock)
+            {
+                // HideWaitForm may have run after the wait timed out.
+                if (_waitFormEvent != waitEvent)
+                {
+                    Log.Default.Debug("[WaitForm] Process has already completed, no need to show WaitForm");
+                    return;
+                }
+                Log.Default.Debug("[WaitForm] Process is still running, show WaitForm");
+
+                form = new frmWait(d.ParentForm, d.Message);
+                // Create the handle now so HideWaitForm can close the form from here on.
+                var handle = form.Handle;
+                _waitForm = form;
+            }
 
             // The context ends the message loop when this form closes.
-            var applicationContext = new System.Windows.Forms.ApplicationContext(_waitForm);
+            var applicationContext = new System.Windows.Forms.ApplicationContext(form);
             System.Windows.Forms.Application.Run(applicationContext);
         }
     }
