@@ -299,7 +299,7 @@ namespace Lorsatro.SELDATRA.UI.DX
         /// </summary>
         private void ParseText(string text)
         {
-            var startTagIndex = text.IndexOf(StartLinkTag);
+            var startTagIndex = text == null ? -1 : text.IndexOf(StartLinkTag);
             if(startTagIndex == -1)
             {
                 return;
