@@ -80,7 +80,8 @@ namespace Lorsatro.Zalvatro
         {
             ICollection<WorkItemBase> items;
             // A price number that was never indexed gives false.
-            return _duplicatedItems.TryGetValue(priceItem.PriceNumber, out items) &&
+            return priceItem.PriceNumber != null &&
+                   _duplicatedItems.TryGetValue(priceItem.PriceNumber, out items) &&
                    items.Any(wi => wi.InternalId != priceItem.InternalId);
         }
 
