@@ -26,8 +26,8 @@ namespace Lorsatro.Zalvatro.Xml.V1
 
         protected override bool ReadContainsDataValue()
         {
-            // The attribute value is returned as read, with no inversion.
-            return Local.ReadBool(XmlV1Res.AttrPageNoData, DefaultContainsDataValue);
+            // The attribute states that the page has no data, so its value is inverted.
+            return !Local.ReadBool(XmlV1Res.AttrPageNoData, DefaultContainsDataValue);
         }
 
         protected override int ReadDecimalDigitsValue()
