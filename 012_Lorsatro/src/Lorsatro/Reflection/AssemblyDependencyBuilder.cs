@@ -85,6 +85,12 @@ namespace Lorsatro.Reflection
 
 				Level = level;
 			}
+
+			public ReferenceInfo(string filePath, int level)
+			{
+				FilePath = filePath;
+				Level = level;
+			}
 		}
 
 		/// <summary>
@@ -107,7 +113,7 @@ namespace Lorsatro.Reflection
 			var rootAssembly = Assembly.ReflectionOnlyLoadFrom(targetAssemblyPath);
 
 			// push the root assembly to the stack to process !
-			referencesToProcess.Push(new ReferenceInfo(rootReferencedAssemblies, rootAssembly.GetName(), 0));
+			referencesToProcess.Push(new ReferenceInfo(targetAssemblyPath, 0));
 
 			// The first visit wins. Because traversal is depth-first, an assembly keeps the level
 			// of the path that reached it first, even if another path would give it a smaller
