@@ -110,9 +110,9 @@ namespace Lorsatro.Text
 		/// </summary>
 		private void ResetTable()
 		{
-			for (Int32 i = 0; i < UnicodeCharsNumber; i++)
+			foreach (Char key in new List<Char>(_table.Keys))
 			{
-				_table[Convert.ToChar(i)] = _textToSearch.Length;
+				_table[key] = _textToSearch.Length;
 			}
 		}
 
