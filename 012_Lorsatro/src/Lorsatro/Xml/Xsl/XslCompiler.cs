@@ -110,7 +110,7 @@ namespace Lorsatro.Xml.Xsl
 			try
 			{
 				// Open the file as a stream
-				xslStream = File.Open(xslFilePath, FileMode.Open);
+				xslStream = File.Open(xslFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
 			}
 			catch (Exception ex)
 			{
