@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 
 namespace Lorsatro.Xml
@@ -35,13 +36,13 @@ namespace Lorsatro.Xml
         }
 
         /// <summary>
-        /// Parsing uses the current culture, so "1.5" may fail and fall back to defaultValue where
-        /// the comma is the decimal separator.
+        /// Parsing uses the invariant culture, so the decimal separator is always the dot whatever
+        /// the machine's culture.
         /// </summary>
         public static double ReadDouble(XmlNode node, string attributeName, double defaultValue)
         {
             double result;
-            if (!Double.TryParse(ReadAttributeValue(node, attributeName), out result))
+            if (!Double.TryParse(ReadAttributeValue(node, attributeName), NumberStyles.Float, CultureInfo.InvariantCulture, out result))
             {
                 result = defaultValue;
             }
