@@ -96,10 +96,18 @@ namespace GuideConfigurator
                     // On écrit l'erreur que si son message n'est pas vide
                     if (e.Message != "")
                     {
-                        // Only a missing file is caught. isLoaded then stays false and this path
+                        // A missing file leaves isLoaded false, so this path
                         // is skipped.
                         Console.Out.WriteLine("Le fichier de configuration des guides n'existe pas");
                     }
+                }
+                catch (DirectoryNotFoundException)
+                {
+                    Console.Out.WriteLine("Le fichier de configuration des guides n'existe pas");
+                }
+                catch (XmlException)
+                {
+                    Console.Out.WriteLine("La structure du fichier de configuration n'est pas correcte");
                 }
 
                 // si le fichier de config est correctement chargé

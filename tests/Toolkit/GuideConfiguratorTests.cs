@@ -39,13 +39,18 @@ namespace Tests.Toolkit
             File.WriteAllText(outils, "<data><variable name=\"Outil15\"><row><column>old</column></row></variable></data>");
             try
             {
-                Registry.LocalMachine.CreateSubKey(GuideKey).SetValue("GuidePaie", folder + "\\Guide.exe");
+                // the first guide's folder has no XML folder: it is reported and the next one is still configured
+                Directory.CreateDirectory(Path.Combine(folder, "Paie"));
+                Registry.LocalMachine.CreateSubKey(GuideKey).SetValue("GuidePaie", folder + "\\Paie\\Guide.exe");
+                Registry.LocalMachine.CreateSubKey(GuideKey).SetValue("GuideGescom", folder + "\\Guide.exe");
                 RegistryKey xl = Registry.LocalMachine.CreateSubKey(XLKey);
                 xl.SetValue("ComptabilitéXL", "1");
                 xl.SetValue("PaieXL", 1);
                 xl.SetValue("GestionXL", "0");
 
-                Assert.Contains("reconfiguré avec succès", RunMain());
+                string output = RunMain();
+                Assert.Contains("Le fichier de configuration des guides n'existe pas", output);
+                Assert.Contains("reconfiguré avec succès", output);
 
                 var doc = new XmlDocument();
                 doc.Load(outils);
