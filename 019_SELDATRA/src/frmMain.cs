@@ -87,9 +87,10 @@ namespace SELDATRA
 		{
 			switch (m.Msg)
 			{
-				// Close alone is cancelled by OnFormClosing while IsClosing is false, so
-				// Application.Exit is what actually ends the loop.
+				// IsClosing is set first so OnFormClosing lets both Close and Application.Exit
+				// proceed.
 				case WM_QUERYENDSESSION:
+					IsClosing = true;
 					this.Close();
 					Application.Exit();
 					break;
@@ -601,8 +602,8 @@ namespace SELDATRA
 		}
 
 		/// <summary>
-		/// Closing from the title bar hides the form back to the tray; only OnExit sets IsClosing
-		/// and lets it close.
+		/// Closing from the title bar hides the form back to the tray; only OnExit and a session end
+		/// set IsClosing and let it close.
 		/// </summary>
 		private void OnFormClosing(object sender, FormClosingEventArgs e)
 		{
