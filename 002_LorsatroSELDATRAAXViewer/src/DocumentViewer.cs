@@ -315,7 +315,7 @@ namespace Lorsatro.SELDATRA.AXViewer
 
                 // vue multiple sans rafraichir la page affichée
                 // si on est sur la mm page
-                if (this._pageCount != posData.PageNum)
+                if (this.gdViewer.CurrentPage != posData.PageNum)
                 {
                     this.gdViewer.DisplayPage(posData.PageNum);
                     this.UpdatePageCount();
@@ -355,7 +355,7 @@ namespace Lorsatro.SELDATRA.AXViewer
 
                 // vue multiple sans rafraichir la page affichée
                 // si on est sur la mm page
-                if (this._pageCount != posData.PageNum)
+                if (this.gdViewer.CurrentPage != posData.PageNum)
                 {
                     this.gdViewer.DisplayPage(posData.PageNum);
                 }
@@ -453,28 +453,32 @@ namespace Lorsatro.SELDATRA.AXViewer
         }
 
         /// <summary>
-        /// Runs when the page box loses focus. Out-of-range input is clamped into the box and the
-        /// handler returns without changing page. The clamped value takes effect on the next Leave.
+        /// Runs when the page box loses focus. Out-of-range input is clamped to a valid page, which
+        /// is then displayed; text that is not a number puts the current page back in the box.
         /// Entering the current page does nothing.
         /// </summary>
         private void TxtboxPageNumberTextChanged(object sender, System.EventArgs e)
         {
-            var newPage = int.Parse(this.ntbPageNumber.EditValue.ToString());
-
-            if (newPage == this._currentPage)
+            int newPage;
+            if (!int.TryParse(Convert.ToString(this.ntbPageNumber.EditValue), out newPage))
             {
+                this.ntbPageNumber.EditValue = this._currentPage.ToString();
                 return;
             }
 
             if (newPage < 1)
             {
-                this.ntbPageNumber.EditValue = 1;
-                return;
+                newPage = 1;
             }
 
             if (newPage > this._pageCount)
             {
-                this.ntbPageNumber.EditValue = this._pageCount;
+                newPage = this._pageCount;
+            }
+
+            if (newPage == this._currentPage)
+            {
+                this.ntbPageNumber.EditValue = this._currentPage.ToString();
                 return;
             }
 

@@ -100,13 +100,20 @@ namespace Tests.ProcessingUI
             Assert.True(bpxMarked);
         }
 
-        /// <summary>The viewer loaded with a project shows the page of a work item's marking.</summary>
+        /// <summary>
+        /// The viewer loaded with a project shows the page of a work item's marking, also on the last
+        /// page; the page box displays the page typed in, clamped to the document, and puts back the
+        /// current page when emptied.
+        /// </summary>
         [Fact]
         public void DocumentViewer_NavigatesToAWorkItemsPage()
         {
+            File.WriteAllText(TenderFile, File.ReadAllText(TenderFile).Replace("<sc:ILM sc:Type=\"P\" sc:Name=\"9\" sc:Level=\"0\"/>",
+                "<sc:ILM sc:Type=\"P\" sc:Name=\"9\" sc:Level=\"0\"/><sc:iRow sc:ID=\"1\" sc:Page=\"12\" sc:Top=\"100\"/>"));
             IProcessingEngine engine = new ZalvatroLoader().Processing;
             IProject project = engine.LoadProject(_folder);
-            int page = 0, pages = 0;
+            int page = 0, pages = 0, lastPage = 0, clampedPage = 0;
+            object emptiedBox = null;
 
             Drive(() => Assert.Equal(ExecResult.Completed, engine.UI.ViewDocuments(project, "P@1.1.1", ComDocumentType.DET)),
                 f =>
@@ -119,9 +126,30 @@ namespace Tests.ProcessingUI
                     f.Close();
                     return true;
                 });
+            Drive(() => engine.UI.ViewDocuments(project, "P@9", ComDocumentType.DET),
+                f => Viewer(f, "DocumentViewer") != null,
+                f =>
+                {
+                    GdViewer viewer = Viewer(f, "DocumentViewer");
+                    lastPage = viewer.CurrentPage;
+                    var documentViewer = Find<Control>(f, "DocumentViewer");
+                    var box = Find<DevExpress.XtraEditors.TextEdit>(f, "ntbPageNumber");
+                    var leave = documentViewer.GetType().GetMethod("TxtboxPageNumberTextChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    box.EditValue = "";
+                    leave.Invoke(documentViewer, new object[] { box, EventArgs.Empty });
+                    emptiedBox = box.EditValue;
+                    box.EditValue = "0";
+                    leave.Invoke(documentViewer, new object[] { box, EventArgs.Empty });
+                    clampedPage = viewer.CurrentPage;
+                    f.Close();
+                    return true;
+                });
 
             Assert.Equal(3, page);
             Assert.Equal(12, pages);
+            Assert.Equal(12, lastPage);
+            Assert.Equal("12", emptiedBox);
+            Assert.Equal(1, clampedPage);
         }
     }
 }
