@@ -65,6 +65,7 @@ namespace Lorsatro.SELDATRA.Processing.Domain
         string ICompany.WebSite { get { return string.Empty; } }
         int ICompany.Id { get { return 0; } }
         int API.Processing.ICollection.Count { get { return 0; } }
+        int INoticeCollection.Count { get { return 0; } }
         INotice INoticeCollection.this[int index] { get { throw new ArgumentOutOfRangeException("index"); } }
     }
 

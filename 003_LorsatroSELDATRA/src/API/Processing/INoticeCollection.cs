@@ -9,10 +9,12 @@ namespace Lorsatro.SELDATRA.API.Processing
     [Guid("10bcce4c-30d8-42d5-ae4d-969b0ebdd906")]
     public interface INoticeCollection : ICollection
     {
-        /// <summary>
-        /// Count is inherited from ICollection and has no DispId of its own here.
-        /// </summary>
         [DispId(1)]
         INotice this[int index] { get; }
+
+        /// <summary>
+        /// Redeclared from ICollection, whose members late-bound COM callers do not see.
+        /// </summary>
+        new int Count { get; }
     }
 }
