@@ -1,3 +1,4 @@
+using System.Globalization;
 using Lorsatro;
 
 namespace System.Xml
@@ -59,9 +60,9 @@ namespace System.Xml
         public static double ReadDouble(this XmlNode node, string attributeName, double defaultValue)
         {
             double value;
-            // Parsing uses the current culture, so "1.5" can fail or read differently where the
-            // decimal separator is a comma. The XPath overloads use the invariant culture instead.
-            if (!double.TryParse(ReadAttributeValue(node, attributeName), out value))
+            // Parsing uses the invariant culture, as the XPath overloads do, so the decimal
+            // separator is always the dot whatever the machine's culture.
+            if (!double.TryParse(ReadAttributeValue(node, attributeName), NumberStyles.Float, CultureInfo.InvariantCulture, out value))
             {
                 value = defaultValue;
             }
