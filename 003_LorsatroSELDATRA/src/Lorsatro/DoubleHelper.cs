@@ -16,7 +16,7 @@ namespace Lorsatro
 		public static double Parse(string s)
 		{
 			double result;
-			if (!double.TryParse(s, NumberStyles.Any, CultureInfo.CurrentCulture, out result))
+			if (!double.TryParse(s, NumberStyles.Any & ~NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out result))
 			{
 				result = double.Parse(s, NumberStyles.Any, CultureInfo.InvariantCulture);
 			}
