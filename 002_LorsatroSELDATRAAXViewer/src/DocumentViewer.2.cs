@@ -305,7 +305,7 @@ namespace Lorsatro.SELDATRA.AXViewer
         _positions.Add(docType, posData);
     }
 
-    private void TxtboxPageNumberTextChanged(object sender, EventArgs e)
+    private void TxtboxPageNumberLeave(object sender, EventArgs e)
     {
       // This runs when the box loses focus. Out of range values are clamped to a valid page, which
       // is then displayed; text that is not a number restores the current page in the box.

@@ -190,7 +190,7 @@ namespace Lorsatro.SELDATRA.AXViewer
       this.ntbPageNumber.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
       this.ntbPageNumber.Size = new System.Drawing.Size(38, 22);
       this.ntbPageNumber.TabIndex = 6;
-      this.ntbPageNumber.Leave += new System.EventHandler(this.TxtboxPageNumberTextChanged);
+      this.ntbPageNumber.Leave += new System.EventHandler(this.TxtboxPageNumberLeave);
       // 
       // DocumentViewer
       // 

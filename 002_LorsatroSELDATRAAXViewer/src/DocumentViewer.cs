@@ -457,7 +457,7 @@ namespace Lorsatro.SELDATRA.AXViewer
         /// is then displayed; text that is not a number puts the current page back in the box.
         /// Entering the current page does nothing.
         /// </summary>
-        private void TxtboxPageNumberTextChanged(object sender, System.EventArgs e)
+        private void TxtboxPageNumberLeave(object sender, System.EventArgs e)
         {
             int newPage;
             if (!int.TryParse(Convert.ToString(this.ntbPageNumber.EditValue), out newPage))
@@ -957,7 +957,7 @@ namespace Lorsatro.SELDATRA.AXViewer
             this.ntbPageNumber.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.ntbPageNumber.Size = new Size(38, 22);
             this.ntbPageNumber.TabIndex = 6;
-            this.ntbPageNumber.Leave += new System.EventHandler(this.TxtboxPageNumberTextChanged);
+            this.ntbPageNumber.Leave += new System.EventHandler(this.TxtboxPageNumberLeave);
             // 
             // DocumentViewer
             // 

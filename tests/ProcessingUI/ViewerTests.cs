@@ -134,7 +134,7 @@ namespace Tests.ProcessingUI
                     lastPage = viewer.CurrentPage;
                     var documentViewer = Find<Control>(f, "DocumentViewer");
                     var box = Find<DevExpress.XtraEditors.TextEdit>(f, "ntbPageNumber");
-                    var leave = documentViewer.GetType().GetMethod("TxtboxPageNumberTextChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    var leave = documentViewer.GetType().GetMethod("TxtboxPageNumberLeave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                     box.EditValue = "";
                     leave.Invoke(documentViewer, new object[] { box, EventArgs.Empty });
                     emptiedBox = box.EditValue;
