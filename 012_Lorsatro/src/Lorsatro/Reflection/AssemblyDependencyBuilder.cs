@@ -109,9 +109,6 @@ namespace Lorsatro.Reflection
 
 			var rootReferencedAssemblies = Path.GetDirectoryName(targetAssemblyPath);
 
-			// inspect the assembly !
-			var rootAssembly = Assembly.ReflectionOnlyLoadFrom(targetAssemblyPath);
-
 			// push the root assembly to the stack to process !
 			referencesToProcess.Push(new ReferenceInfo(targetAssemblyPath, 0));
 
