@@ -41,8 +41,8 @@ namespace Lorsatro.SELDATRA.AXViewer
                 return;
             }
 
-            // Character 8 is Backspace; letting it through keeps deletion working.
-            if (e.KeyChar == 8)
+            // Letting Backspace through keeps deletion working.
+            if (e.KeyChar == '\b')
             {
                 return;
             }
