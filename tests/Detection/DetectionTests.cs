@@ -178,6 +178,27 @@ namespace Tests.Detection
         }
 
         [Fact]
+        public void DIEDownload_OfACorruptPackage_ReportsFailed()
+        {
+            IDetectionEngine engine = OfflineService.Start();
+            File.WriteAllText(Path.Combine(OfflineService.MachineFolder, "demo", "files", "die_1001.zip"), "pas une archive");
+            engine.Events.UserValidationRequired += Confirm;
+
+            IDIEDownloader downloader = engine.Deals.DownloadDIE(1001);
+            IDownloadCompletedEventArgs completed = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                downloader.Events.DownloadCompleted += (sender, e) => { completed = e; done.Set(); };
+                Assert.True(downloader.Start());
+                Assert.True(done.Wait(TimeSpan.FromSeconds(20)), "download not completed");
+            }
+            engine.Events.UserValidationRequired -= Confirm;
+
+            Assert.Equal(ExecResult.Failed, completed.Status);
+            Assert.Equal((long)ErrorCodes.DIEDownloadError, engine.GetLastError().Code);
+        }
+
+        [Fact]
         public void DIEDownload_OfADealWithoutDIE_DoesNotStart()
         {
             IDetectionEngine engine = OfflineService.Start();

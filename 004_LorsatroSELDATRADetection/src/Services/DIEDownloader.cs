@@ -31,6 +31,10 @@ namespace Lorsatro.SELDATRA.Detection.Services
         /// progress handler. Start clears it.
         /// </summary>
         private bool _doCancel;
+        /// <summary>
+        /// Whether the service stopped the transfer; set by its completion.
+        /// </summary>
+        private bool _serviceCancelled;
         private DIEDownloadEventProvider _eventProvider;
 
         internal DIEDownloader(int dealId)
@@ -108,10 +112,18 @@ namespace Lorsatro.SELDATRA.Detection.Services
             }
 
             // Start returns true once the thread is launched. The outcome arrives only through
-            // Events.OnDownloadCompleted.
+            // Events.OnDownloadCompleted, also when storing or unpacking the package fails.
             var thread = new Thread(() =>
             {
-                StartDownload(_dealId);
+                try
+                {
+                    StartDownload(_dealId);
+                }
+                catch (Exception ex)
+                {
+                    _context.DetectionErrorManager.Notify(ErrorCodes.DIEDownloadError, ex.Message);
+                    NotifyCompleted(ExecResult.Failed, string.Empty);
+                }
             });
 
             // STA apartment for the worker thread. Marking it background means an unfinished
@@ -231,11 +243,16 @@ namespace Lorsatro.SELDATRA.Detection.Services
                 }
             }
 
-            // A cancelled download is not unpacked and raises no Succeeded completion here.
+            // A cancelled download is not unpacked and raises no Succeeded completion here. A cancel
+            // that came after the service's last progress callback is reported here.
             if (!_doCancel)
             {
                 string project = UnzipProject(filepath, dealId);
                 NotifyCompleted(ExecResult.Completed, project);
+            }
+            else if (!_serviceCancelled)
+            {
+                NotifyCompleted(ExecResult.Cancelled, string.Empty);
             }
 
         }
@@ -250,6 +267,7 @@ namespace Lorsatro.SELDATRA.Detection.Services
         /// </summary>
         private void Wrapper_OnDIEDownloadCompleted(object sender, DIECompletedWrapperEventArgs e)
         {
+            _serviceCancelled = e.Cancelled;
             if (e.Cancelled)
             {
                 Events.OnDownloadCompleted(this, new DownloadCompletedEventArgs { Status = ExecResult.Cancelled, ProjectPath = string.Empty });
