@@ -32,6 +32,8 @@ namespace Tests.Core
             IContainer docs = store.Root.CreateContainer("docs");
             IDocument document = docs.CreateDocument("devis.txt");
             document.Write(new MemoryStream(Encoding.UTF8.GetBytes("Lot 1 : gros oeuvre")));
+            // a folder of the same name elsewhere is no child of docs
+            store.Root.CreateContainer("lots").CreateContainer("docs");
 
             Assert.Contains(store.Root.EnumElements(), e => e.Name == "docs" && e.Type == ElementType.Container);
             IStorageObject listed = docs.EnumElements().Single();

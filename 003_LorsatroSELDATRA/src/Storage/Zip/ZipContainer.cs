@@ -139,7 +139,7 @@ namespace Lorsatro.SELDATRA.Storage.Zip
         private bool IsDirectChild(ZipEntry entry)
         {
             // Don't panic : Id is root path and entry.Name is implicit full path
-            if (!entry.Name.Contains(Id))
+            if (!entry.Name.StartsWith(Id, StringComparison.Ordinal))
                 return false;
 
             int rootLength = Id.Length;
