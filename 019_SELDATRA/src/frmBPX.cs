@@ -107,18 +107,17 @@ namespace SELDATRA
             if (_selectedWorkItem == null)
                 return;
 
-            // The price schedule viewer is moved only when the item also has a specification
-            // marking.
+            // Each viewer is moved when the item has a marking in its document.
             if (_selectedWorkItem.Markings.Any(c => ((MarkingBase) c).Document.Type == DocumentType.Specification))
             {
                 controleVisuDET.NavigateTo(_comProject, _selectedWorkItem.ExternalId,
                     EnumConverter.From(DocumentType.Specification));
+            }
 
-                if (_selectedWorkItem.Markings.Any(c => ((MarkingBase) c).Document.Type == DocumentType.BillOfQuantity))
-                {
-                    controleVisuBPX.NavigateTo(_comProject, _selectedWorkItem.ExternalId,
-                        EnumConverter.From(DocumentType.BillOfQuantity));
-                }
+            if (_selectedWorkItem.Markings.Any(c => ((MarkingBase) c).Document.Type == DocumentType.BillOfQuantity))
+            {
+                controleVisuBPX.NavigateTo(_comProject, _selectedWorkItem.ExternalId,
+                    EnumConverter.From(DocumentType.BillOfQuantity));
             }
         }
 

@@ -16,7 +16,8 @@ namespace Tests.ProcessingUI
     /// <summary>
     /// The price-list viewer frmBPX and the document viewer, under Xvfb, on a tender
     /// folder holding tests/data/Zalvatro/tender_v11.xml (its line P@1.1.1 marked on page 3 of the
-    /// DET and page 2 of the BPX) and its DET (12 pages) and BPX (4 pages) PDF files.
+    /// DET and page 2 of the BPX, P@1.1.3 on page 4 of the BPX alone) and its DET (12 pages) and BPX
+    /// (4 pages) PDF files.
     /// </summary>
     public class ViewerTests : IDisposable
     {
@@ -27,7 +28,8 @@ namespace Tests.ProcessingUI
             Directory.CreateDirectory(_folder);
             string tender = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "Zalvatro", "tender_v11.xml"));
             File.WriteAllText(TenderFile, tender.Replace("<sc:iRow sc:ID=\"1\" sc:Page=\"3\" sc:Top=\"420\"/>",
-                "<sc:iRow sc:ID=\"1\" sc:Page=\"3\" sc:Top=\"420\"/><sc:iRow sc:ID=\"2\" sc:Page=\"2\" sc:Top=\"150\"/>"));
+                "<sc:iRow sc:ID=\"1\" sc:Page=\"3\" sc:Top=\"420\"/><sc:iRow sc:ID=\"2\" sc:Page=\"2\" sc:Top=\"150\"/>")
+                .Replace("<Data ss:Type=\"Number\"></Data></Cell></Row>", "<Data ss:Type=\"Number\"></Data></Cell><sc:iRow sc:ID=\"2\" sc:Page=\"4\" sc:Top=\"300\"/></Row>"));
             WritePdf("LOT01.det.pdf", 12);
             WritePdf("LOT01.bpx.pdf", 4);
         }
@@ -57,12 +59,12 @@ namespace Tests.ProcessingUI
             return Find<GdViewer>(Find<Control>(root, name), "gdViewer");
         }
 
-        /// <summary>The chosen tender fills the tree; selecting an article moves the DET and BPX viewers to its pages and marks it.</summary>
+        /// <summary>The chosen tender fills the tree; selecting an article moves the DET and BPX viewers to its pages and marks it, also the BPX alone.</summary>
         [Fact]
         public void PriceListViewer_OpensATender_AndAnArticleMovesBothViewersToItsMarkings()
         {
             int nodes = 0;
-            int detPage = 0, bpxPage = 0;
+            int detPage = 0, bpxPage = 0, bpxOnlyPage = 0;
             bool detMarked = false, bpxMarked = false;
             using (var form = new SELDATRA.frmBPX(_folder))
                 Drive(() => form.ShowDialog(),
@@ -90,6 +92,8 @@ namespace Tests.ProcessingUI
                         detMarked = det.IsRect();
                         bpxPage = bpx.CurrentPage;
                         bpxMarked = bpx.IsRect();
+                        tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(Flatten).First(n => (((ITreeNode)n.Tag).Tag as ComWorkItemBase)?.ExternalId == "P@1.1.3");
+                        bpxOnlyPage = bpx.CurrentPage;
                         return Click(f, "sbClose");
                     });
 
@@ -98,6 +102,7 @@ namespace Tests.ProcessingUI
             Assert.True(detMarked);
             Assert.Equal(2, bpxPage);
             Assert.True(bpxMarked);
+            Assert.Equal(4, bpxOnlyPage);
         }
 
         /// <summary>
