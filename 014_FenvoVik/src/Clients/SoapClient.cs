@@ -51,6 +51,9 @@ namespace FenvoVik.Clients
             }
 
             var res = GetUpdateFeed(appId, props.ToArray());
+            if (!res.Status.Success)
+                throw new ApplicationException(res.Status.ErrorMessage);
+
             _token = res.Token;
             _context.Token = _token;
             return res.UpdateFeed;
