@@ -1,6 +1,7 @@
 #region Using
 
 using System.Configuration;
+using Lorsatro.SELDATRA.Infrastructure;
 
 #endregion
 
@@ -25,8 +26,8 @@ namespace Lorsatro.SELDATRA.Detection.Configuration
         [ConfigurationProperty(PasswordKey, DefaultValue = "")]
         public string Password
         {
-            get { return GetValue<string>(PasswordKey); }
-            set { SetValue(PasswordKey, value); }
+            get { return CryptoHelper.SafeDecrypt(GetValue<string>(PasswordKey)); }
+            set { SetValue(PasswordKey, CryptoHelper.Encrypt(value)); }
         }
 
         [ConfigurationProperty(UserIdKey, DefaultValue = "")]
