@@ -272,14 +272,13 @@ namespace Lorsatro.SELDATRA.Service.Dal.Proxies
             // using the integrated service
             var loadedDeal = _service.GetAffaireDetail(token.ToString(), id, true);
 
-            // This runs before the status check, so a failed response with no lots fails here
-            // first; if no lot matches, lot is null and the territory loop below throws.
-            var lot = loadedDeal.Lots.Where(x => x.ID == id).Select(r => r).FirstOrDefault();
-
             if (loadedDeal.StatusCode != 0)
             {
                 RaiseException(loadedDeal);
             }
+
+            // If no lot matches, lot is null and the territory loop below throws.
+            var lot = loadedDeal.Lots.Where(x => x.ID == id).Select(r => r).FirstOrDefault();
 
             // Contractor and its address are assumed present; only the supervisor is treated as
             // optional.
