@@ -28,6 +28,8 @@ namespace Tests.Detection
             {
                 alerts.OnDirectNewDeal += (sender, e) => { result = (ISearchResult)((ResultEventArgs)e).Result; raised.Set(); };
                 alerts.Configure(TimeSpan.FromSeconds(1));
+                // One poll: under Mono, two polls' update checks at once can hang the HTTP client, and the run's end with it.
+                PollingTimer(alerts).AutoReset = false;
                 try
                 {
                     Assert.True(raised.Wait(TimeSpan.FromSeconds(30)), "no alert");
@@ -45,8 +47,13 @@ namespace Tests.Detection
         /// <summary>The polling has no stop of its own: end it so that it leaves the next tests alone.</summary>
         private static void StopPolling(DetectionAlerts alerts)
         {
+            PollingTimer(alerts).Stop();
+        }
+
+        private static System.Timers.Timer PollingTimer(DetectionAlerts alerts)
+        {
             object alertEngine = typeof(DetectionAlerts).GetField("_alertEngine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(alerts);
-            ((System.Timers.Timer)alertEngine.GetType().GetField("_timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(alertEngine)).Stop();
+            return (System.Timers.Timer)alertEngine.GetType().GetField("_timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(alertEngine);
         }
 
         /// <summary>
